@@ -1,0 +1,9 @@
+namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
+{
+    class SysContactPreviewTabControlPresenter : SysPreviewTabControlPresenter
+    {
+        public SysContactPreviewTabControlPresenter()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
+{
+    class SysJournalPreviewTabControl : SysPreviewTabControlPresenter
+    {
+        public SysJournalPreviewTabControl()
+        {
+        }
+    }
+}

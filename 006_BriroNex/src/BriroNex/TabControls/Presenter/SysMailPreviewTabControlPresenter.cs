@@ -1,0 +1,81 @@
+using System;
+using TORTEZA.SysMessagingItems;
+using MessagingHelper;
+
+namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
+{
+    class SysMailPreviewTabControlPresenter : SysPreviewTabControlPresenter
+    {
+        private string CLASS_NAME = "SysMailPreviewTabControlPresenter";
+        public SysMailPreviewTabControlPresenter()
+        {
+            try
+            {
+                CLASS_NAME = Convert.ToString(this.GetType().Name);
+            }
+            catch (Exception err)
+            {
+                MainUserControl.LogError(CLASS_NAME, "Constructor", err);
+            }
+        }
+        protected override bool CompareObjects(object p_currentObject, object p_newObject)
+        {
+            String METHOD_NAME = "CompareObjects";
+            bool retVal = false;
+            Mail currentItem = null;
+            Mail newItem = null;
+            String currentID = null;
+            String newID = null;
+            try
+            {
+                currentItem = (Mail)p_currentObject;
+                newItem = (Mail)p_newObject;
+                if (currentItem == null && newItem == null) retVal = true;
+                if (currentItem != null && newItem != null && currentItem.m_objMail_ID != null && newItem.m_objMail_ID != null)
+                {
+                    currentID = currentItem.m_objMail_ID.GetUniqueID();
+                    newID = newItem.m_objMail_ID.GetUniqueID();
+                    if (String.Compare(currentID, newID) == 0)
+                        retVal = true;
+                }
+                if (MessagingHelper.MessageClass.ShowTagListInContrl)
+                {
+                    if (retVal && currentItem != null && newItem != null)
+                    {
+                        if (newItem.m_TagList.Count == currentItem.m_TagList.Count)
+                        {
+                            foreach( String curTag in currentItem.m_TagList)
+                            {
+                                if (newItem.m_TagList.Contains(curTag))
+                                {
+                                    retVal = true;
+                                }
+                                else
+                                {
+                                    retVal = false;
+                                    break;
+                                }
+                            }
+                        }
+                        else
+                            retVal = false;
+                    }
+                }
+            }
+            catch (Exception err)
+            {
+                MainUserControl.LogError(CLASS_NAME, METHOD_NAME, err);
+            }
+            finally
+            {
+                p_currentObject = null;
+                p_newObject = null;
+                currentItem = null;
+                newItem = null;
+                currentID = null;
+                newID = null;
+            }
+            return retVal;
+        }
+    }
+}

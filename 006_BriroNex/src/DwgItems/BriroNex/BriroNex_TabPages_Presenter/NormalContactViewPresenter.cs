@@ -1,0 +1,20 @@
+namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
+{
+    using System.Runtime.CompilerServices;
+
+    internal class NormalContactViewPresenter : ViewPresenter
+    {
+        private string CLASS_NAME;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal override object InitViewDetails(object p_objectToView)
+        {
+            return p_objectToView;
+        }
+
+        public NormalContactViewPresenter()
+        {
+            this.CLASS_NAME = "NormalContactViewPresenter";
+        }
+    }
+}

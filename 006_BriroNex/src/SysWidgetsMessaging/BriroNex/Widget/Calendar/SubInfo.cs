@@ -1,0 +1,7 @@
+namespace GalneVan.Widgets.BriroNex.Calendar
+{
+    class SubInfo
+    {
+        internal object ObjAppointID;
+    }
+}
