@@ -668,9 +668,9 @@ namespace TORTEZA.GoogleCSV
                         tempStringdate = objContactItem.Anniversary.ToString();
 
                     if (!String.IsNullOrEmpty(tempStringdate) && objContactItem.Anniversary != DateTime.MinValue)
-                        strName = "Anniversary," + objContactItem.Anniversary.Month.ToString() + "/" + objContactItem.Anniversary.Day.ToString() + "/" + objContactItem.Anniversary.Year.ToString() + ",";
+                        strName = "Anniversary," + objContactItem.Anniversary.Month.ToString() + "/" + objContactItem.Anniversary.Day.ToString() + "/" + objContactItem.Anniversary.Year.ToString();
                     else
-                        strName = "Anniversary,,";
+                        strName = "Anniversary,";
 
                     CSVText += strName;
 

@@ -1203,8 +1203,8 @@ namespace TORTEZA.VcardWriter
 
                         if (!string.IsNullOrEmpty(contactAsManagedObject.AIM))
                         {
-                            strValue = contactAsManagedObject.XSKYPE_PROFILE.ToString().TrimEnd('\0').Replace(";", "\\;");
-                            strCard = strCard + Environment.NewLine + "X-SKYPE-PROFILE;CHARSET=utf-8:" + strValue; // vCard3 -Issue fixed AIM is printing wrongly 384b
+                            strValue = contactAsManagedObject.AIM.ToString().TrimEnd('\0').Replace(";", "\\;");
+                            strCard = strCard + Environment.NewLine + "X-AIM;CHARSET=utf-8:" + strValue; // vCard3 -Issue fixed AIM is printing wrongly 384b
                         }
 
                         if (contactAsManagedObject.XSOCIALPROFILE != null && contactAsManagedObject.XSOCIALPROFILE.Count > 0)

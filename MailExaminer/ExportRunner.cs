@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using TORTEZA.SysMessagingItems;
+using TORTEZA.Writer;
+using TORTEZA.Writer.SysWriterCommon;
+
+namespace MailExaminer
+{
+    /// <summary>What to export: the export type (the name of an ExportAs value), where to, and which folders and items.</summary>
+    public class ExportJob
+    {
+        public string ExportAs;
+        public string Destination;
+        public List<Folder> Folders = new List<Folder>();
+        public Func<Folder, IEnumerable<GenericMessageItem>> ItemsOf;
+        /// <summary>All contacts into one vCard file (the dialog's "merge vCard" box).</summary>
+        public bool MergeVCard;
+    }
+
+    /// <summary>How an export ended: the items written and those that failed.</summary>
+    public class ExportResult
+    {
+        public int Exported;
+        public List<ItemInfo> Failed = new List<ItemInfo>();
+        public bool DriveFull;
+    }
+
+    /// <summary>Runs the writer of an export type over folders and their items, as the writers expect to be driven.</summary>
+    public static class ExportRunner
+    {
+        /// <summary>The writer factories by export type: assembly-qualified type names, created as plug-ins are.</summary>
+        private static readonly Dictionary<string, string> s_dictFactories = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "vCard", "TORTEZA.VcardWriter.vCardWriterFactory, VcardWriter" },
+            { "SingleVCard", "TORTEZA.VcardWriter.vCardWriterFactory, VcardWriter" },
+            { "GmailCSV", "TORTEZA.GoogleCSV.GoogleCSVWriterFactory, GoogleCSVWriter" },
+        };
+
+        public static IWriter CreateWriter(string p_strExportAs, string p_strDestination)
+        {
+            string l_strFactory;
+            if (!s_dictFactories.TryGetValue(p_strExportAs, out l_strFactory))
+                throw new NotSupportedException("No writer for export type " + p_strExportAs);
+            IWriterFactory l_objFactory = (IWriterFactory)Activator.CreateInstance(Type.GetType(l_strFactory, true), true);
+            return l_objFactory.CreateInstance(new CreateWriterParams { p_strPath = p_strDestination });
+        }
+
+        public static ExportResult Run(ExportJob p_objJob)
+        {
+            ExportResult l_objResult = new ExportResult();
+            Directory.CreateDirectory(p_objJob.Destination);
+            IWriter l_objWriter = CreateWriter(p_objJob.ExportAs, p_objJob.Destination);
+            l_objWriter.OnExportSuccess += delegate (ItemInfo p_Info) { l_objResult.Exported++; };
+            l_objWriter.OnExportFailure += delegate (ItemInfo p_Info) { l_objResult.Failed.Add(p_Info); };
+            l_objWriter.OnExportDriveFull += delegate () { l_objResult.DriveFull = true; };
+            l_objWriter.onExportFileNameChanged += delegate (ExportFileInfo p_Info) { };
+            bool l_blMerge = p_objJob.MergeVCard || string.Equals(p_objJob.ExportAs, "SingleVCard", StringComparison.OrdinalIgnoreCase);
+            string l_strTemp = Path.Combine(Path.GetTempPath(), "MailExaminer", l_objWriter.GetWriterID().ToString());
+            try
+            {
+                foreach (Folder l_objFolder in p_objJob.Folders)
+                {
+                    l_objWriter.AddFolder(l_objFolder);
+                    string l_strFolderPath = p_objJob.Destination.TrimEnd('\\', '/') + "\\" + l_objFolder.m_folderPath.Trim('\\');
+                    foreach (GenericMessageItem l_objItem in p_objJob.ItemsOf(l_objFolder))
+                    {
+                        CreateParams l_objParams = l_blMerge ? new CreateParamsEx { m_DestinationPath = p_objJob.Destination } : new CreateParams();
+                        l_objParams.objGenericMsgItem = l_objItem;
+                        l_objParams.DestinationFolderPath = l_strFolderPath;
+                        l_objParams.ShortFolderPath = l_objFolder.m_folderPath;
+                        l_objParams.TempStorageFolderPath = l_strTemp;
+                        ItemInfo l_objInfo = new ItemInfo { Subject = SubjectOf(l_objItem), FolderPath = l_objFolder.m_folderPath, ReaderID = l_objFolder.m_objFolderID.m_objMailboxId.m_strReaderID };
+                        bool l_blDone;
+                        try
+                        {
+                            l_blDone = l_objWriter.AddItem(l_objFolder, l_objParams);
+                        }
+                        catch (Exception l_objEx)
+                        {
+                            l_blDone = false;
+                            l_objInfo.ErrorMsg = l_objEx.Message;
+                        }
+                        if (l_blDone)
+                            l_objWriter.RaiseOnExportSuccess(l_objInfo);
+                        else
+                            l_objWriter.RaiseOnExportFailure(l_objInfo);
+                    }
+                }
+            }
+            finally
+            {
+                l_objWriter.Release();
+            }
+            return l_objResult;
+        }
+
+        private static string SubjectOf(GenericMessageItem p_objItem)
+        {
+            System.Reflection.PropertyInfo l_objProperty = p_objItem.GetType().GetProperty("Subject") ?? p_objItem.GetType().GetProperty("FullName") ?? p_objItem.GetType().GetProperty("FileAs") ?? p_objItem.GetType().GetProperty("FileName");
+            return l_objProperty == null ? null : Convert.ToString(l_objProperty.GetValue(p_objItem, null));
+        }
+    }
+}

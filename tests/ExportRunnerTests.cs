@@ -1,0 +1,67 @@
+using System.IO;
+using System.Linq;
+using TORTEZA.SysMessagingItems;
+using Xunit;
+
+namespace MailExaminer.Tests
+{
+    public class ExportRunnerTests
+    {
+        private static ExportResult Export(string p_strExportAs, string p_strDestination, bool p_blMerge, params string[] p_arrFolders)
+        {
+            Mailbox l_objMailbox = TestMailbox.Read();
+            ExportJob l_objJob = new ExportJob { ExportAs = p_strExportAs, Destination = p_strDestination, MergeVCard = p_blMerge, ItemsOf = f => l_objMailbox.Items[f] };
+            l_objJob.Folders.AddRange(p_arrFolders.Select(n => TestMailbox.Folder(l_objMailbox, n)));
+            return ExportRunner.Run(l_objJob);
+        }
+
+        [Fact]
+        public void VCardWritesEachContactAndTheGroup()
+        {
+            string l_strOut = TestMailbox.NewDirectory();
+            ExportResult l_objResult = Export("vCard", l_strOut, false, "Contacts");
+
+            Assert.Equal(3, l_objResult.Exported);
+            string[] l_arrFiles = Directory.GetFiles(l_strOut, "*.vcf", SearchOption.AllDirectories);
+            string l_strJohn = File.ReadAllText(l_arrFiles.Single(f => Path.GetFileName(f) == "John Doe.vcf"));
+            Assert.Contains("FN;CHARSET=utf-8:John Doe", l_strJohn);
+            Assert.Contains("john.doe@example.com", l_strJohn);
+            Assert.Contains("Example Corp", l_strJohn);
+            Assert.Contains("X-AIM;CHARSET=utf-8:janeroe", File.ReadAllText(l_arrFiles.Single(f => Path.GetFileName(f) == "Jane Roe.vcf")));
+            string l_strGroup = File.ReadAllText(l_arrFiles.Single(f => Path.GetFileName(Path.GetDirectoryName(f)) == "GroupContact"));
+            Assert.Contains("jane@roe.example.org", l_strGroup);
+        }
+
+        [Fact]
+        public void MergedVCardHoldsEveryContactInOneFile()
+        {
+            string l_strOut = TestMailbox.NewDirectory();
+            Export("vCard", l_strOut, true, "Contacts");
+
+            string l_strMerged = File.ReadAllText(Directory.GetFiles(l_strOut, "*.vcf").Single());
+            Assert.Equal(2, l_strMerged.Split('\n').Count(l => l.Trim() == "BEGIN:VCARD"));
+        }
+
+        [Fact]
+        public void GoogleCsvHasOneRowPerContactWithTheHeadersFieldCount()
+        {
+            string l_strOut = TestMailbox.NewDirectory();
+            ExportResult l_objResult = Export("GmailCSV", l_strOut, false, "Contacts");
+
+            string[] l_arrLines = File.ReadAllLines(Path.Combine(l_strOut, "GoogleContacts.csv")).Where(l => l.Length > 0).ToArray();
+            Assert.Equal(3, l_arrLines.Length);
+            int l_iFields = l_arrLines[0].Split(',').Length;
+            Assert.All(l_arrLines.Skip(1), l => Assert.Equal(l_iFields, l.Split(',').Length));
+            Assert.Contains(l_arrLines, l => l.Contains("John Doe") && l.Contains("Male"));
+            Assert.Equal(2, l_objResult.Exported);
+        }
+
+        [Fact]
+        public void AnItemKindTheWriterDoesNotTakeIsReportedFailed()
+        {
+            ExportResult l_objResult = Export("GmailCSV", TestMailbox.NewDirectory(), false, "Contacts", "Inbox");
+
+            Assert.Equal(new[] { "Project Team", "Lunch on Friday", "Quarterly report" }, l_objResult.Failed.Select(f => f.Subject));
+        }
+    }
+}
