@@ -16,6 +16,8 @@ namespace MailExaminer
         public Func<Folder, IEnumerable<GenericMessageItem>> ItemsOf;
         /// <summary>All contacts into one vCard file (the dialog's "merge vCard" box).</summary>
         public bool MergeVCard;
+        /// <summary>Page layout of a PDF export.</summary>
+        public PDFSettings2 PdfSettings;
     }
 
     /// <summary>How an export ended: the items written and those that failed.</summary>
@@ -37,6 +39,17 @@ namespace MailExaminer
             { "GmailCSV", "TORTEZA.GoogleCSV.GoogleCSVWriterFactory, GoogleCSVWriter" },
         };
 
+        /// <summary>Creates the writer of the job's export type.</summary>
+        public static IWriter CreateWriter(ExportJob p_objJob)
+        {
+            switch (p_objJob.ExportAs)
+            {
+                default:
+                    return CreateWriter(p_objJob.ExportAs, p_objJob.Destination);
+            }
+        }
+
+        /// <summary>Creates a plug-in writer through its factory.</summary>
         public static IWriter CreateWriter(string p_strExportAs, string p_strDestination)
         {
             string l_strFactory;
@@ -50,7 +63,7 @@ namespace MailExaminer
         {
             ExportResult l_objResult = new ExportResult();
             Directory.CreateDirectory(p_objJob.Destination);
-            IWriter l_objWriter = CreateWriter(p_objJob.ExportAs, p_objJob.Destination);
+            IWriter l_objWriter = CreateWriter(p_objJob);
             l_objWriter.OnExportSuccess += delegate (ItemInfo p_Info) { l_objResult.Exported++; };
             l_objWriter.OnExportFailure += delegate (ItemInfo p_Info) { l_objResult.Failed.Add(p_Info); };
             l_objWriter.OnExportDriveFull += delegate () { l_objResult.DriveFull = true; };
