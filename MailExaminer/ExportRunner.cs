@@ -44,6 +44,10 @@ namespace MailExaminer
         {
             switch (p_objJob.ExportAs)
             {
+                case "HTML":
+                    return new HtmlWriter2.HtmlManager(p_objJob.Destination) { DiskFullContinue = true };
+                case "PDF":
+                    return new HtmlWriter2.PdfManager(p_objJob.Destination, p_objJob.PdfSettings) { DiskFullContinue = true };
                 default:
                     return CreateWriter(p_objJob.ExportAs, p_objJob.Destination);
             }
@@ -64,12 +68,14 @@ namespace MailExaminer
             ExportResult l_objResult = new ExportResult();
             Directory.CreateDirectory(p_objJob.Destination);
             IWriter l_objWriter = CreateWriter(p_objJob);
-            l_objWriter.OnExportSuccess += delegate (ItemInfo p_Info) { l_objResult.Exported++; };
-            l_objWriter.OnExportFailure += delegate (ItemInfo p_Info) { l_objResult.Failed.Add(p_Info); };
+            int l_iReported = 0;
+            l_objWriter.OnExportSuccess += delegate (ItemInfo p_Info) { l_objResult.Exported++; l_iReported++; };
+            l_objWriter.OnExportFailure += delegate (ItemInfo p_Info) { l_objResult.Failed.Add(p_Info); l_iReported++; };
             l_objWriter.OnExportDriveFull += delegate () { l_objResult.DriveFull = true; };
             l_objWriter.onExportFileNameChanged += delegate (ExportFileInfo p_Info) { };
             bool l_blMerge = p_objJob.MergeVCard || string.Equals(p_objJob.ExportAs, "SingleVCard", StringComparison.OrdinalIgnoreCase);
             string l_strTemp = Path.Combine(Path.GetTempPath(), "MailExaminer", l_objWriter.GetWriterID().ToString());
+            Directory.CreateDirectory(l_strTemp);
             try
             {
                 foreach (Folder l_objFolder in p_objJob.Folders)
@@ -84,6 +90,8 @@ namespace MailExaminer
                         l_objParams.ShortFolderPath = l_objFolder.m_folderPath;
                         l_objParams.TempStorageFolderPath = l_strTemp;
                         ItemInfo l_objInfo = new ItemInfo { Subject = SubjectOf(l_objItem), FolderPath = l_objFolder.m_folderPath, ReaderID = l_objFolder.m_objFolderID.m_objMailboxId.m_strReaderID };
+                        l_objParams.DestinationFileNameWithoutExtension = string.IsNullOrEmpty(l_objInfo.Subject) ? "Untitled" : l_objInfo.Subject;
+                        int l_iReportedBefore = l_iReported;
                         bool l_blDone;
                         try
                         {
@@ -94,6 +102,8 @@ namespace MailExaminer
                             l_blDone = false;
                             l_objInfo.ErrorMsg = l_objEx.Message;
                         }
+                        if (l_iReported != l_iReportedBefore)
+                            continue; // the writer reported the item itself
                         if (l_blDone)
                             l_objWriter.RaiseOnExportSuccess(l_objInfo);
                         else
@@ -110,8 +120,14 @@ namespace MailExaminer
 
         private static string SubjectOf(GenericMessageItem p_objItem)
         {
-            System.Reflection.PropertyInfo l_objProperty = p_objItem.GetType().GetProperty("Subject") ?? p_objItem.GetType().GetProperty("FullName") ?? p_objItem.GetType().GetProperty("FileAs") ?? p_objItem.GetType().GetProperty("FileName");
-            return l_objProperty == null ? null : Convert.ToString(l_objProperty.GetValue(p_objItem, null));
+            foreach (string l_strName in new[] { "Subject", "FullName", "FileAs", "FileName" })
+            {
+                System.Reflection.PropertyInfo l_objProperty = p_objItem.GetType().GetProperty(l_strName);
+                string l_strValue = l_objProperty == null ? null : Convert.ToString(l_objProperty.GetValue(p_objItem, null));
+                if (!string.IsNullOrEmpty(l_strValue))
+                    return l_strValue;
+            }
+            return null;
         }
     }
 }

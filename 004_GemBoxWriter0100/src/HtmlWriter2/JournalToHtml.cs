@@ -191,7 +191,7 @@ namespace HtmlWriter2
                                 }
                             }
 
-                            if (val != null && val.ToString() == "01-01-0001 12:00:00 AM")
+                            if (val != null && val.Equals(DateTime.MinValue))
                             {
                                 val = item.GetType().GetProperty("").GetValue(item, null);
                             }

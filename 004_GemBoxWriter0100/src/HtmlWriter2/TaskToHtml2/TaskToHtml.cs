@@ -178,7 +178,7 @@ namespace HtmlWriter2
                                     String assemblyDir = System.String.Empty;
                                     assemblyDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                                     var file = assemblyDir + "\\unis000.dat";
-                                    FileProtection fp = new FileProtection();
+                                    FileProtectionAsposePDF fp = new FileProtectionAsposePDF();
                                     bool isLicensed = fp.IsValidAsposeLicense(file);
                                     if (isLicensed)
                                     {
@@ -204,7 +204,7 @@ namespace HtmlWriter2
                             }
 
                             // Format the rows for Date  values
-                            if (p_strPropValue != null && p_strPropValue.ToString() == "01-01-0001 12:00:00 AM")
+                            if (p_strPropValue != null && p_strPropValue.Equals(DateTime.MinValue))
                             {
                                 p_strPropValue = null;
                             }

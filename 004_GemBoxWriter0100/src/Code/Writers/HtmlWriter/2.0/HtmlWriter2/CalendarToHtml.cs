@@ -157,7 +157,7 @@ namespace HtmlWriter2
                                 }
                                 catch (Exception) { }
                             }
-                            if (Value != null && Value.ToString() == "01-01-0001 12:00:00 AM") // unset dates are not printed.
+                            if (Value != null && Value.Equals(DateTime.MinValue)) // unset dates are not printed.
                             {
                                 Value = null;
                             }
