@@ -2,3 +2,5 @@
 // compilation that declares it, so Directory.Build.props compiles this file into every project.
 namespace SysCommon.Error { }
 namespace TORTEZA.XmlMessagingLib { }
+namespace UI.MailPreview.SysWidget { }
+namespace PreviewHandlers.Interfaces { }
