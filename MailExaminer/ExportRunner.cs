@@ -44,6 +44,10 @@ namespace MailExaminer
         {
             switch (p_objJob.ExportAs)
             {
+                case "MSG":
+                    return new MSGWriter.MailToMSGConverter(p_objJob.Destination);
+                case "EML":
+                    return new MSGWriter.EmlWriter(p_objJob.Destination);
                 default:
                     return CreateWriter(p_objJob.ExportAs, p_objJob.Destination);
             }

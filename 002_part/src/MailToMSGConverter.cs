@@ -1000,7 +1000,7 @@ namespace MSGWriter
         ////// get the path of a temporary eml file for storing the contents of the eml file loaded from Body
         /// </summary>
         /// <param name="f_strEmlFilePathWithAddDemoLimitation"></param>
-        private void GetTempEmlFileName(ref string f_strEmlFilePathWithAddDemoLimitation)
+        internal void GetTempEmlFileName(ref string f_strEmlFilePathWithAddDemoLimitation)
         {
             string temp = "";
             try
@@ -1019,7 +1019,7 @@ namespace MSGWriter
         /// To phrase internation added to every text and add demo text in front of every body
         /// </summary>
         /// <param name="f_objChilKatMailobj"></param> 
-        private void ParserForBodyReplacer(ref Email f_objChilKatMailobj)
+        internal void ParserForBodyReplacer(ref Email f_objChilKatMailobj)
         {
             int bodystart = 0;
             string body = null;
@@ -2174,7 +2174,7 @@ namespace MSGWriter
 
                     MoveRecurrence moveRec = rec.MoveRecurrence;
 
-                    AppendPropertyNameAndValue(dict_PropertyDetails["MoveRecurrence"].DisplayName, moveRec.ToString(), ref sb);
+                    AppendPropertyNameAndValue(dict_PropertyDetails["MoveRecurrence"].DisplayName, Convert.ToString(moveRec), ref sb);
 
                     if (rec.WeeklyRecurrence != null)
                     {
