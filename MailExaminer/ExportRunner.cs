@@ -48,6 +48,10 @@ namespace MailExaminer
                     return new HtmlWriter2.HtmlManager(p_objJob.Destination) { DiskFullContinue = true };
                 case "PDF":
                     return new HtmlWriter2.PdfManager(p_objJob.Destination, p_objJob.PdfSettings) { DiskFullContinue = true };
+                case "MSG":
+                    return new MSGWriter.MailToMSGConverter(p_objJob.Destination);
+                case "EML":
+                    return new MSGWriter.EmlWriter(p_objJob.Destination);
                 default:
                     return CreateWriter(p_objJob.ExportAs, p_objJob.Destination);
             }
