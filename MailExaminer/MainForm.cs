@@ -7,7 +7,7 @@ using TORTEZA.SysMessagingItems;
 namespace MailExaminer
 {
     /// <summary>The main window: the mailbox's folder tree on the left, the item list and preview on the right.</summary>
-    public class MainForm : Form
+    public partial class MainForm : Form
     {
         private readonly MenuStrip m_objMenu = new MenuStrip();
         private readonly SplitContainer m_objSplit = new SplitContainer();
@@ -29,6 +29,7 @@ namespace MailExaminer
             m_objFolderTree.HideSelection = false;
             m_objFolderTree.AfterSelect += delegate { ShowFolder(SelectedFolder); };
             m_objSplit.Panel1.Controls.Add(m_objFolderTree);
+            InitItemPane();
             Controls.Add(m_objSplit);
             Controls.Add(m_objMenu);
             MainMenuStrip = m_objMenu;
@@ -87,6 +88,7 @@ namespace MailExaminer
         /// <summary>Shows the selected folder's items in the list for its kind.</summary>
         private void ShowFolder(Folder p_objFolder)
         {
+            ShowItemList(p_objFolder);
         }
     }
 }

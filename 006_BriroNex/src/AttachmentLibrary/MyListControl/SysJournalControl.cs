@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TORTEZA.SysMessagingItems;
 using GalneVan.Tools.SysDataGridView;
-using UIHelper;
+using GalneVan.Tools;
 
 namespace GalneVan.Widgets.BriroNex.Journals
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace GalneVan.Widgets.BriroNex.ItemViewUserControls
 {
-    public class ContactViewUserControl : GalneVan.Tools.SysMVPCommon.MVPUserControlView
+    public partial class ContactViewUserControl : GalneVan.Tools.SysMVPCommon.MVPUserControlView
     {
         /// <summary> 
         /// Required designer variable.

@@ -38,7 +38,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                     if (String.Compare(currentID, newID) == 0)
                         retVal = true;
                 }
-                if (MessagingHelper.MessageClass.ShowTagListInContrl)
+                if (MessageClass.ShowTagListInContrl)
                 {
                     if (retVal && currentItem != null && newItem != null)
                     {

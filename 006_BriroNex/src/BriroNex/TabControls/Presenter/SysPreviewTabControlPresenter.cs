@@ -44,7 +44,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
             try
             {
                 CLASS_NAME = Convert.ToString(this.GetType().Name);
-                MessagingHelper.MessageClass.AddSupportedExtension();
+                MessageClass.AddSupportedExtension();
             }
             catch (Exception err)
             {

@@ -1,4 +1,4 @@
-using TORTEZA.DalvoNix;
+using TORTEZA.SysMessagingItems;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

@@ -15,7 +15,6 @@ using ChilkatDotNet2;
 using GalneVan.Scripts.Extensions;
 using System.Data.SqlClient;
 using System.Linq.Expressions;
-using GalneVan.Widgets.SysDataGridView2;
 
 namespace GalneVan.Widgets.BriroNex.Contacts
 {

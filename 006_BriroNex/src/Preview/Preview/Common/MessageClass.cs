@@ -66,12 +66,12 @@ namespace GalneVan.Widgets.BriroNex
         /// <summary>
         /// Select Image
         /// </summary>
-        public static string SelectImagePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Images\checked.png";
+        public static string SelectImagePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Images", "checked.png");
 
         /// <summary>
         /// Unselect Image
         /// </summary>
-        public static string UnSelectImagePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Images\unchecked.png";
+        public static string UnSelectImagePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Images", "unchecked.png");
 
         #endregion
 

@@ -68,7 +68,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
             try
             {
                 ClearAllTabs();
-                SetTabVisiblity(journalView1.Name, p_TabsVisibility.ContactView);                
+                SetTabVisiblity(journalView1.Name, p_TabsVisibility.JournalView);                
                 SetTabVisiblity(attachmentView1.Name, p_TabsVisibility.AttachmentView);
             }
             catch (Exception objExp)

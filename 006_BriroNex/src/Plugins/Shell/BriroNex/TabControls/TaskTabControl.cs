@@ -87,7 +87,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
             {
                 this.ClearAllTabs();
                 
-                this.SetTabVisiblity(this.taskView1.Name, p_TabsVisibility.ContactView);
+                this.SetTabVisiblity(this.taskView1.Name, p_TabsVisibility.TaskView);
                 this.SetTabVisiblity(this.attachmentView1.Name, p_TabsVisibility.AttachmentView);
                 
             }

@@ -5,7 +5,7 @@ using GalneVan.Widgets.SysDataGridViewHolder;
 using GalneVan.Widgets.BriroNex.TabPages.Presenter;
 using GalneVan.Tools.SysDataGridView;
 using GalneVan.Tools;
-using MessageClass;
+using static GalneVan.Widgets.BriroNex.MessageClass;
 using TORTEZA.SysMVPCommon;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.View
