@@ -2,3 +2,6 @@
 // compilation that declares it, so Directory.Build.props compiles this file into every project.
 namespace SysCommon.Error { }
 namespace TORTEZA.XmlMessagingLib { }
+namespace TORTEZA.SysWriterCommon { }
+namespace IWriterCommon { }
+namespace Utility { }

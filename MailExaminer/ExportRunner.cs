@@ -18,6 +18,10 @@ namespace MailExaminer
         public bool MergeVCard;
         /// <summary>Page layout of a PDF export.</summary>
         public PDFSettings2 PdfSettings;
+        /// <summary>The PST to add to ("Existing PST"); a new PST ("PST") is made in Destination, named after the mailbox.</summary>
+        public string PstFilePath;
+        /// <summary>Size (bytes) at which a PST export goes on in "name (1).pst", ...; 0 for the writer's default.</summary>
+        public long PstMaxSize;
     }
 
     /// <summary>How an export ended: the items written and those that failed.</summary>
@@ -42,8 +46,15 @@ namespace MailExaminer
         /// <summary>Creates the writer of the job's export type.</summary>
         public static IWriter CreateWriter(ExportJob p_objJob)
         {
+            long l_lPstMaxSize = p_objJob.PstMaxSize > 0 ? p_objJob.PstMaxSize : PSTWriter.CommonMessageLiterals.PSTMaxFileSizeLimit;
             switch (p_objJob.ExportAs)
             {
+                case "PST":
+                    string l_strMailbox = p_objJob.Folders.Count > 0 ? p_objJob.Folders[0].m_strMailboxName : null;
+                    return new PSTWriter.RedemptionWriter(PSTWriter.Mode.CREATE, p_objJob.Destination.TrimEnd('\\', '/') + "\\" + (string.IsNullOrEmpty(l_strMailbox) ? "Export" : l_strMailbox) + ".pst", l_lPstMaxSize);
+                case "Existing PST":
+                case "ExistingPST":
+                    return new PSTWriter.RedemptionWriter(PSTWriter.Mode.APPEND, Path.GetDirectoryName(p_objJob.PstFilePath) + "\\" + Path.GetFileName(p_objJob.PstFilePath), l_lPstMaxSize);
                 default:
                     return CreateWriter(p_objJob.ExportAs, p_objJob.Destination);
             }

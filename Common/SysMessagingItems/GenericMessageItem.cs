@@ -28,5 +28,12 @@ namespace TORTEZA.SysMessagingItems
 
     public class PostOffice { }
 
-    public static class ConversionTypes { }
+    public static class ConversionTypes
+    {
+        /// <summary>The RFC 822 import modes of Redemption's RDOMail.Import (rdoSaveAsType values).</summary>
+        public enum PSTFormatsType { olRFC822 = 1024, olRFC822_Redemption = 1031, olRFC822_Outlook = 1033 }
+
+        /// <summary>How a PST is opened after it is made: its format is Unicode (2), as a new PST's.</summary>
+        public enum MapiStoresFlag { lgonAfterCreate = 2 }
+    }
 }

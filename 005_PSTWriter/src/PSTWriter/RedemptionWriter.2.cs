@@ -182,7 +182,7 @@ namespace PSTWriter
                                 MapToRDOEmbeddedAttachmentObject(Method, ref lAttach, ref objAttach, objAttachment);
                                 if (objAttach != null)
                                 {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objAttach);
+                                    Marshal.ReleaseComObject(objAttach);
                                     objAttach = null;
                                 }
                                 lAttach = null;
@@ -245,12 +245,12 @@ namespace PSTWriter
             {
                 if (objFolderSelenium != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objFolderSelenium);
+                    Marshal.ReleaseComObject(objFolderSelenium);
                     objFolderSelenium = null;
                 }
                 if (m_objEmail != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_objEmail);
+                    Marshal.ReleaseComObject(m_objEmail);
                     m_objEmail = null;
                 }
                 p_noteItem = null;
@@ -457,7 +457,7 @@ namespace PSTWriter
                             {
                                 if (objAttachmentnew != null)
                                 {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objAttachmentnew);
+                                    Marshal.ReleaseComObject(objAttachmentnew);
                                     objAttachmentnew = null;
                                 }
                             }
@@ -549,13 +549,13 @@ namespace PSTWriter
             {
                 if (objFolderSelenium != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objFolderSelenium);
+                    Marshal.ReleaseComObject(objFolderSelenium);
                     objFolderSelenium = null;
                 }
 
                 if (objjournal != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objjournal);
+                    Marshal.ReleaseComObject(objjournal);
                     objjournal = null;
                 }
                 arrAtt2 = null;
@@ -681,7 +681,7 @@ namespace PSTWriter
                     {
                         if (objSubFolders1 != null)
                         {
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(objSubFolders1);
+                            Marshal.ReleaseComObject(objSubFolders1);
                             objSubFolders1 = null;
                         }
                     }
@@ -701,7 +701,7 @@ namespace PSTWriter
                 arrStrFolder = null;
                 if (objFolder1 != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objFolder1);
+                    Marshal.ReleaseComObject(objFolder1);
                     objFolder1 = null;
                 }
             }

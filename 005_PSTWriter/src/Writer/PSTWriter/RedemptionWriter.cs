@@ -8,11 +8,11 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace TORTEZA.PSTWriter
+namespace PSTWriter
 {
-    public class RedemptionWriter : PSTWriter
+    public partial class RedemptionWriter : PSTWriter
     {
-        public static Logger.ExceptionLogger m_objLogFile = null;
+        public static Logger.ExceptionLogger m_objLogFile = new Logger.ExceptionLogger("RedemptionWriter");
         int m_splitPstCount = 1;
         long m_PSTMaxFileSize = CommonMessageLiterals.PSTMaxFileSizeLimit;
         public string m_pstFileName = null;
