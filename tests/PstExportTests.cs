@@ -63,6 +63,10 @@ namespace MailExaminer.Tests
 
             Assert.Single(Items(Path.Combine(l_strOut, "Mailbox.pst"), "Inbox"));
             Assert.Single(Items(Path.Combine(l_strOut, "Mailbox (1).pst"), "Inbox"));
+
+            // A second export beside the first goes to Mailbox(1).pst, and its size is what counts there.
+            Export("PST", l_strOut, null, 1000, "Notes");
+            Assert.Single(Items(Path.Combine(l_strOut, "Mailbox(1).pst"), "Notes"));
         }
 
         [Fact]

@@ -29,8 +29,8 @@ namespace PSTWriter
         public RedemptionWriter(Mode p_PSTFileMode, string p_filePath, long p_PSTMaxFileSize, int p_FileFormat)
         {
             CreatePST(p_filePath, p_PSTFileMode, p_FileFormat);
-            m_pstFileName = p_filePath;
-            m_originalPSTFileName = p_filePath;
+            m_pstFileName = m_RDOPstStoreDest != null ? m_RDOPstStoreDest.PstPath : p_filePath;
+            m_originalPSTFileName = m_pstFileName;
             m_PSTMaxFileSize = p_PSTMaxFileSize;
             m_guid = Guid.NewGuid();
         }
@@ -112,8 +112,8 @@ namespace PSTWriter
         public RedemptionWriter( Mode p_PSTFileMode, string p_filePath, long p_PSTMaxFileSize )
         {
             CreatePST( p_filePath, p_PSTFileMode, 0 );
-            m_pstFileName = p_filePath;
-            m_originalPSTFileName = p_filePath;
+            m_pstFileName = m_RDOPstStoreDest != null ? m_RDOPstStoreDest.PstPath : p_filePath;
+            m_originalPSTFileName = m_pstFileName;
             m_PSTMaxFileSize = p_PSTMaxFileSize;
             m_guid = Guid.NewGuid();
         }
