@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using Redemption;
+using TORTEZA.SysMessagingItems;
 using Xunit;
 
 namespace MailExaminer.Tests
@@ -67,6 +68,21 @@ namespace MailExaminer.Tests
             // A second export beside the first goes to Mailbox(1).pst, and its size is what counts there.
             Export("PST", l_strOut, null, 1000, "Notes");
             Assert.Single(Items(Path.Combine(l_strOut, "Mailbox(1).pst"), "Notes"));
+        }
+
+        [Fact]
+        public void AMailEmbeddedInANoteIsAttachedAsMsg()
+        {
+            Mailbox l_objMailbox = TestMailbox.Read();
+            Folder l_objNotes = TestMailbox.Folder(l_objMailbox, "Notes");
+            GenericMessageItem l_objNote = l_objMailbox.Items[l_objNotes].Single();
+            l_objNote.Attachments.Add(new Attachment { FileName = "Lunch", IsEmbeded = true, EmbeddedMessage = l_objMailbox.Items[TestMailbox.Folder(l_objMailbox, "Inbox")][0] });
+            string l_strOut = TestMailbox.NewDirectory();
+            ExportJob l_objJob = new ExportJob { ExportAs = "PST", Destination = l_strOut, ItemsOf = f => new[] { l_objNote } };
+            l_objJob.Folders.Add(l_objNotes);
+            ExportRunner.Run(l_objJob);
+
+            Assert.Equal("Lunch.msg", Items(Path.Combine(l_strOut, "Mailbox.pst"), "Notes").Single().Attachments.Item(1).FileName);
         }
 
         [Fact]

@@ -86,7 +86,7 @@ namespace PSTWriter
                     if (p_noteItem.FlagDueBy != DateTime.MinValue && p_noteItem.FlagDueBy != DateTime.MaxValue)
                         m_objEmail.FlagDueBy = p_noteItem.FlagDueBy;
                     m_objEmail.FlagIcon = p_noteItem.FlagIcon;
-                    p_noteItem.FlagRequest = p_noteItem.FlagRequest;
+                    m_objEmail.FlagRequest = p_noteItem.FlagRequest;
                     m_objEmail.FlagStatus = p_noteItem.FlagStatus;
                     m_objEmail.Height = p_noteItem.Height;
                     m_objEmail.HidePaperClip = p_noteItem.HidePaperClip;
@@ -179,7 +179,7 @@ namespace PSTWriter
                             {
                                 object lAttach = m_objEmail;
                                 Redemption.RDOAttachment objAttach = null;
-                                MapToRDOEmbeddedAttachmentObject(Method, ref lAttach, ref objAttach, objAttachment);
+                                MapToRDOEmbeddedAttachmentObject("torteza.sysmessagingitems.noteitem", ref lAttach, ref objAttach, objAttachment);
                                 if (objAttach != null)
                                 {
                                     Marshal.ReleaseComObject(objAttach);
@@ -328,7 +328,7 @@ namespace PSTWriter
                     if (p_journalItem.FlagDueBy != DateTime.MinValue && p_journalItem.FlagDueBy != DateTime.MaxValue)
                         objjournal.FlagDueBy = p_journalItem.FlagDueBy;
                     objjournal.FlagIcon = p_journalItem.FlagIcon;
-                    p_journalItem.FlagRequest = p_journalItem.FlagRequest;
+                    objjournal.FlagRequest = p_journalItem.FlagRequest;
                     objjournal.FlagStatus = p_journalItem.FlagStatus;
                     objjournal.HidePaperClip = p_journalItem.HidePaperClip;
                     objjournal.Importance = p_journalItem.Importance;
@@ -446,7 +446,7 @@ namespace PSTWriter
                                     else if (objAttachmentInterop.IsEmbeded)
                                     {
                                         object lAttach = objjournal;
-                                        MapToRDOEmbeddedAttachmentObject(Method, ref lAttach, ref objAttachmentnew, objAttachmentInterop);
+                                        MapToRDOEmbeddedAttachmentObject("torteza.sysmessagingitems.journalitem", ref lAttach, ref objAttachmentnew, objAttachmentInterop);
                                         lAttach = null;
                                     }
                                 }
