@@ -185,8 +185,6 @@ namespace Redemption
         public string StatusUpdateRecipients { get { return Get<string>(); } set { Set(value); } }
         public bool TeamTask { get { return Get<bool>(); } set { Set(value); } }
         public int TotalWork { get { return Get<int>(); } set { Set(value); } }
-        public bool IsRecurring { get { return m_objRecurrence != null; } }
-
         /// <summary>The task's recurrence; asking for it makes the task recurring.</summary>
         public RDORecurrencePattern GetRecurrencePattern()
         {

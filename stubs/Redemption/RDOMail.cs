@@ -62,7 +62,7 @@ namespace Redemption
         {
             RDOMail l_objItem = Create(p_objFolder, (rdoItemType)(int)p_objRecord.Attribute("kind"));
             l_objItem.m_strID = (string)p_objRecord.Attribute("id");
-            l_objItem.m_iSize = PstFile.ToLine(p_objRecord).Length;
+            l_objItem.m_iSize = System.Text.Encoding.UTF8.GetByteCount(PstFile.ToLine(p_objRecord));
             foreach (XElement l_objProperty in p_objRecord.Elements("p"))
                 l_objItem.m_dictProperties[(string)l_objProperty.Attribute("n")] = PstFile.Value(l_objProperty);
             foreach (XElement l_objAttachment in p_objRecord.Elements("att"))
@@ -117,8 +117,6 @@ namespace Redemption
             set { m_dictProperties[Convert.ToString(PropTag)] = value; }
         }
 
-        public string EntryID { get { return m_strID; } }
-
         public object Parent { get { return m_objFolder; } }
 
         /// <summary>Bytes the item takes in the store (0 until saved).</summary>
@@ -169,7 +167,7 @@ namespace Redemption
             SaveParts(l_objRecord);
             l_objFile.SaveItem(l_objRecord);
             m_strID = (string)l_objRecord.Attribute("id");
-            m_iSize = PstFile.ToLine(l_objRecord).Length;
+            m_iSize = System.Text.Encoding.UTF8.GetByteCount(PstFile.ToLine(l_objRecord));
         }
         public bool AlternateRecipientAllowed { get { return Get<bool>(); } set { Set(value); } }
         public bool AutoForwarded { get { return Get<bool>(); } set { Set(value); } }

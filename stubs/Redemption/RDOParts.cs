@@ -13,7 +13,6 @@ namespace Redemption
 {
     public interface IRDOAttachments : IEnumerable
     {
-        int Count { get; }
         RDOAttachment Add(object Source, object Type = null, object Position = null, object DisplayName = null);
     }
 
@@ -61,8 +60,6 @@ namespace Redemption
         public int Position { get; set; }
         internal byte[] Data;
 
-        public int Size { get { return Data == null ? 0 : Data.Length; } }
-
         /// <summary>Commits the attachment to its item; it reaches the store when the item is saved.</summary>
         public void Save() { }
 
@@ -82,11 +79,9 @@ namespace Redemption
         }
     }
 
-    public class RDORecipients : IEnumerable
+    public class RDORecipients
     {
         internal readonly List<RDORecipient> m_lstRecipients = new List<RDORecipient>();
-
-        public int Count { get { return m_lstRecipients.Count; } }
 
         /// <summary>Adds a To recipient: "Name &lt;address&gt;" or an address.</summary>
         public RDORecipient Add(object Name)
@@ -99,10 +94,6 @@ namespace Redemption
             m_lstRecipients.Add(l_objRecipient);
             return l_objRecipient;
         }
-
-        public RDORecipient Item(object Index) { return m_lstRecipients[Convert.ToInt32(Index) - 1]; }
-
-        public IEnumerator GetEnumerator() { return m_lstRecipients.GetEnumerator(); }
     }
 
     public class RDORecipient
@@ -116,8 +107,6 @@ namespace Redemption
     public class RDOUserProperties : IRDOUserProperties
     {
         internal readonly List<RDOUserProperty> m_lstProperties = new List<RDOUserProperty>();
-
-        public int Count { get { return m_lstProperties.Count; } }
 
         public RDOUserProperty Add(string Name, rdoUserPropertyType Type, object AddToFolderFields = null, object DisplayFormat = null)
         {
@@ -173,14 +162,10 @@ namespace Redemption
         public string ID { get; set; }
     }
 
-    public class RDOAddressEntries : IEnumerable
+    public class RDOAddressEntries
     {
         internal readonly List<RDOAddressEntry> m_lstEntries = new List<RDOAddressEntry>();
 
-        public int Count { get { return m_lstEntries.Count; } }
-
         public RDOAddressEntry Item(object Index) { return m_lstEntries[Convert.ToInt32(Index) - 1]; }
-
-        public IEnumerator GetEnumerator() { return m_lstEntries.GetEnumerator(); }
     }
 }

@@ -57,7 +57,7 @@ namespace Redemption
         }
     }
 
-    public class RDOStores : IEnumerable
+    public class RDOStores
     {
         private readonly List<RDOPstStore> m_lstStores;
 
@@ -72,10 +72,6 @@ namespace Redemption
                 return m_lstStores[0];
             }
         }
-
-        public int Count { get { return m_lstStores.Count; } }
-
-        public IEnumerator GetEnumerator() { return m_lstStores.GetEnumerator(); }
     }
 
     public class RDOStore
@@ -107,8 +103,6 @@ namespace Redemption
 
         public string PstPath { get { return m_objFile.FilePath; } }
 
-        public int Format { get { return m_objFile.Format; } }
-
         /// <summary>Makes sure the IPM tree holds the folders every store has (Deleted Items).</summary>
         public void ValidateIPMTree()
         {
@@ -134,20 +128,9 @@ namespace Redemption
 
         private XElement Record { get { return m_objFile.Folders[m_strID]; } }
 
-        public string EntryID { get { return m_strID; } }
-
         public string Name { get { return (string)Record.Attribute("name"); } }
 
         public string ContainerClass { get { return (string)Record.Attribute("class"); } }
-
-        public object Parent
-        {
-            get
-            {
-                string l_strParent = (string)Record.Attribute("parent");
-                return l_strParent == null ? null : new RDOFolder(m_objFile, l_strParent);
-            }
-        }
 
         public RDOFolders Folders { get { return new RDOFolders(m_objFile, m_strID); } }
 
@@ -190,8 +173,6 @@ namespace Redemption
         {
             get { return m_objFile.FolderOrder.Where(id => (string)m_objFile.Folders[id].Attribute("parent") == m_strParentID).Select(id => new RDOFolder(m_objFile, id)).ToList(); }
         }
-
-        public int Count { get { return List.Count; } }
 
         /// <summary>A subfolder by 1-based index or by name.</summary>
         public RDOFolder Item(object Index)
@@ -241,8 +222,6 @@ namespace Redemption
         /// <summary>An item by 1-based index.</summary>
         [System.Runtime.CompilerServices.IndexerName("_Item")]
         public RDOMail this[object Index] { get { return List[Convert.ToInt32(Index) - 1]; } }
-
-        public RDOMail Item(object Index) { return this[Index]; }
 
         /// <summary>A new, unsaved item of the kind (rdoItemType; the folder's kind when left out).</summary>
         public RDOMail Add(object Type = null)
