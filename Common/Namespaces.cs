@@ -62,3 +62,6 @@ namespace Itenso.Rtf.Converter.Text { }
 namespace Itenso.Rtf.Converter.Rtf { }
 namespace Itenso.Rtf.Interpreter { }
 namespace Itenso.Rtf.Parser.Diag { }
+namespace TORTEZA.SysWriterCommon { }
+namespace IWriterCommon { }
+namespace Utility { }

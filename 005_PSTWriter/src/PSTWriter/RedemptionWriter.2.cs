@@ -86,7 +86,7 @@ namespace PSTWriter
                     if (p_noteItem.FlagDueBy != DateTime.MinValue && p_noteItem.FlagDueBy != DateTime.MaxValue)
                         m_objEmail.FlagDueBy = p_noteItem.FlagDueBy;
                     m_objEmail.FlagIcon = p_noteItem.FlagIcon;
-                    p_noteItem.FlagRequest = p_noteItem.FlagRequest;
+                    m_objEmail.FlagRequest = p_noteItem.FlagRequest;
                     m_objEmail.FlagStatus = p_noteItem.FlagStatus;
                     m_objEmail.Height = p_noteItem.Height;
                     m_objEmail.HidePaperClip = p_noteItem.HidePaperClip;
@@ -179,10 +179,10 @@ namespace PSTWriter
                             {
                                 object lAttach = m_objEmail;
                                 Redemption.RDOAttachment objAttach = null;
-                                MapToRDOEmbeddedAttachmentObject(Method, ref lAttach, ref objAttach, objAttachment);
+                                MapToRDOEmbeddedAttachmentObject("torteza.sysmessagingitems.noteitem", ref lAttach, ref objAttach, objAttachment);
                                 if (objAttach != null)
                                 {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objAttach);
+                                    Marshal.ReleaseComObject(objAttach);
                                     objAttach = null;
                                 }
                                 lAttach = null;
@@ -245,12 +245,12 @@ namespace PSTWriter
             {
                 if (objFolderSelenium != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objFolderSelenium);
+                    Marshal.ReleaseComObject(objFolderSelenium);
                     objFolderSelenium = null;
                 }
                 if (m_objEmail != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_objEmail);
+                    Marshal.ReleaseComObject(m_objEmail);
                     m_objEmail = null;
                 }
                 p_noteItem = null;
@@ -328,7 +328,7 @@ namespace PSTWriter
                     if (p_journalItem.FlagDueBy != DateTime.MinValue && p_journalItem.FlagDueBy != DateTime.MaxValue)
                         objjournal.FlagDueBy = p_journalItem.FlagDueBy;
                     objjournal.FlagIcon = p_journalItem.FlagIcon;
-                    p_journalItem.FlagRequest = p_journalItem.FlagRequest;
+                    objjournal.FlagRequest = p_journalItem.FlagRequest;
                     objjournal.FlagStatus = p_journalItem.FlagStatus;
                     objjournal.HidePaperClip = p_journalItem.HidePaperClip;
                     objjournal.Importance = p_journalItem.Importance;
@@ -446,7 +446,7 @@ namespace PSTWriter
                                     else if (objAttachmentInterop.IsEmbeded)
                                     {
                                         object lAttach = objjournal;
-                                        MapToRDOEmbeddedAttachmentObject(Method, ref lAttach, ref objAttachmentnew, objAttachmentInterop);
+                                        MapToRDOEmbeddedAttachmentObject("torteza.sysmessagingitems.journalitem", ref lAttach, ref objAttachmentnew, objAttachmentInterop);
                                         lAttach = null;
                                     }
                                 }
@@ -457,7 +457,7 @@ namespace PSTWriter
                             {
                                 if (objAttachmentnew != null)
                                 {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objAttachmentnew);
+                                    Marshal.ReleaseComObject(objAttachmentnew);
                                     objAttachmentnew = null;
                                 }
                             }
@@ -549,13 +549,13 @@ namespace PSTWriter
             {
                 if (objFolderSelenium != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objFolderSelenium);
+                    Marshal.ReleaseComObject(objFolderSelenium);
                     objFolderSelenium = null;
                 }
 
                 if (objjournal != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objjournal);
+                    Marshal.ReleaseComObject(objjournal);
                     objjournal = null;
                 }
                 arrAtt2 = null;
@@ -681,7 +681,7 @@ namespace PSTWriter
                     {
                         if (objSubFolders1 != null)
                         {
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(objSubFolders1);
+                            Marshal.ReleaseComObject(objSubFolders1);
                             objSubFolders1 = null;
                         }
                     }
@@ -701,7 +701,7 @@ namespace PSTWriter
                 arrStrFolder = null;
                 if (objFolder1 != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objFolder1);
+                    Marshal.ReleaseComObject(objFolder1);
                     objFolder1 = null;
                 }
             }

@@ -8,11 +8,11 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace TORTEZA.PSTWriter
+namespace PSTWriter
 {
-    public class RedemptionWriter : PSTWriter
+    public partial class RedemptionWriter : PSTWriter
     {
-        public static Logger.ExceptionLogger m_objLogFile = null;
+        public static Logger.ExceptionLogger m_objLogFile = new Logger.ExceptionLogger("RedemptionWriter");
         int m_splitPstCount = 1;
         long m_PSTMaxFileSize = CommonMessageLiterals.PSTMaxFileSizeLimit;
         public string m_pstFileName = null;
@@ -29,8 +29,8 @@ namespace TORTEZA.PSTWriter
         public RedemptionWriter(Mode p_PSTFileMode, string p_filePath, long p_PSTMaxFileSize, int p_FileFormat)
         {
             CreatePST(p_filePath, p_PSTFileMode, p_FileFormat);
-            m_pstFileName = p_filePath;
-            m_originalPSTFileName = p_filePath;
+            m_pstFileName = m_RDOPstStoreDest != null ? m_RDOPstStoreDest.PstPath : p_filePath;
+            m_originalPSTFileName = m_pstFileName;
             m_PSTMaxFileSize = p_PSTMaxFileSize;
             m_guid = Guid.NewGuid();
         }
@@ -112,8 +112,8 @@ namespace TORTEZA.PSTWriter
         public RedemptionWriter( Mode p_PSTFileMode, string p_filePath, long p_PSTMaxFileSize )
         {
             CreatePST( p_filePath, p_PSTFileMode, 0 );
-            m_pstFileName = p_filePath;
-            m_originalPSTFileName = p_filePath;
+            m_pstFileName = m_RDOPstStoreDest != null ? m_RDOPstStoreDest.PstPath : p_filePath;
+            m_originalPSTFileName = m_pstFileName;
             m_PSTMaxFileSize = p_PSTMaxFileSize;
             m_guid = Guid.NewGuid();
         }
