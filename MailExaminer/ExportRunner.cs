@@ -18,6 +18,14 @@ namespace MailExaminer
         public bool MergeVCard;
         /// <summary>Page layout of a PDF export.</summary>
         public PDFSettings2 PdfSettings;
+        /// <summary>Exchange / Office 365: each folder goes under its parent folders in the mailbox (else straight under its root).</summary>
+        public bool MaintainFolderHierarchy = true;
+        /// <summary>Exchange / Office 365: the destination mailbox (address, password) of each source mailbox ("readerId_mailboxId").</summary>
+        public Dictionary<string, Credentials> MailboxMap = new Dictionary<string, Credentials>();
+        /// <summary>Exchange / Office 365: the administrator that logs on for every mailbox (impersonation), else null.</summary>
+        public Credentials ExchangeAdmin;
+        /// <summary>Told the folder being exported.</summary>
+        public Action<string> Progress;
     }
 
     /// <summary>How an export ended: the items written and those that failed.</summary>
@@ -44,6 +52,9 @@ namespace MailExaminer
         {
             switch (p_objJob.ExportAs)
             {
+                case "EXCHANGE":
+                case "Office365":
+                    return new ExchangeMailboxWriter(p_objJob);
                 default:
                     return CreateWriter(p_objJob.ExportAs, p_objJob.Destination);
             }
@@ -62,7 +73,8 @@ namespace MailExaminer
         public static ExportResult Run(ExportJob p_objJob)
         {
             ExportResult l_objResult = new ExportResult();
-            Directory.CreateDirectory(p_objJob.Destination);
+            if (!string.IsNullOrEmpty(p_objJob.Destination))
+                Directory.CreateDirectory(p_objJob.Destination);
             IWriter l_objWriter = CreateWriter(p_objJob);
             l_objWriter.OnExportSuccess += delegate (ItemInfo p_Info) { l_objResult.Exported++; };
             l_objWriter.OnExportFailure += delegate (ItemInfo p_Info) { l_objResult.Failed.Add(p_Info); };
@@ -74,8 +86,10 @@ namespace MailExaminer
             {
                 foreach (Folder l_objFolder in p_objJob.Folders)
                 {
+                    if (p_objJob.Progress != null)
+                        p_objJob.Progress(l_objFolder.m_folderPath);
                     l_objWriter.AddFolder(l_objFolder);
-                    string l_strFolderPath = p_objJob.Destination.TrimEnd('\\', '/') + "\\" + l_objFolder.m_folderPath.Trim('\\');
+                    string l_strFolderPath = (p_objJob.Destination ?? "").TrimEnd('\\', '/') + "\\" + l_objFolder.m_folderPath.Trim('\\');
                     foreach (GenericMessageItem l_objItem in p_objJob.ItemsOf(l_objFolder))
                     {
                         CreateParams l_objParams = l_blMerge ? new CreateParamsEx { m_DestinationPath = p_objJob.Destination } : new CreateParams();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using TORTEZA.SysMessagingItems;
 
@@ -20,6 +21,7 @@ namespace MailExaminer
             Size = new Size(1100, 720);
             ToolStripMenuItem l_objFile = new ToolStripMenuItem("&File");
             l_objFile.DropDownItems.Add("&Open mailbox...", null, delegate { AskMailbox(); });
+            l_objFile.DropDownItems.Add("&Export...", null, delegate { ShowExportDialog(null); });
             l_objFile.DropDownItems.Add(new ToolStripSeparator());
             l_objFile.DropDownItems.Add("E&xit", null, delegate { Close(); });
             m_objMenu.Items.Add(l_objFile);
@@ -82,6 +84,62 @@ namespace MailExaminer
             }
             m_objFolderTree.ExpandAll();
             m_objFolderTree.EndUpdate();
+        }
+
+        /// <summary>Opens the export dialog (the trial version) over the mailbox's folder tree, or, given selected items, over
+        /// their folders with only those items; on Export runs the chosen export with a progress window.</summary>
+        public void ShowExportDialog(IList<GenericMessageItem> p_lstSelectedItems)
+        {
+            if (m_objMailbox == null)
+                return;
+            List<Folder> l_lstFolders = null;
+            Func<Folder, IEnumerable<GenericMessageItem>> l_objItemsOf = f => m_objMailbox.Items[f];
+            if (p_lstSelectedItems != null)
+            {
+                l_lstFolders = m_objMailbox.Folders.Where(f => m_objMailbox.Items[f].Any(p_lstSelectedItems.Contains)).ToList();
+                l_objItemsOf = f => m_objMailbox.Items[f].Where(p_lstSelectedItems.Contains);
+            }
+            ExportJob l_objJob;
+            using (ExportModule.ExportOptionView l_objView = new ExportModule.ExportOptionView(true, false))
+            {
+                TreeView l_objTree = new TreeView();
+                l_objTree.Nodes.AddRange(ExportDialogJob.FolderNodes(m_objMailbox, l_lstFolders));
+                l_objView.ShowFolderSelTreeView(l_objTree.Nodes, m_objFolderTree.ImageList);
+                l_objView.ShowDialog(this);
+                if (l_objView.ExportCanceled)
+                    return;
+                l_objJob = ExportDialogJob.Build(l_objView, l_objItemsOf);
+            }
+            RunExport(l_objJob);
+        }
+
+        /// <summary>Runs an export in the background while a progress window shows the folder being written; tells the outcome.</summary>
+        private void RunExport(ExportJob p_objJob)
+        {
+            ExportModule.ProgressView l_objProgress = new ExportModule.ProgressView { Text = "Exporting" };
+            l_objProgress.sysLnkStop.Visible = false;
+            p_objJob.Progress = l_objProgress.ShowProgress;
+            ExportResult l_objResult = null;
+            Exception l_objError = null;
+            System.Threading.Thread l_objThread = new System.Threading.Thread(delegate ()
+            {
+                try
+                {
+                    l_objResult = ExportRunner.Run(p_objJob);
+                }
+                catch (Exception l_objEx)
+                {
+                    l_objError = l_objEx;
+                }
+                l_objProgress.BeginInvoke(new MethodInvoker(l_objProgress.Close));
+            });
+            l_objProgress.Shown += delegate { l_objThread.Start(); };
+            l_objProgress.ShowDialog(this);
+            l_objProgress.Dispose();
+            if (l_objError != null)
+                MessageBox.Show(this, l_objError.Message, "Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show(this, l_objResult.Exported + " item(s) exported, " + l_objResult.Failed.Count + " failed.", "Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         /// <summary>Shows the selected folder's items in the list for its kind.</summary>

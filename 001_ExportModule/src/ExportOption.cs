@@ -11,7 +11,7 @@ using Aspose.Email;
 using GalneVan.Tools;
 using System.Runtime.InteropServices;
 using Aspose.Email.Tools.Verifications;
-using ExportModule.Settings;
+using static ExportModule.Settings;
 using MailExaminerCommon;
 using ExportModule.DAO;
 using Logger;
@@ -94,7 +94,7 @@ namespace ExportModule
                 }
                 else if (p_strSelectedExportType == "new pst")
                 {
-                    this.ExpAs = Settings.ExportAs.PST;
+                    ExpAs = Settings.ExportAs.PST;
                     
                     sysChkUseOutlook.Visible = m_UseOutlookVisibility;
                     
@@ -162,7 +162,7 @@ namespace ExportModule
                     GetPathFromOutlook();
                 }
 
-                if (this.ExpAs == Settings.ExportAs.PRINT)
+                if (ExpAs == Settings.ExportAs.PRINT)
                     sysGrpDestination.Visible = false;
                 else
                     sysGrpDestination.Visible = true;
@@ -185,7 +185,7 @@ namespace ExportModule
             }
             catch (Exception ex)
             {
-                this.m_objLogFile.LogError("ExportOptionView", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                m_objLogFile.LogError("ExportOptionView", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }                       
         }
 
@@ -283,7 +283,7 @@ namespace ExportModule
             }
             catch (Exception ex)
             {
-                this.m_objLogFile.LogError("ExportOptionView", m_stractiveprocess, ex);
+                m_objLogFile.LogError("ExportOptionView", m_stractiveprocess, ex);
                 pictureBoxMediaBusy.Visible = false;
             }
         }
@@ -306,46 +306,46 @@ namespace ExportModule
                 switch (p_strSelectedExportType.ToLower())
                 {
                     case "eml":
-                        this.ExpAs = Settings.ExportAs.EML;
+                        ExpAs = Settings.ExportAs.EML;
                         break;
                     case "html":
-                        this.ExpAs = Settings.ExportAs.HTML;
+                        ExpAs = Settings.ExportAs.HTML;
                         break;
                     case "pdf":
-                        this.ExpAs = Settings.ExportAs.PDF;
+                        ExpAs = Settings.ExportAs.PDF;
                         break;
                     case "msg":
-                        this.ExpAs = Settings.ExportAs.MSG;
+                        ExpAs = Settings.ExportAs.MSG;
                         break;
                     case "print":
-                        this.ExpAs = Settings.ExportAs.PRINT;
+                        ExpAs = Settings.ExportAs.PRINT;
                         break;
                     case "nsf":
-                        this.ExpAs = Settings.ExportAs.NSF;
+                        ExpAs = Settings.ExportAs.NSF;
                         break;
                     case "mbox":
-                        this.ExpAs = Settings.ExportAs.MBOX;
+                        ExpAs = Settings.ExportAs.MBOX;
                         break;
                     case "csv":
-                        this.ExpAs = Settings.ExportAs.CSV;
+                        ExpAs = Settings.ExportAs.CSV;
                         break;
                     case "vcard":
-                        this.ExpAs = Settings.ExportAs.vCard;
+                        ExpAs = Settings.ExportAs.vCard;
                         break;
                     case "ics":
-                        this.ExpAs = Settings.ExportAs.ICS;
+                        ExpAs = Settings.ExportAs.ICS;
                         break;
                     case "googlecsv":
-                        this.ExpAs = Settings.ExportAs.GmailCSV;
+                        ExpAs = Settings.ExportAs.GmailCSV;
                         break;
                     case "yahoocsv":
-                        this.ExpAs = Settings.ExportAs.YahooCSV;
+                        ExpAs = Settings.ExportAs.YahooCSV;
                         break;
                     case "wab":
-                        this.ExpAs = Settings.ExportAs.Wab;
+                        ExpAs = Settings.ExportAs.Wab;
                         break;
                     case "existing pst":
-                        this.ExpAs = Settings.ExportAs.PST;
+                        ExpAs = Settings.ExportAs.PST;
                         break;
                 }
 
@@ -353,7 +353,7 @@ namespace ExportModule
             }
             catch (Exception ex)
             {
-                this.m_objLogFile.LogError("ExportOptionView", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                m_objLogFile.LogError("ExportOptionView", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -473,7 +473,7 @@ namespace ExportModule
             }
             catch (Exception ex)
             {
-                this.m_objLogFile.LogError("ExportOptionView", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                m_objLogFile.LogError("ExportOptionView", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -493,7 +493,7 @@ namespace ExportModule
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void sysBtnNext_Click(object sender, EventArgs e)
         {
-            if (this.ExpAs == Settings.ExportAs.EXCHANGE || this.ExpAs == Settings.ExportAs.Office365)
+            if (ExpAs == Settings.ExportAs.EXCHANGE || ExpAs == Settings.ExportAs.Office365)
             {
                 try
                 {
@@ -503,7 +503,7 @@ namespace ExportModule
                         SysUtil.ShowAlert("PrinoVex ", Settings.Constant.m_Product, Settings.Message.m_SelectFolderForExport, Choice.OK, IconType.Information);
                         return;
                     }
-                    if (this.ExpAs == Settings.ExportAs.EXCHANGE)
+                    if (ExpAs == Settings.ExportAs.EXCHANGE)
                     {
                         if (Settings.GeneralSettings.m_objExchangeUserCredentials == null)
                         {
@@ -511,7 +511,7 @@ namespace ExportModule
                             return;
                         }
                     }
-                    else if (this.ExpAs == Settings.ExportAs.Office365)
+                    else if (ExpAs == Settings.ExportAs.Office365)
                     {
                         if (Settings.GeneralSettings.m_objO365UserCredentials == null)
                         {
@@ -561,7 +561,7 @@ namespace ExportModule
                 }
                 catch (Exception ex)
                 {
-                    this.m_objLogFile.LogError("ExportOptionView", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                    m_objLogFile.LogError("ExportOptionView", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
                 }
 
             }
@@ -586,7 +586,7 @@ namespace ExportModule
             }
             catch (Exception ex)
             {
-                this.m_objLogFile.LogError("ExportOptionView", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                m_objLogFile.LogError("ExportOptionView", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
             return strResult;
         }
@@ -617,7 +617,7 @@ namespace ExportModule
             }
             catch (Exception ex)
             {
-                this.m_objLogFile.LogError("ExportOptionView", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                m_objLogFile.LogError("ExportOptionView", System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
             return m_FolderSelected;
         }        

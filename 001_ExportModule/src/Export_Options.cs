@@ -26,7 +26,7 @@ namespace ExportModule
         List<string> m_lstExportType = new List<string>();
 
         Dictionary<string, string> m_dictExportTypes = new Dictionary<string, string>();
-        public static Logger.ExceptionLogger m_objLogFile;
+        public static Logger.ExceptionLogger m_objLogFile = new Logger.ExceptionLogger("ExportOptionView");
 
         private ExportSettings m_objExportSettings = null;
         private ExportModule.UserControls.MailboxMappingGridControl ctrlMailboxMapping = null;
@@ -192,7 +192,7 @@ namespace ExportModule
             try
             {
 			m_objLogFile.LogError("ExportOptionView", "ExportOptionView+(1)", "");
-            Settings.GeneralSettings.m_IsDemoVersion = p_IsFullVersion;
+            Settings.GeneralSettings.m_IsDemoVersion = !p_IsFullVersion;
             m_objLogFile.LogError("ExportOptionView", "ExportOptionView+(2)", "");
             m_bShowTreeView = p_showTreeView;
             m_objLogFile.LogError("ExportOptionView", "ExportOptionView+(3)", "");

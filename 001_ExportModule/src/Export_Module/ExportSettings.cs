@@ -1,10 +1,7 @@
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.Writer.SysWriterCommon;
-using ExportModule.Classes.Commons.ClassObjects;
-using ExportModule.Classes.Commons.Constants;
-using ExportModule.Classes.Commons.Common;
-using ExportModule.Classes.Commons.Constants.LogMessageConstants;
-using ExportModule.Settings;
+using static ExportModule.Classes.Commons.ClassObjects;
+using static ExportModule.Settings;
 using ExportModule.UserControls;
 using log4net.Core;
 using GalneVan.Tools;
@@ -24,7 +21,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
-using ExportModule.Classes.Commons.Constants.LogMessageConstants.LogMethodConstants;
 
 namespace ExportModule
 {
@@ -1517,11 +1513,11 @@ namespace ExportModule
                                     {
                                         if (objChild.Name == "SplitNumericValue")
                                         {
-                                            objChild.Attributes[Settings.XMLDoc.m_strAttribValue].Value = m_objSplit.numericUpDownSplitLimit.Value.ToString();
+                                            objChild.Attributes[Settings.XMLDoc.m_strAttribValue].Value = m_objSplitControl.numericUpDownSplitLimit.Value.ToString();
                                         }
                                         else if (objChild.Name == "SplitType")
                                         {
-                                            objChild.Attributes[Settings.XMLDoc.m_strAttribValue].Value = m_objSplit.cmbSplitType.SelectedItem.ToString();
+                                            objChild.Attributes[Settings.XMLDoc.m_strAttribValue].Value = m_objSplitControl.cmbSplitType.SelectedItem.ToString();
                                         }
                                     }
                                 }
@@ -2249,6 +2245,7 @@ namespace ExportModule
 
         private void GetDateControlSettings(XmlNode chldNode)
         {
+            Settings.GeneralSettings.m_bApplyDateFilter = chldNode.Attributes[Settings.XMLDoc.m_strAttribValue].Value.ToLower() == "true";
             if (chldNode.Attributes[Settings.XMLDoc.m_strAttribValue].Value.ToLower() == "true")
             {
                 string[] fromDateParts = chldNode.ChildNodes[0].Attributes[Settings.XMLDoc.m_strAttribValue].Value.ToString().Split(new char[] { '-' });

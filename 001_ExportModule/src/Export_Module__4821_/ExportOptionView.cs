@@ -16,7 +16,7 @@ using Outlook = Microsoft.Office.Interop.Outlook;
 using SysMessagingItems.Classes.ToolStripControl;
 
 using Logger;
-using ExportModule.Classes.Commons;
+using static ExportModule.Classes.Commons;
 using ExportModule.Source.ExportItem;
 
 namespace ExportModule
@@ -289,7 +289,7 @@ namespace ExportModule
             try
             {
                if (sysCheckBoxRemoveEmptyFolders.Checked)
-                    Settings.GeneralSettings.m_bRemoveEmptyFolders = false;
+                    Settings.GeneralSettings.m_bRemoveEmptyFolders = true;
                 else
                     Settings.GeneralSettings.m_bRemoveEmptyFolders = false;
 

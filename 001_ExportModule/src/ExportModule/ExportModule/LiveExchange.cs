@@ -9,7 +9,7 @@ using ExportModule.UserControls;
 
 using System.Xml;
 
-using Settings;
+using static ExportModule.Settings;
 
 using Logger;
 using System.Data.SqlClient;

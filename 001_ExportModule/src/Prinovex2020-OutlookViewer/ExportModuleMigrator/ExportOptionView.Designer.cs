@@ -2,7 +2,6 @@ namespace ExportModule
 {
     partial class ExportOptionView
     {
-        private System.Windows.Forms.ImageList ExportTypeImageList;
 
         #region Windows Form Designer generated code
 

@@ -23,7 +23,7 @@ namespace ExportModule
   using TORTEZA.MailExaminerCommon;
   using TORTEZA.SysMessagingItems;
   using TORTEZA.SysWriterCommon;
-  using ExportModule.Settings;
+  using static ExportModule.Settings;
   using ExportModule.UserControls;
   using GalneVan.Tools;
   using GalneVan.Tools.SysButton;
@@ -705,7 +705,7 @@ namespace ExportModule
         if (e.Nodes[num].Text == "E")
         {
           string[] directories = Directory.GetDirectories(e.Nodes[num].Text.ToString() + ":");
-          this.AddSubNodes(e.Nodes[num], directories, num);
+          AddSubNodes(e.Nodes[num], directories, num);
         }
         --count;
         ++num;

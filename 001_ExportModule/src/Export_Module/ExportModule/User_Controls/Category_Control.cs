@@ -4,7 +4,7 @@ using System.Xml;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Settings;
+using static ExportModule.Settings;
 using Logger;
 
 namespace ExportModule.UserControls

@@ -71,14 +71,14 @@ namespace ExportModule.Presenter
             ValidateUserParam validateUserParam = (ValidateUserParam)p_objParam;
 
 
-            if (ExportOptionView.ExpAs == Settings.ExportAs.EXCHANGE)
+            if (exportAs == Settings.ExportAs.EXCHANGE)
                 strSamAccountName = m_objExchangeUserCredentials.SamAccountName;
-            else if (ExportOptionView.ExpAs == Settings.ExportAs.Office365)
+            else if (exportAs == Settings.ExportAs.Office365)
                 strSamAccountName = m_objO365UserCredentials.SamAccountName;
 
             try
             {
-                if (ExportOptionView.ExpAs == Settings.ExportAs.EXCHANGE)
+                if (exportAs == Settings.ExportAs.EXCHANGE)
                 {
                     string strUserName = m_objExchangeUserCredentials.UserAdmin.UserName;
                     blUserValidated = f_ADOperations.SearchUser(ref m_objExchangeUserCredentials, m_objExchangeUserCredentials.SearchInSubDomain);
@@ -86,10 +86,10 @@ namespace ExportModule.Presenter
                         Settings.GeneralSettings.m_dtMailboxInfo.Rows[validateUserParam.m_RowIndex]["User SMTP Address"] = m_objExchangeUserCredentials.UserSMTPAdd;
                     m_objExchangeUserCredentials.UserAdmin.UserName = strUserName;
                 }
-                else if (ExportOptionView.ExpAs == Settings.ExportAs.Office365)
+                else if (exportAs == Settings.ExportAs.Office365)
                 {
                     blUserValidated = f_ADOperations.ValidateOffice365EmailID(strSamAccountName, m_objO365UserCredentials.UserAdmin.UserName, m_objO365UserCredentials.UserAdmin.Password, Settings.GeneralSettings.m_UseImpersonationO365);
-                    if (ExportOptionView.ExpAs == Settings.ExportAs.Office365)
+                    if (exportAs == Settings.ExportAs.Office365)
                     {
                         if (blUserValidated == true && Settings.GeneralSettings.m_objO365UserCredentials == null)
                         {

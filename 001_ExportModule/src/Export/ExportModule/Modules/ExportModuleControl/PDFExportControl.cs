@@ -1,5 +1,5 @@
 using Logger;
-using Settings;
+using static ExportModule.Settings;
 using GalneVan.Tools.SysButton;
 using GalneVan.Tools.SysCheckBox;
 using GalneVan.Tools.SysPanel;

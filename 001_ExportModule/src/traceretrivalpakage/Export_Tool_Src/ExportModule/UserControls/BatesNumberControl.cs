@@ -10,7 +10,7 @@ using GalneVan.Tools.SysCheckBox;
 using GalneVan.Tools.SysComboBox;
 using GalneVan.Tools.SysGroupBox;
 using GalneVan.Tools.SysTextBox;
-using XMLDoc = Settings.XMLDoc;
+using XMLDoc = ExportModule.Settings.XMLDoc;
 
 namespace ExportModule.UserControls
 {
