@@ -98,7 +98,7 @@ namespace MailExaminer.Tests
                 Dialog.Choose(l_objView, "vCard");
                 Dialog.Check(l_objView, "Contacts");
                 Dialog.Destination(l_objView, l_strOut);
-                Dialog.Call(l_objView, "sysBtnExport_Click", null, EventArgs.Empty);
+                Dialog.KeepingSettings(() => Dialog.Call(l_objView, "sysBtnExport_Click", null, EventArgs.Empty));
 
                 Assert.Equal(new string[0], Dialog.Alerts);
                 Assert.False(l_objView.ExportCanceled);

@@ -1979,7 +1979,7 @@ namespace ExportModule
                 }
                 else
                 {
-                    SaveIsCSVOptoinSelected(!Settings.GeneralSettings.m_strExchUseCSV);
+                    SaveIsCSVOptoinSelected(Settings.GeneralSettings.m_strExchUseCSV);
                 }
             }
             catch (Exception)
