@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ExportModule;
@@ -38,6 +39,7 @@ namespace MailExaminer
         }
 
         /// <summary>The job the dialog's choices make: its export type, destination and options over the checked folders
+        /// (for Exchange / Office 365 the mapped mailboxes, by the address the directory found for them when it did)
         /// (system folders and empty folders left out when asked), the items filtered by category and date as the settings say.</summary>
         public static ExportJob Build(ExportOptionView p_objView, Func<Folder, IEnumerable<GenericMessageItem>> p_objItemsOf)
         {
@@ -45,7 +47,7 @@ namespace MailExaminer
             ExportJob l_objJob = new ExportJob
             {
                 ExportAs = l_ExportAs.ToString(),
-                Destination = Settings.GeneralSettings.m_strDestinationFolderPath,
+                Destination = LocalPath(Settings.GeneralSettings.m_strDestinationFolderPath),
                 MergeVCard = Settings.GeneralSettings.m_ExportInToSingleVcard,
                 PdfSettings = p_objView.GetPdfSettings(),
                 MaintainFolderHierarchy = Settings.GeneralSettings.m_bMaintainFolderHirarchy,
@@ -72,10 +74,21 @@ namespace MailExaminer
                 foreach (DataRow l_objRow in l_dtMailboxes.Rows)
                 {
                     string l_strPassword = l_dtMailboxes.Columns.Contains("Account Password") ? Convert.ToString(l_objRow["Account Password"]) : null;
-                    l_objJob.MailboxMap[Convert.ToString(l_objRow["ReaderId_MailboxId"])] = new Credentials(Convert.ToString(l_objRow[2]), l_strPassword);
+                    string l_strAddress = l_dtMailboxes.Columns.Contains("User SMTP Address") ? Convert.ToString(l_objRow["User SMTP Address"]) : "";
+                    l_objJob.MailboxMap[Convert.ToString(l_objRow["ReaderId_MailboxId"])] = new Credentials(l_strAddress.Length > 0 ? l_strAddress : Convert.ToString(l_objRow[2]), l_strPassword);
                 }
             }
             return l_objJob;
+        }
+
+        /// <summary>The dialog's path (Windows form: backslashes, \\server\share) with this system's separators, as the writers
+        /// take a path apart by them.</summary>
+        private static string LocalPath(string p_strPath)
+        {
+            if (string.IsNullOrEmpty(p_strPath) || Path.DirectorySeparatorChar == '\\')
+                return p_strPath;
+            string l_strPath = p_strPath.Replace('\\', Path.DirectorySeparatorChar);
+            return l_strPath.StartsWith("//") ? l_strPath.Substring(1) : l_strPath;
         }
 
         private static IEnumerable<TreeNode> Checked(TreeNodeCollection p_objNodes)

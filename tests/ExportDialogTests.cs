@@ -137,11 +137,17 @@ namespace MailExaminer.Tests
                 Settings.GeneralSettings.m_ExportInToSingleVcard = false;
 
                 Mailbox l_objMailbox = TestMailbox.Read();
+                string l_strOut = TestMailbox.NewDirectory();
                 using (ExportOptionView l_objView = Dialog.Open(l_objMailbox))
                 {
                     Dialog.Choose(l_objView, "vCard");
-                    Assert.True(ExportDialogJob.Build(l_objView, f => l_objMailbox.Items[f]).MergeVCard);
+                    Dialog.Check(l_objView, "Contacts");
+                    Dialog.Destination(l_objView, l_strOut);
+                    Dialog.Call(l_objView, "sysBtnExport_Click", null, EventArgs.Empty);
+                    ExportRunner.Run(ExportDialogJob.Build(l_objView, f => l_objMailbox.Items[f]));
                 }
+                string l_strMerged = File.ReadAllText(Directory.GetFiles(l_strOut, "*.vcf").Single());
+                Assert.Equal(2, l_strMerged.Split('\n').Count(l => l.Trim() == "BEGIN:VCARD"));
             });
             Settings.GeneralSettings.m_ExportInToSingleVcard = false;
         }
