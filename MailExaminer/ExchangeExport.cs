@@ -51,16 +51,21 @@ namespace MailExaminer
             if (l_objMail != null && File.Exists(l_objMail.m_strEMLFilePath))
             {
                 l_arrContent = File.ReadAllBytes(l_objMail.m_strEMLFilePath);
-                l_strName += ".eml";
+                l_strName = WithExtension(l_strName, ".eml");
             }
             else
             {
                 l_arrContent = Encoding.UTF8.GetBytes(ToXml(l_objItem).ToString());
-                l_strName += ".xml";
+                l_strName = WithExtension(l_strName, ".xml");
             }
             Credentials l_objLogOn = m_objJob.ExchangeAdmin ?? m_objMailbox;
             StandInDirectory.SaveItem(l_objLogOn.UserName, l_objLogOn.Password, m_objMailbox.UserName, m_objJob.MaintainFolderHierarchy ? p_objFolder.m_folderPath : p_objFolder.m_strFolderName, l_strName, l_arrContent);
             return true;
+        }
+
+        private static string WithExtension(string p_strName, string p_strExtension)
+        {
+            return p_strName.EndsWith(p_strExtension, StringComparison.OrdinalIgnoreCase) ? p_strName : p_strName + p_strExtension;
         }
 
         private static string ItemIdOf(GenericMessageItem p_objItem)

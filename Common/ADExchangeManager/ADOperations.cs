@@ -28,7 +28,7 @@ namespace TORTEZA.ADExchangeManager
             DirectoryMailbox l_objMailbox = StandInDirectory.Find(p_strMailbox);
             if (l_objMailbox == null || !StandInDirectory.LogOn(p_strAdminUser, p_strAdminPassword))
                 return false;
-            return p_blUseImpersonation || StandInDirectory.Find(p_strAdminUser) == l_objMailbox;
+            return p_blUseImpersonation || StandInDirectory.Find(p_strAdminUser).Address == l_objMailbox.Address;
         }
     }
 }
