@@ -52,6 +52,12 @@ namespace MailExaminer
                 PdfSettings = p_objView.GetPdfSettings(),
                 MaintainFolderHierarchy = Settings.GeneralSettings.m_bMaintainFolderHirarchy,
             };
+            if (l_ExportAs == Settings.ExportAs.PST && Settings.GeneralSettings.m_strSelectedExportType == "Existing PST")
+            {
+                l_objJob.ExportAs = "Existing PST";
+                l_objJob.PstFilePath = l_objJob.Destination;
+                l_objJob.Destination = Path.GetDirectoryName(l_objJob.PstFilePath);
+            }
             l_objJob.ItemsOf = f => p_objItemsOf(f).Where(Wanted);
             foreach (TreeNode l_objNode in Checked(p_objView.sysTreeView_ExportList.Nodes))
             {

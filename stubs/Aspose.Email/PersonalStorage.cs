@@ -1,5 +1,6 @@
 // Stands in for Aspose.Email's PST access (Aspose.Email.Storage.Pst.PersonalStorage): only the open check the
-// export dialog makes on a chosen PST. It reads the file's header, which a PST starts with "!BDN".
+// export dialog makes on a chosen PST. It reads the file's header: a PST starts with "!BDN", and a store that the
+// Redemption stand-in (stubs/Redemption) keeps starts with its "<store" record.
 using System;
 using System.IO;
 
@@ -21,8 +22,9 @@ namespace Aspose.Email.Storage.Pst
         public static PersonalStorage FromFile(string p_strPath)
         {
             FileStream l_objStream = new FileStream(p_strPath, FileMode.Open, FileAccess.Read, FileShare.Read);
-            byte[] l_arrMagic = new byte[4];
-            if (l_objStream.Read(l_arrMagic, 0, 4) != 4 || l_arrMagic[0] != '!' || l_arrMagic[1] != 'B' || l_arrMagic[2] != 'D' || l_arrMagic[3] != 'N')
+            byte[] l_arrMagic = new byte[6];
+            string l_strMagic = System.Text.Encoding.ASCII.GetString(l_arrMagic, 0, l_objStream.Read(l_arrMagic, 0, 6));
+            if (!l_strMagic.StartsWith("!BDN") && l_strMagic != "<store")
             {
                 l_objStream.Dispose();
                 throw new InvalidDataException("The file is not a PST: " + p_strPath);
