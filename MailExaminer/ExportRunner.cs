@@ -69,7 +69,6 @@ namespace MailExaminer
                     string l_strMailbox = p_objJob.Folders.Count > 0 ? p_objJob.Folders[0].m_strMailboxName : null;
                     return new PSTWriter.RedemptionWriter(PSTWriter.Mode.CREATE, p_objJob.Destination.TrimEnd('\\', '/') + "\\" + (string.IsNullOrEmpty(l_strMailbox) ? "Export" : l_strMailbox) + ".pst", l_lPstMaxSize);
                 case "Existing PST":
-                case "ExistingPST":
                     return new PSTWriter.RedemptionWriter(PSTWriter.Mode.APPEND, Path.GetDirectoryName(p_objJob.PstFilePath) + "\\" + Path.GetFileName(p_objJob.PstFilePath), l_lPstMaxSize);
                 case "EXCHANGE":
                 case "Office365":

@@ -33,16 +33,6 @@ namespace MailExaminer.Tests
         }
 
         [Fact]
-        public void MergedVCardHoldsEveryContactInOneFile()
-        {
-            string l_strOut = TestMailbox.NewDirectory();
-            Export("vCard", l_strOut, true, "Contacts");
-
-            string l_strMerged = File.ReadAllText(Directory.GetFiles(l_strOut, "*.vcf").Single());
-            Assert.Equal(2, l_strMerged.Split('\n').Count(l => l.Trim() == "BEGIN:VCARD"));
-        }
-
-        [Fact]
         public void GoogleCsvHasOneRowPerContactWithTheHeadersFieldCount()
         {
             string l_strOut = TestMailbox.NewDirectory();

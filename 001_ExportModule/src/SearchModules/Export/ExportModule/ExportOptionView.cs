@@ -24,18 +24,21 @@ namespace ExportModule
         public ExportOptionView(bool p_showTreeView, TreeView p_treeView)
         {
             InitializeComponent();
+            init();
             FillListViewWithSupportedExportTypes();
         }
 
         public ExportOptionView(DataGridView p_DataGridFileMapping)
         {
             InitializeComponent();
+            init();
             FillListViewWithSupportedExportTypes();
         }
 
         public ExportOptionView(TreeView p_TreeView, DataGridView p_DataGridFileMapping)
         {
             InitializeComponent();
+            init();
             FillListViewWithSupportedExportTypes();
         }
 
