@@ -15,9 +15,8 @@ namespace MailExaminer
     /// <summary>Exports to Exchange / Office 365: saves each item of a folder into the destination mailbox its source
     /// mailbox is mapped to, on the (stand-in) server, logged on with the dialog's credentials. A mail goes as its .eml,
     /// any other item as .xml in the mailbox format (root element: the item's class, a child per property).</summary>
-    public class ExchangeMailboxWriter : IWriter
+    public class ExchangeMailboxWriter : WriterBase
     {
-        private readonly Guid m_objID = Guid.NewGuid();
         private readonly ExportJob m_objJob;
         private Credentials m_objMailbox;
 
@@ -26,21 +25,15 @@ namespace MailExaminer
             m_objJob = p_objJob;
         }
 
-        public bool DiskFullContinue { get; set; }
-        public event ExportDriveFull OnExportDriveFull;
-        public event ExportFailure OnExportFailure;
-        public event ExportSuccess OnExportSuccess;
-        public event ExportFileNameChanged onExportFileNameChanged;
-
         /// <summary>Picks the destination mailbox of the folder's mailbox ("readerId_mailboxId").</summary>
-        public bool AddFolder(Folder p_objFolder)
+        public override bool AddFolder(Folder p_objFolder)
         {
             MailboxID l_objID = p_objFolder.m_objFolderID.m_objMailboxId;
             m_objJob.MailboxMap.TryGetValue(l_objID.m_strReaderID + "_" + l_objID.m_strMailboxID, out m_objMailbox);
             return m_objMailbox != null;
         }
 
-        public bool AddItem(Folder p_objFolder, CreateParams p_objParams)
+        public override bool AddItem(Folder p_objFolder, CreateParams p_objParams)
         {
             if (m_objMailbox == null)
                 throw new InvalidOperationException("No destination mailbox is mapped to " + p_objFolder.m_strMailboxName);
@@ -93,16 +86,6 @@ namespace MailExaminer
             return l_objRoot;
         }
 
-        public Guid GetWriterID() { return m_objID; }
-
-        public void RaiseOnExportDriveFull() { if (OnExportDriveFull != null) OnExportDriveFull(); }
-
-        public void RaiseOnExportFailure(ItemInfo p_Info) { if (OnExportFailure != null) OnExportFailure(p_Info); }
-
-        public void RaiseOnExportSuccess(ItemInfo p_Info) { if (OnExportSuccess != null) OnExportSuccess(p_Info); }
-
-        public void RaiseOnFileNameChanged(ExportFileInfo p_objEptFileInfo) { if (onExportFileNameChanged != null) onExportFileNameChanged(p_objEptFileInfo); }
-
-        public void Release() { }
+        public override void Release() { }
     }
 }

@@ -29,6 +29,55 @@ namespace TORTEZA.Writer
         void Release();
     }
 
+    /// <summary>The export events, the helpers that raise them and the writer's ID, for the writers that implement the rest.</summary>
+    public abstract class WriterBase : IWriter
+    {
+        private readonly Guid m_objWriterID = Guid.NewGuid();
+
+        /// <summary>Whether to go on after the destination drive was found full.</summary>
+        public bool DiskFullContinue { get; set; }
+
+        public event ExportDriveFull OnExportDriveFull;
+        public event ExportFailure OnExportFailure;
+        public event ExportSuccess OnExportSuccess;
+        public event ExportFileNameChanged onExportFileNameChanged;
+
+        public abstract bool AddFolder(Folder p_objFolder);
+
+        public abstract bool AddItem(Folder p_objFolder, CreateParams p_objParams);
+
+        public abstract void Release();
+
+        public virtual Guid GetWriterID()
+        {
+            return m_objWriterID;
+        }
+
+        public virtual void RaiseOnExportDriveFull()
+        {
+            if (OnExportDriveFull != null)
+                OnExportDriveFull();
+        }
+
+        public virtual void RaiseOnExportFailure(ItemInfo p_Info)
+        {
+            if (OnExportFailure != null)
+                OnExportFailure(p_Info);
+        }
+
+        public virtual void RaiseOnExportSuccess(ItemInfo p_Info)
+        {
+            if (OnExportSuccess != null)
+                OnExportSuccess(p_Info);
+        }
+
+        public virtual void RaiseOnFileNameChanged(ExportFileInfo p_objEptFileInfo)
+        {
+            if (onExportFileNameChanged != null)
+                onExportFileNameChanged(p_objEptFileInfo);
+        }
+    }
+
     public abstract class IWriterFactory
     {
         public abstract IWriter CreateInstance(SysWriterCommon.CreateWriterParams p_objCreateParam);

@@ -14,7 +14,7 @@ namespace MSGWriter
     /// each calendar item, task, note and journal a .msg whose HTML body lists its properties. The files go to the
     /// item's destination folder. The program is the trial version: the trial notice goes into the converted bodies.
     /// </summary>
-    public class MailToMSGConverter : IWriter
+    public class MailToMSGConverter : WriterBase
     {
         /// <summary>
         /// Set when the destination drive is full; reset when a writer is created
@@ -22,20 +22,9 @@ namespace MSGWriter
         internal static bool m_ExportFaildDueToDriveFullError = false;
 
         internal readonly Methods m_objMethods;
-        private readonly Guid m_objWriterID = Guid.NewGuid();
         private string m_strDestinationPath;
         private string m_strTempStorageFolderPath;
         private Dictionary<string, PropertyDetails> m_dictProperties;
-
-        public event ExportDriveFull OnExportDriveFull;
-        public event ExportFailure OnExportFailure;
-        public event ExportSuccess OnExportSuccess;
-        public event ExportFileNameChanged onExportFileNameChanged;
-
-        /// <summary>
-        /// To go on converting after the destination drive was found full
-        /// </summary>
-        public bool DiskFullContinue { get; set; }
 
         /// <param name="p_strDestinationPath">Export folder</param>
         public MailToMSGConverter(string p_strDestinationPath)
@@ -55,7 +44,7 @@ namespace MSGWriter
             get { return !m_ExportFaildDueToDriveFullError || DiskFullContinue; }
         }
 
-        public bool AddFolder(Folder p_objFolder)
+        public override bool AddFolder(Folder p_objFolder)
         {
             return p_objFolder != null;
         }
@@ -63,7 +52,7 @@ namespace MSGWriter
         /// <summary>
         /// To convert one item into a .msg file in p_objParams.DestinationFolderPath
         /// </summary>
-        public virtual bool AddItem(Folder p_objFolder, CreateParams p_objParams)
+        public override bool AddItem(Folder p_objFolder, CreateParams p_objParams)
         {
             bool l_blSaved = false;
             string l_strSavedFilePath = null;
@@ -98,7 +87,7 @@ namespace MSGWriter
         internal void SetTempStorageFolderPath(CreateParams p_objParams)
         {
             if (string.IsNullOrEmpty(p_objParams.TempStorageFolderPath))
-                p_objParams.TempStorageFolderPath = Path.Combine(Path.GetTempPath(), m_objWriterID.ToString());
+                p_objParams.TempStorageFolderPath = Path.Combine(Path.GetTempPath(), GetWriterID().ToString());
             Directory.CreateDirectory(p_objParams.TempStorageFolderPath);
             m_strTempStorageFolderPath = p_objParams.TempStorageFolderPath;
             Methods.TempStorageFolderPath = m_strTempStorageFolderPath;
@@ -248,39 +237,10 @@ namespace MSGWriter
             RaiseOnExportDriveFull();
         }
 
-        public Guid GetWriterID()
-        {
-            return m_objWriterID;
-        }
-
-        public void RaiseOnExportDriveFull()
-        {
-            if (OnExportDriveFull != null)
-                OnExportDriveFull();
-        }
-
-        public void RaiseOnExportFailure(ItemInfo p_Info)
-        {
-            if (OnExportFailure != null)
-                OnExportFailure(p_Info);
-        }
-
-        public void RaiseOnExportSuccess(ItemInfo p_Info)
-        {
-            if (OnExportSuccess != null)
-                OnExportSuccess(p_Info);
-        }
-
-        public void RaiseOnFileNameChanged(ExportFileInfo p_objEptFileInfo)
-        {
-            if (onExportFileNameChanged != null)
-                onExportFileNameChanged(p_objEptFileInfo);
-        }
-
         /// <summary>
         /// To remove the temporary files of the export
         /// </summary>
-        public void Release()
+        public override void Release()
         {
             try
             {

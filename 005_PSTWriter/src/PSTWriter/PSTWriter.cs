@@ -5,23 +5,11 @@ using TORTEZA.Writer;
 namespace PSTWriter
 {
     /// <summary>
-    /// Base of the PST writers: the writer events, the disk-full switch, and the folder / item calls that a
-    /// PST writer carries out, one item at a time or a folder's items at once.
+    /// Base of the PST writers: the folder / item calls that a PST writer carries out, one item at a time or a
+    /// folder's items at once.
     /// </summary>
-    public abstract class PSTWriter : IWriter
+    public abstract class PSTWriter : WriterBase
     {
-        /// <summary>While true, a save that met a full disk is tried again after OnExportDriveFull.</summary>
-        public bool DiskFullContinue { get; set; }
-
-        public event ExportDriveFull OnExportDriveFull;
-        public event ExportFailure OnExportFailure;
-        public event ExportSuccess OnExportSuccess;
-        public event ExportFileNameChanged onExportFileNameChanged;
-
-        public abstract bool AddFolder(Folder p_objFolder);
-
-        public abstract bool AddItem(Folder p_objFolder, CreateParams p_objParams);
-
         /// <summary>Adds each item of the folder; true when every one was written.</summary>
         public virtual bool AddFolderItems(Folder p_objFolder, CreateParams[] p_objParams)
         {
@@ -35,35 +23,6 @@ namespace PSTWriter
         public virtual bool AddFolderItems(Folder p_objFolder, GenericMessageItem[] p_objItems)
         {
             return AddFolderItems(p_objFolder, Array.ConvertAll(p_objItems, i => new CreateParams { objGenericMsgItem = i }));
-        }
-
-        public abstract Guid GetWriterID();
-
-        /// <summary>Ends the export: the writer closes what it has open.</summary>
-        public abstract void Release();
-
-        public void RaiseOnExportDriveFull()
-        {
-            if (OnExportDriveFull != null)
-                OnExportDriveFull();
-        }
-
-        public void RaiseOnExportFailure(ItemInfo p_Info)
-        {
-            if (OnExportFailure != null)
-                OnExportFailure(p_Info);
-        }
-
-        public void RaiseOnExportSuccess(ItemInfo p_Info)
-        {
-            if (OnExportSuccess != null)
-                OnExportSuccess(p_Info);
-        }
-
-        public void RaiseOnFileNameChanged(ExportFileInfo p_objEptFileInfo)
-        {
-            if (onExportFileNameChanged != null)
-                onExportFileNameChanged(p_objEptFileInfo);
         }
     }
 
