@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using GalneVan.Tools.SysGridView2;
@@ -106,8 +106,7 @@ namespace MailExaminer
                         l_objCalendars.eGetCalendarObject += ShowPreview;
                         l_objCalendars.eve_del_Export_From_Grid += delegate (object p_objItem, int p_iRow, int p_iColumn) { ExportCheckedRows(l_objCalendars.sysDataGridView, p_objItem); };
                         ShowGridList(l_objCalendars);
-                        l_objCalendars.AssignDataTable(l_dtRows);
-                        l_objCalendars.OnLanguageChanged(LIST_LANGUAGE);
+                        FillList(l_objCalendars, delegate { l_objCalendars.AssignDataTable(l_dtRows); }, delegate { l_objCalendars.OnLanguageChanged(LIST_LANGUAGE); l_objCalendars.UpdateCurrentFolderName(p_objFolder.m_strFolderName); });
                         break;
                     }
                 case FolderType.Tasks:
@@ -117,8 +116,7 @@ namespace MailExaminer
                         l_objTasks.eGetTaskObject += ShowPreview;
                         l_objTasks.eve_del_Export_From_Grid += delegate (object p_objItem, int p_iRow, int p_iColumn) { ExportCheckedRows(l_objTasks.sysDataGridView, p_objItem); };
                         ShowGridList(l_objTasks);
-                        l_objTasks.AssignDataTable(l_dtRows);
-                        l_objTasks.OnLanguageChanged(LIST_LANGUAGE);
+                        FillList(l_objTasks, delegate { l_objTasks.AssignDataTable(l_dtRows); }, delegate { l_objTasks.OnLanguageChanged(LIST_LANGUAGE); l_objTasks.UpdateCurrentFolderName(p_objFolder.m_strFolderName); });
                         break;
                     }
                 case FolderType.Notes:
@@ -128,8 +126,7 @@ namespace MailExaminer
                         l_objNotes.eGetNoteObject += ShowPreview;
                         l_objNotes.eve_del_Export_From_Grid += delegate (object p_objItem, int p_iRow, int p_iColumn) { ExportCheckedRows(l_objNotes.sysDataGridView, p_objItem); };
                         ShowGridList(l_objNotes);
-                        l_objNotes.AssignDataTable(l_dtRows);
-                        l_objNotes.OnLanguageChanged(LIST_LANGUAGE);
+                        FillList(l_objNotes, delegate { l_objNotes.AssignDataTable(l_dtRows); }, delegate { l_objNotes.OnLanguageChanged(LIST_LANGUAGE); l_objNotes.UpdateCurrentFolderName(p_objFolder.m_strFolderName); });
                         break;
                     }
                 case FolderType.Journal:
@@ -139,8 +136,7 @@ namespace MailExaminer
                         l_objJournals.eGetJournalObject += ShowPreview;
                         l_objJournals.eve_del_Export_From_Grid += delegate (object p_objItem, int p_iRow, int p_iColumn) { ExportCheckedRows(l_objJournals.sysDataGridView, p_objItem); };
                         ShowGridList(l_objJournals);
-                        l_objJournals.AssignDataTable(l_dtRows);
-                        l_objJournals.OnLanguageChanged(LIST_LANGUAGE);
+                        FillList(l_objJournals, delegate { l_objJournals.AssignDataTable(l_dtRows); }, delegate { l_objJournals.OnLanguageChanged(LIST_LANGUAGE); l_objJournals.UpdateCurrentFolderName(p_objFolder.m_strFolderName); });
                         break;
                     }
                 default:
@@ -150,8 +146,7 @@ namespace MailExaminer
                         l_objMails.eGetMailObject += ShowPreview;
                         l_objMails.eve_del_Export_From_Grid += delegate (object p_objItem, int p_iRow, int p_iColumn) { ExportCheckedRows(l_objMails.sysDataGridView, p_objItem); };
                         ShowGridList(l_objMails);
-                        l_objMails.AssignDataTable(l_dtRows);
-                        l_objMails.OnLanguageChanged(LIST_LANGUAGE); l_objMails.UpdateCurrentFolderName(p_objFolder.m_strFolderName);
+                        FillList(l_objMails, delegate { l_objMails.AssignDataTable(l_dtRows); }, delegate { l_objMails.OnLanguageChanged(LIST_LANGUAGE); l_objMails.UpdateCurrentFolderName(p_objFolder.m_strFolderName); });
                         break;
                     }
             }
@@ -166,6 +161,26 @@ namespace MailExaminer
             m_objItemList = p_objList;
             ItemPaneSplit.Panel1.Controls.Add(p_objList);
             p_objList.CreateControl();
+        }
+
+        /// <summary>
+        /// Hands the list its rows from a loader thread, as the lists expect (AssignDataTable moves to the window's thread and
+        /// enables "Export Selected"), then titles the columns on the window's thread.
+        /// </summary>
+        private static void FillList(Control p_objList, Action p_actAssign, Action p_actTitles)
+        {
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                p_actAssign();
+                try
+                {
+                    p_objList.BeginInvoke(p_actTitles);
+                }
+                catch (InvalidOperationException)
+                {
+                    // the list was closed meanwhile
+                }
+            });
         }
 
         private void ShowContacts(Folder p_objFolder, List<GenericMessageItem> p_lstItems)
