@@ -143,7 +143,7 @@ namespace MailExaminer
                 HTMLBody = l_objMessage.HtmlBody ?? string.Empty,
                 InternetMessageID = l_objMessage.MessageId,
                 Importance = l_objMessage.Importance == MessageImportance.High ? 2 : l_objMessage.Importance == MessageImportance.Low ? 0 : 1,
-                TransportMessageHeader = l_objMessage.Headers.ToString(),
+                TransportMessageHeader = string.Concat(l_objMessage.Headers.Select(h => h.ToString() + "\r\n")),
                 Size = (int)new FileInfo(p_strPath).Length,
                 BodyFormat = l_objMessage.HtmlBody != null ? 2 : 1,
                 m_TagList = new List<string>(),

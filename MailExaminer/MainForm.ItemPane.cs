@@ -63,6 +63,7 @@ namespace MailExaminer
             string l_strWorkFolder = Path.Combine(Path.GetTempPath(), "MailExaminer");
             SysPreviewTabControl.AppDestinationPath = Directory.CreateDirectory(Path.Combine(l_strWorkFolder, "Output")).FullName;
             SysPreviewTabControl.PreviewFolderPath = Directory.CreateDirectory(Path.Combine(l_strWorkFolder, "Preview")).FullName;
+            SysPreviewTabControl.ShowMAPControl = true;
             m_objItemPane = new MainUserControl { Dock = DockStyle.Fill };
             m_objSplit.Panel2.Controls.Add(m_objItemPane);
         }
@@ -91,6 +92,8 @@ namespace MailExaminer
                 m_objItemList.Dispose();
                 m_objItemList = null;
             }
+            // the attachments tab previews only attachments of the folder shown
+            SelriVel.UI.MailPreview.CommanMessageClasss.SelectedFolderID = p_objFolder == null ? null : p_objFolder.m_objFolderID.m_strFolderID;
             List<GenericMessageItem> l_lstItems;
             if (p_objFolder == null || m_objMailbox == null || !m_objMailbox.Items.TryGetValue(p_objFolder, out l_lstItems))
                 return;
@@ -192,7 +195,12 @@ namespace MailExaminer
                 ShowPreview(l_objContact);
                 return l_objContact;
             };
-            l_objContacts.OnFetchingBusinessContact += delegate (object p_objContactID) { return RequestItem(p_objContactID); };
+            l_objContacts.OnFetchingBusinessContact += delegate (object p_objContactID)
+            {
+                object l_objContact = RequestItem(p_objContactID);
+                ShowPreview(l_objContact);
+                return l_objContact;
+            };
             l_objContacts.OnGetHighlightTokens += delegate { return new Dictionary<string, HighlightTokens[]>(); };
             m_objItemList = l_objContacts;
             ItemPaneSplit.Panel1.Controls.Add(l_objContacts);
@@ -327,8 +335,63 @@ namespace MailExaminer
                     ItemPaneSplit.Panel2.Controls.Add(m_objPreview);
             }
             m_objPreviewItem = p_objItem;
+            AddFileProperties(p_objItem);
             if (m_objPreview != null)
                 m_objPreview.SetObjectToView(p_objItem);
+        }
+
+        /// <summary>Gives a document its file properties, and a JPEG document or attachment its EXIF GPS position (the properties and GPS tabs show them).</summary>
+        private static void AddFileProperties(object p_objItem)
+        {
+            DocumentItem l_objDocument = p_objItem as DocumentItem;
+            TORTEZA.SysMessagingItems.Attachment l_objAttachment = p_objItem as TORTEZA.SysMessagingItems.Attachment;
+            if (l_objDocument != null && l_objDocument.MetaData != null && l_objDocument.MetaData.m_ExtraProperty.Count == 0 && File.Exists(l_objDocument.FilePath))
+            {
+                // the document's file properties, which the properties tab lists
+                FileInfo l_objFile = new FileInfo(l_objDocument.FilePath);
+                l_objDocument.MetaData.m_ExtraProperty["File Name"] = l_objFile.Name;
+                l_objDocument.MetaData.m_ExtraProperty["Size (bytes)"] = l_objFile.Length.ToString();
+                l_objDocument.MetaData.m_ExtraProperty["Created"] = l_objFile.CreationTime.ToString();
+                l_objDocument.MetaData.m_ExtraProperty["Modified"] = l_objFile.LastWriteTime.ToString();
+            }
+            string l_strName = l_objDocument != null ? l_objDocument.FileName : l_objAttachment != null ? l_objAttachment.FileName : null;
+            string l_strExtension = Path.GetExtension(l_strName ?? "").ToLowerInvariant();
+            if (l_strExtension != ".jpg" && l_strExtension != ".jpeg")
+                return;
+            if ((l_objDocument != null && l_objDocument.MetaData is JpegImageProperties) || (l_objAttachment != null && l_objAttachment.FileMetaDataProperties is JpegImageProperties))
+                return;
+            JpegImageProperties l_objProperties = new JpegImageProperties { FileName = l_strName };
+            if (l_objDocument != null && l_objDocument.MetaData != null)
+                l_objProperties.m_ExtraProperty = l_objDocument.MetaData.m_ExtraProperty;
+            try
+            {
+                using (Stream l_objStream = l_objDocument != null ? (Stream)File.OpenRead(l_objDocument.FilePath) : new MemoryStream(l_objAttachment.AsArray))
+                {
+                    MetadataExtractor.Formats.Exif.GpsDirectory l_objGps = MetadataExtractor.ImageMetadataReader.ReadMetadata(l_objStream).OfType<MetadataExtractor.Formats.Exif.GpsDirectory>().FirstOrDefault();
+                    if (l_objGps != null && l_objGps.ContainsTag(MetadataExtractor.Formats.Exif.GpsDirectory.TagLatitude) && l_objGps.ContainsTag(MetadataExtractor.Formats.Exif.GpsDirectory.TagLongitude))
+                    {
+                        l_objProperties.GPSLatitude = DegreesText(MetadataExtractor.DirectoryExtensions.GetRationalArray(l_objGps, MetadataExtractor.Formats.Exif.GpsDirectory.TagLatitude));
+                        l_objProperties.GPSLatitudeRef = MetadataExtractor.DirectoryExtensions.GetString(l_objGps, MetadataExtractor.Formats.Exif.GpsDirectory.TagLatitudeRef) == "S" ? "South" : "North";
+                        l_objProperties.GPSLongitude = DegreesText(MetadataExtractor.DirectoryExtensions.GetRationalArray(l_objGps, MetadataExtractor.Formats.Exif.GpsDirectory.TagLongitude));
+                        l_objProperties.GPSLongitudeRef = MetadataExtractor.DirectoryExtensions.GetString(l_objGps, MetadataExtractor.Formats.Exif.GpsDirectory.TagLongitudeRef) == "W" ? "West" : "East";
+                    }
+                }
+            }
+            catch (Exception l_objEx)
+            {
+                Logger.ExceptionLogger l_objLog = new Logger.ExceptionLogger("MainForm");
+                l_objLog.LogError("MainForm", "AddFileProperties", l_objEx);
+            }
+            if (l_objDocument != null)
+                l_objDocument.MetaData = l_objProperties;
+            else
+                l_objAttachment.FileMetaDataProperties = l_objProperties;
+        }
+
+        /// <summary>EXIF degrees, minutes, seconds as the GPS tab reads them: 51° 30' 26.64"</summary>
+        private static string DegreesText(MetadataExtractor.Rational[] p_aValues)
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}\u00b0 {1}' {2}\"", p_aValues[0].ToDouble(), p_aValues[1].ToDouble(), p_aValues[2].ToDouble());
         }
 
         /// <summary>The preview tab control for a kind of item, made once, its tabs chosen before it loads.</summary>

@@ -56,10 +56,10 @@ namespace GalneVan.Widgets.BriroNex
         /// <summary>Tab page names by their view's name (without "m_", "Obj" and a trailing number).</summary>
         private static readonly Dictionary<string, string> m_dictTabPages = new Dictionary<string, string>
         {
-            { "normalmailview", "Mail" }, { "hexview", "Hex" }, { "mailpropertiesview", "Properties" }, { "messageheaderview", "Message Header" },
+            { "normalmailview", "Mail" }, { "hexview", "Hex" }, { "mailpropertiesview", "Mail Properties" }, { "messageheaderview", "Message Header" },
             { "mimeview", "MIME" }, { "emailhopview", "Email Hops" }, { "htmlview", "HTML" }, { "rtfview", "RTF" }, { "attachmentview", "Attachments" },
             { "commentsview", "Comments" }, { "hierarchicalview", "Hierarchy" }, { "mailimportanceview", "Importance" }, { "normalcontactview", "Contact" },
-            { "contactpropertyview", "Properties" }, { "calendarattachmentview", "Attachments" }, { "calendarpropertiesview", "Properties" },
+            { "contactpropertyview", "Contact Properties" }, { "calendarattachmentview", "Attachments" }, { "calendarpropertiesview", "Calendar Properties" },
             { "gpslocation", "GPS Location" }, { "attachmentpropertiesview", "Properties" }, { "normalattachmentview", "Preview" },
             { "normalcalendarview", "Calendar" }, { "normaldocumentview", "Preview" }, { "documentpropertiesview", "Properties" },
             { "journalview", "Journal" }, { "taskview", "Task" },

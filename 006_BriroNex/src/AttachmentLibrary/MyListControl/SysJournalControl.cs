@@ -40,8 +40,7 @@ namespace GalneVan.Widgets.BriroNex.Journals
                 string duration = "";
                 if (JournalObj.Duration > 59)
                 {
-                    JournalObj.Duration = JournalObj.Duration / 60;
-                    duration = JournalObj.Duration.ToString() + " hours";
+                    duration = (JournalObj.Duration / 60).ToString() + " hours";
                 }
                 else
                 {

@@ -88,7 +88,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                 if (l_attachmentDetails != null || l_attachmentDetails1 != null)
                 {
                     if ((l_attachmentDetails1 != null && l_attachmentDetails1.EmbeddedMessage != null) ||
-                        (l_attachmentDetails != null && String.IsNullOrEmpty(l_attachmentDetails.FilePath)))
+                        (l_attachmentDetails1 != null))
                     {
                         m_sysPDFPreview.Visible = false;
                         if (m_PreviewHandler != null)

@@ -107,8 +107,7 @@ namespace GalneVan.Widgets.BriroNex.Journals
                     this.tbxStart.Text = objEntry.Start.ToString();
                 if (objEntry.Duration > 59)
                 {
-                    objEntry.Duration = objEntry.Duration / 60;
-                    Duration = objEntry.Duration.ToString() + " hours";
+                    Duration = (objEntry.Duration / 60).ToString() + " hours";
                 }
                 else
                 {

@@ -211,7 +211,6 @@ namespace GalneVan.Widgets.BriroNex.TabControls
                 ObjTabControlPresenter = new SysDocumentPreviewTabControlPresenter();
 
                 // Assign handlers to presenter events.
-                (ObjTabControlPresenter as SysDocumentPreviewTabControlPresenter).OnRequestItem += new SysPreviewTabControlPresenter.RequestItem(SysPreviewTabControl_OnRequestItem);
 
                 m_documentPropertiesView.ObjViewPresenter = new DocumentPropertyViewPresenter();
                 m_hexView.ObjViewPresenter = new DocumentHexViewPresenter();

@@ -47,7 +47,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                     if (objAttachment.MetaData is JpegImageProperties)
                     {
                         JpegImageProperties objJpegImageProperties = (objAttachment.MetaData as JpegImageProperties);
-                        if (objJpegImageProperties.GPSLatitude != null && string.IsNullOrEmpty(objJpegImageProperties.GPSLatitude) && objJpegImageProperties.GPSLongitude != null && string.IsNullOrEmpty(objJpegImageProperties.GPSLongitude))
+                        if (string.IsNullOrEmpty(objJpegImageProperties.GPSLatitude) || string.IsNullOrEmpty(objJpegImageProperties.GPSLongitude))
                         {
                             SetNoPreviewAvailbleImage();
                             return false;  // Return not load do to invalid information
@@ -66,7 +66,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                     if (objAttachment.FileMetaDataProperties is JpegImageProperties)
                     {
                         JpegImageProperties objJpegImageProperties = (objAttachment.FileMetaDataProperties as JpegImageProperties);
-                        if (objJpegImageProperties.GPSLatitude == null && string.IsNullOrEmpty(objJpegImageProperties.GPSLatitude) && objJpegImageProperties.GPSLongitude == null && string.IsNullOrEmpty(objJpegImageProperties.GPSLongitude))
+                        if (string.IsNullOrEmpty(objJpegImageProperties.GPSLatitude) || string.IsNullOrEmpty(objJpegImageProperties.GPSLongitude))
                         {
                             SetNoPreviewAvailbleImage();
                             return false;// Return not load do to invalid information

@@ -449,7 +449,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     strFileName = Path.GetFileName(strFileName);
                     if (String.IsNullOrEmpty(strFileName) || strFileName == "." || strFileName == "..")
                         strFileName = "Attachment" + strFileExtension;
-                    if (p_objAttachmentobj.AsArray != null || strFileExtension.ToUpper() == ".eml") // if file is from EML , Attachment_Path is always null
+                    if (p_objAttachmentobj.AsArray != null || strFileExtension.ToLower() == ".eml") // if file is from EML , Attachment_Path is always null
                     {
                         string NewFilePath = String.Empty;
                         try

@@ -294,14 +294,7 @@ namespace GalneVan.Widgets.BriroNex.ItemViewUserControls
                     if (checkBox_Reminder.Checked)
                     {
                         EnableOrDisableControls(true);
-                        if (objTask.ReminderTime.ToString().ToLower().Contains("am"))
-                        {
-                            comboBox_ReminderTime.SelectedText = objTask.ReminderTime.Hour.ToString() + ":" + objTask.ReminderTime.Minute.ToString() + " AM";
-                        }
-                        else
-                        {
-                            comboBox_ReminderTime.SelectedText = objTask.ReminderTime.Hour.ToString() + ":" + objTask.ReminderTime.Minute.ToString() + " PM";
-                        }
+                        comboBox_ReminderTime.Text = objTask.ReminderTime.ToString("h:mm tt", System.Globalization.CultureInfo.InvariantCulture);
                         if (objTask.ReminderTime != DateTime.MinValue)
                             dateTimePicker_ReminderDate.Value = objTask.ReminderTime;
                     }
