@@ -65,6 +65,8 @@ namespace MailExaminer
             SysPreviewTabControl.PreviewFolderPath = Directory.CreateDirectory(Path.Combine(l_strWorkFolder, "Preview")).FullName;
             SysPreviewTabControl.ShowMAPControl = true;
             m_objItemPane = new MainUserControl { Dock = DockStyle.Fill };
+            // the previews not shown at the moment are kept for the next item of their kind: they go with the window
+            Disposed += delegate { foreach (SysPreviewTabControl l_objPreview in m_dictPreviews.Values) l_objPreview.Dispose(); };
             m_objSplit.Panel2.Controls.Add(m_objItemPane);
         }
 
