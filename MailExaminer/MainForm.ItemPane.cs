@@ -445,9 +445,46 @@ namespace MailExaminer
             l_objPreview.OnRequestTagDescription += delegate (string p_strTag, object p_objID) { return new Dictionary<string, string>(); };
             l_objPreview.OnShowProcessing += delegate (string p_strItemType) { Cursor = Cursors.WaitCursor; };
             l_objPreview.OnHideProcessing += delegate (string p_strItemType) { Cursor = Cursors.Default; };
+            foreach (GalneVan.Widgets.BriroNex.TabPages.View.AttachmentView l_objAttachments in ControlsOf<GalneVan.Widgets.BriroNex.TabPages.View.AttachmentView>(l_objPreview))
+                foreach (SplitContainer l_objSplit in l_objAttachments.Controls.OfType<SplitContainer>())
+                    l_objSplit.Panel1.ControlAdded += AttachmentList_ControlAdded;
             m_dictPreviews[p_objType] = l_objPreview;
             return l_objPreview;
         }
+
+        private static IEnumerable<T> ControlsOf<T>(Control p_objParent) where T : Control
+        {
+            foreach (Control l_objChild in p_objParent.Controls)
+            {
+                if (l_objChild is T)
+                    yield return (T)l_objChild;
+                foreach (T l_objInner in ControlsOf<T>(l_objChild))
+                    yield return l_objInner;
+            }
+        }
+
+        /// <summary>The attachments tab shows its list: a double click on an attachment opens it in the attachment preview.</summary>
+        private void AttachmentList_ControlAdded(object sender, ControlEventArgs e)
+        {
+            DataGridView l_objList = e.Control as DataGridView;
+            if (l_objList == null)
+                return;
+            l_objList.CellDoubleClick -= AttachmentList_CellDoubleClick;
+            l_objList.CellDoubleClick += AttachmentList_CellDoubleClick;
+        }
+
+        private void AttachmentList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            DataGridView l_objList = (DataGridView)sender;
+            if (e.RowIndex < 0 || !l_objList.Columns.Contains(ATTACHMENT_ID_COLUMN))
+                return;
+            object l_objAttachment = RequestItem(l_objList.Rows[e.RowIndex].Cells[ATTACHMENT_ID_COLUMN].Value);
+            if (l_objAttachment != null)
+                ShowPreview(l_objAttachment);
+        }
+
+        /// <summary>The attachments list's column holding each attachment's ID.</summary>
+        private const string ATTACHMENT_ID_COLUMN = "AttachmentIDClassObject";
 
         /// <summary>The unique ID of an item (its folder's and its own).</summary>
         private static string UniqueID(GenericMessageItem p_objItem)

@@ -157,12 +157,11 @@ namespace MailExaminer.Tests
         public void MailAttachmentShowsItsNameAndSize()
         {
             MainForm l_objForm = Open(TestMailbox.Path);
-            Mail l_objMail = Preview<Mail>(l_objForm, "Inbox", m => m.Subject == "Quarterly report");
-            TORTEZA.SysMessagingItems.Attachment l_objAttachment = (TORTEZA.SysMessagingItems.Attachment)l_objMail.Attachments[0];
+            Preview<Mail>(l_objForm, "Inbox", m => m.Subject == "Quarterly report");
             DataGridView l_objAttachments = All<DataGridView>(Tab(l_objForm.Preview, "Attachments")).First();
             Assert.Contains("report.txt", l_objAttachments.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => Convert.ToString(c.Value)));
 
-            l_objForm.ShowPreview(l_objForm.RequestItem(l_objAttachment.Attachment_ID));
+            l_objAttachments.GetType().GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(l_objAttachments, new object[] { new DataGridViewCellEventArgs(2, 0) });
 
             Assert.IsType<SysAttachmentPreviewTabControl>(l_objForm.Preview);
             string l_strProperties = Properties(Tab(l_objForm.Preview, "Properties"));
