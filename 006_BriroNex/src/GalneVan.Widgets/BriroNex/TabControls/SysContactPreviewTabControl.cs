@@ -116,7 +116,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
             
             try
             {                
-                ShowTabs(m_TabsVisibility);
+                ShowTabs(m_TabsVisibility ?? new TabsVisibilityDetails());
             }
             catch (Exception ex)
             {

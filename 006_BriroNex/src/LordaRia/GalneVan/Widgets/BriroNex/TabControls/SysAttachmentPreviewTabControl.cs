@@ -361,7 +361,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
             try
             { 
                 m_tabControl.Visible = false;
-                ShowTabs(m_TabsVisibility);
+                ShowTabs(m_TabsVisibility ?? new TabsVisibilityDetails());
                 m_tabControl.Visible = true;
             }
             catch (System.Exception lex)
