@@ -60,7 +60,7 @@ namespace MailExaminer
         private void InitItemPane()
         {
             // the previews write the files they show (EML, MHT, attachments) in folders of their own
-            string l_strWorkFolder = Path.Combine(Path.GetTempPath(), "MailExaminer");
+            string l_strWorkFolder = Path.Combine(Path.GetTempPath(), "MailExaminer", System.Diagnostics.Process.GetCurrentProcess().Id.ToString());
             SysPreviewTabControl.AppDestinationPath = Directory.CreateDirectory(Path.Combine(l_strWorkFolder, "Output")).FullName;
             SysPreviewTabControl.PreviewFolderPath = Directory.CreateDirectory(Path.Combine(l_strWorkFolder, "Preview")).FullName;
             SysPreviewTabControl.ShowMAPControl = true;
