@@ -40,9 +40,6 @@ namespace MailExaminer
         private Image m_objUncheckedImage;
         private int m_iCheckedImageLength = -1;
 
-        /// <summary>Raised with the items that "Export Selected" hands on.</summary>
-        public event Action<IList<GenericMessageItem>> ExportSelectedRequested;
-
         /// <summary>The control holding the item list (top) and the preview (bottom).</summary>
         public MainUserControl ItemPane { get { return m_objItemPane; } }
 
@@ -70,12 +67,10 @@ namespace MailExaminer
             m_objSplit.Panel2.Controls.Add(m_objItemPane);
         }
 
-        /// <summary>Hands the items on to the export (the export dialog joins here).</summary>
+        /// <summary>Opens the export dialog for the items "Export Selected" hands on.</summary>
         public void ExportSelected(IEnumerable<GenericMessageItem> p_lstItems)
         {
-            List<GenericMessageItem> l_lstItems = p_lstItems.ToList();
-            if (ExportSelectedRequested != null)
-                ExportSelectedRequested(l_lstItems);
+            ShowExportDialog(p_lstItems.ToList());
         }
 
         /// <summary>Shows the folder's items in the list for its kind; the preview stays empty until an item is chosen.</summary>

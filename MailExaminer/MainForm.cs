@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using GalneVan.Tools;
 using TORTEZA.SysMessagingItems;
 
 namespace MailExaminer
@@ -138,9 +139,9 @@ namespace MailExaminer
             l_objProgress.ShowDialog(this);
             l_objProgress.Dispose();
             if (l_objError != null)
-                MessageBox.Show(this, l_objError.Message, "Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                SysUtil.ShowAlert("PrinoVex ", Text, l_objError.Message, Choice.OK, IconType.Error);
             else
-                MessageBox.Show(this, l_objResult.Exported + " item(s) exported, " + l_objResult.Failed.Count + " failed.", "Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                SysUtil.ShowAlert("PrinoVex ", Text, l_objResult.Exported + " item(s) exported, " + l_objResult.Failed.Count + " failed.", Choice.OK, IconType.Information);
         }
 
         /// <summary>Shows the selected folder's items in the list for its kind.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using GalneVan.Tools.SysGridView2;
@@ -106,35 +107,54 @@ namespace MailExaminer.Tests
             Assert.IsType<SysMailPreviewTabControl>(m_objForm.Preview);
         }
 
-        [Fact]
-        public void CheckingTwoRowsAndExportSelectedHandsThoseItemsOn()
+        /// <summary>Clicks "Export Selected" and, in the export dialog it opens, exports as EML to a new folder.</summary>
+        private string ExportSelectedAsEml()
         {
-            Folder l_objFolder = SelectFolder(m_objForm, "Inbox");
+            string l_strOut = TestMailbox.NewDirectory();
+            Dialog.Alerts.Clear();
+            Button l_objExport = (Button)m_objForm.ItemList.Controls.Find("sysBtnExport", true).Single();
+            WaitFor(() => l_objExport.Enabled);
+            using (Timer l_objTimer = new Timer { Interval = 50 })
+            {
+                // the dialog is modal: act in it from the window's message loop
+                l_objTimer.Tick += delegate
+                {
+                    ExportModule.ExportOptionView l_objView = Application.OpenForms.OfType<ExportModule.ExportOptionView>().FirstOrDefault();
+                    if (l_objView == null || !l_objView.Visible)
+                        return;
+                    l_objTimer.Stop();
+                    Dialog.Choose(l_objView, "EML");
+                    Dialog.Destination(l_objView, l_strOut);
+                    Dialog.KeepingSettings(() => Dialog.Call(l_objView, "sysBtnExport_Click", null, EventArgs.Empty));
+                };
+                l_objTimer.Start();
+                l_objExport.PerformClick();
+            }
+            return l_strOut;
+        }
+
+        [Fact]
+        public void ExportSelectedExportsTheCheckedRowsThroughTheDialog()
+        {
+            SelectFolder(m_objForm, "Inbox");
             SysDataGridView2 l_objGrid = Grid(m_objForm.ItemList);
-            IList<GenericMessageItem> l_lstExported = null;
-            m_objForm.ExportSelectedRequested += delegate (IList<GenericMessageItem> p_lstItems) { l_lstExported = p_lstItems; };
+            int l_iReport = Enumerable.Range(0, l_objGrid.Rows.Count).Single(i => l_objGrid.Rows[i].Cells.Any(c => Convert.ToString(c.Value) == "Quarterly report"));
 
-            l_objGrid.PerformCellClick(0, 0, MouseButtons.Left);
-            l_objGrid.PerformCellClick(1, 0, MouseButtons.Left);
-            l_objGrid.PerformCellClick(1, 0, MouseButtons.Left);
-            l_objGrid.PerformCellClick(1, 0, MouseButtons.Left);
-            ((Button)m_objForm.ItemList.Controls.Find("sysBtnExport", true).Single()).PerformClick();
+            l_objGrid.PerformCellClick(l_iReport, 0, MouseButtons.Left);
+            string l_strOut = ExportSelectedAsEml();
 
-            Assert.Equal(m_objForm.Mailbox.Items[l_objFolder], l_lstExported);
+            Assert.Equal(new[] { "1 item(s) exported, 0 failed." }, Dialog.Alerts);
+            Assert.Equal("Quarterly report.eml", Path.GetFileName(Directory.GetFiles(l_strOut, "*.eml", SearchOption.AllDirectories).Single()));
         }
 
         [Fact]
         public void HeaderCheckBoxChecksEveryRow()
         {
-            Folder l_objFolder = SelectFolder(m_objForm, "Tasks");
-            SysDataGridView2 l_objGrid = Grid(m_objForm.ItemList);
-            IList<GenericMessageItem> l_lstExported = null;
-            m_objForm.ExportSelectedRequested += delegate (IList<GenericMessageItem> p_lstItems) { l_lstExported = p_lstItems; };
+            SelectFolder(m_objForm, "Inbox");
+            Grid(m_objForm.ItemList).Controls.OfType<CheckBox>().Single().Checked = true;
+            string l_strOut = ExportSelectedAsEml();
 
-            l_objGrid.Controls.OfType<CheckBox>().Single().Checked = true;
-            ((Button)m_objForm.ItemList.Controls.Find("sysBtnExport", true).Single()).PerformClick();
-
-            Assert.Equal(m_objForm.Mailbox.Items[l_objFolder], l_lstExported);
+            Assert.Equal(2, Directory.GetFiles(l_strOut, "*.eml", SearchOption.AllDirectories).Length);
         }
     }
 }

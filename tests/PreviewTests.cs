@@ -167,7 +167,7 @@ namespace MailExaminer.Tests
             Assert.Contains("Size (KB)=1", l_strProperties);
         }
 
-        [Fact(Skip = "passes alone, but in the whole suite the test host stops answering afterwards under Mono (to be found)")]
+        [Fact]
         public void ContactAppointmentTaskAndJournalFillTheirViews()
         {
             MainForm l_objForm = Open(TestMailbox.Path);
