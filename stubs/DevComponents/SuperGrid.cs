@@ -479,13 +479,6 @@ namespace DevComponents.DotNetBar.SuperGrid
                 e.Control.BringToFront();
         }
 
-        /// <summary>Raises SortChanged (the rows are sorted by their source).</summary>
-        protected void OnSortChanged()
-        {
-            if (SortChanged != null)
-                SortChanged(this, new GridEventArgs(m_objPanel));
-        }
-
         internal void SyncLayout()
         {
             m_objView.RowHeadersVisible = m_objPanel.ShowRowHeaders;
