@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -48,7 +49,7 @@ namespace MailExaminer
             }
             else
             {
-                l_arrContent = Encoding.UTF8.GetBytes(ToXml(l_objItem).ToString());
+                l_arrContent = Encoding.UTF8.GetBytes(ToXml(l_objItem.GetType().Name, l_objItem).ToString());
                 l_strName = WithExtension(l_strName, ".xml");
             }
             Credentials l_objLogOn = m_objJob.ExchangeAdmin ?? m_objMailbox;
@@ -69,21 +70,39 @@ namespace MailExaminer
             return string.Concat(l_strName.Split(Path.GetInvalidFileNameChars()));
         }
 
-        /// <summary>The item as the mailbox format's XML: each public property of a plain value.</summary>
-        private static XElement ToXml(GenericMessageItem p_objItem)
+        /// <summary>An object as the mailbox format's XML, as the mailbox reader reads it: a child per public property set,
+        /// lists (an element per entry, named by its class) and the model's objects nested; IDs are the reader's to give.</summary>
+        private static XElement ToXml(string p_strName, object p_objValue)
         {
-            XElement l_objRoot = new XElement(p_objItem.GetType().Name);
-            foreach (PropertyInfo l_objProperty in p_objItem.GetType().GetProperties())
+            XElement l_objElement = new XElement(p_strName);
+            foreach (PropertyInfo l_objProperty in p_objValue.GetType().GetProperties())
             {
-                Type l_objType = l_objProperty.PropertyType;
-                if (!(l_objType.IsPrimitive || l_objType.IsEnum || l_objType == typeof(string) || l_objType == typeof(DateTime) || l_objType == typeof(decimal)) || l_objProperty.GetIndexParameters().Length > 0)
-                    continue;
-                object l_objValue = l_objProperty.GetValue(p_objItem, null);
-                if (l_objValue == null || (l_objType.IsValueType && l_objValue.Equals(Activator.CreateInstance(l_objType))))
-                    continue;
-                l_objRoot.Add(new XElement(l_objProperty.Name, l_objValue is DateTime ? ((DateTime)l_objValue).ToString("o") : l_objValue.ToString()));
+                if (l_objProperty.CanWrite && l_objProperty.GetIndexParameters().Length == 0)
+                    l_objElement.Add(ValueXml(l_objProperty.Name, l_objProperty.GetValue(p_objValue, null)));
             }
-            return l_objRoot;
+            return l_objElement;
+        }
+
+        /// <summary>A value's element; null for a value not set, or one the mailbox format does not hold.</summary>
+        private static XElement ValueXml(string p_strName, object p_objValue)
+        {
+            Type l_objType = p_objValue == null ? null : p_objValue.GetType();
+            if (l_objType == null || (l_objType.IsValueType && p_objValue.Equals(Activator.CreateInstance(l_objType))))
+                return null;
+            if (l_objType.IsPrimitive || l_objType.IsEnum || p_objValue is string || p_objValue is decimal)
+                return new XElement(p_strName, p_objValue.ToString());
+            if (p_objValue is DateTime)
+                return new XElement(p_strName, ((DateTime)p_objValue).ToString("o"));
+            if (p_objValue is byte[])
+                return new XElement(p_strName, Convert.ToBase64String((byte[])p_objValue));
+            if (p_objValue is IList)
+            {
+                XElement l_objList = new XElement(p_strName, ((IList)p_objValue).Cast<object>().Select(e => ValueXml(e is string ? "Value" : e.GetType().Name, e)));
+                return l_objList.HasElements ? l_objList : null;
+            }
+            if (l_objType.Namespace == typeof(GenericMessageItem).Namespace && !(p_objValue is GenericMessageItem) && !l_objType.Name.EndsWith("ID"))
+                return ToXml(p_strName, p_objValue);
+            return null;
         }
 
         public override void Release() { }

@@ -25,28 +25,35 @@ namespace MailExaminer.Tests
                 + "<Mailbox Address=\"john.doe@example.com\" DisplayName=\"John Doe\" Password=\"john\" /></Directory>");
         }
 
-        /// <summary>The dialog with Exchange chosen, and the server settings (administrator, server address, version)
-        /// saved through its advanced settings dialog.</summary>
+        /// <summary>The dialog with Exchange chosen, and the server settings saved.</summary>
         private static ExportOptionView OpenForExchange(Mailbox p_objMailbox)
         {
             ExportOptionView l_objView = Dialog.Open(p_objMailbox);
             Dialog.Choose(l_objView, "LIVE EXCHANGE");
-            Dialog.KeepingSettings(delegate
-            {
-                using (ExportSettings l_objSettings = new ExportSettings(false, Settings.GeneralSettings.m_strSelectedExportType))
-                {
-                    LiveExchange l_objServer = (LiveExchange)Dialog.Get<Dictionary<string, Dictionary<string, object>>>(l_objSettings, "_TabWiseControlList")["EXCHANGE"]["LiveExchangeControl"];
-                    Dialog.Get<TextBox>(l_objServer, "sysTxtBxAdminName").Text = "administrator@example.com";
-                    Dialog.Get<TextBox>(l_objServer, "sysTxtBxAdminPass").Text = "admin";
-                    Dialog.Get<TextBox>(l_objServer, "sysTxtServerIP").Text = "127.0.0.1";
-                    Dialog.Call(l_objServer, "sysTxtServerIP_Leave", null, EventArgs.Empty);
-                    Dialog.Get<CheckBox>(l_objServer, "sysChkBxSame").Checked = true;
-                    Dialog.Get<ComboBox>(l_objServer, "comBxExchangeVersion").SelectedIndex = 1;
-                    Dialog.Call(l_objSettings, "sysBtnSave_Click", null, EventArgs.Empty);
-                }
-            });
+            Dialog.KeepingSettings(() => SaveServerSettings("Exchange 2013"));
             Dialog.Alerts.Clear();
             return l_objView;
+        }
+
+        /// <summary>Saves the server settings (administrator, server address, version) through the advanced settings dialog.</summary>
+        private static void SaveServerSettings(string p_strVersion)
+        {
+            using (ExportSettings l_objSettings = new ExportSettings(false, Settings.GeneralSettings.m_strSelectedExportType))
+            {
+                LiveExchange l_objServer = ServerPage(l_objSettings);
+                Dialog.Get<TextBox>(l_objServer, "sysTxtBxAdminName").Text = "administrator@example.com";
+                Dialog.Get<TextBox>(l_objServer, "sysTxtBxAdminPass").Text = "admin";
+                Dialog.Get<TextBox>(l_objServer, "sysTxtServerIP").Text = "127.0.0.1";
+                Dialog.Call(l_objServer, "sysTxtServerIP_Leave", null, EventArgs.Empty);
+                Dialog.Get<CheckBox>(l_objServer, "sysChkBxSame").Checked = true;
+                Dialog.Get<ComboBox>(l_objServer, "comBxExchangeVersion").SelectedItem = p_strVersion;
+                Dialog.Call(l_objSettings, "sysBtnSave_Click", null, EventArgs.Empty);
+            }
+        }
+
+        private static LiveExchange ServerPage(ExportSettings p_objSettings)
+        {
+            return (LiveExchange)Dialog.Get<Dictionary<string, Dictionary<string, object>>>(p_objSettings, "_TabWiseControlList")["EXCHANGE"]["LiveExchangeControl"];
         }
 
         /// <summary>Inbox checked, Next: the mailbox mapping page.</summary>
@@ -103,6 +110,44 @@ namespace MailExaminer.Tests
                 Assert.Equal("john.doe@example.com", l_objGrid.Rows.Cast<DataGridViewRow>().Single().Cells[2].Value);
                 Assert.True(Dialog.Get<Button>(l_objView, "sysBtnExport").Enabled);
             }
+        }
+
+        [Fact]
+        public void ServerSettingsSavedBeforeARestartAreInForce()
+        {
+            Dialog.KeepingSettings(delegate
+            {
+                using (ExportOptionView l_objView = Dialog.Open(TestMailbox.Read()))
+                {
+                    Dialog.Choose(l_objView, "LIVE EXCHANGE");
+                    SaveServerSettings("Exchange 2010 SP2");
+                }
+                Settings.GeneralSettings.m_objExchangeUserCredentials = null; // as a new start of the program has them
+                Settings.GeneralSettings.m_useImpersonationExch = false;
+
+                using (ExportOptionView l_objView = Dialog.Open(TestMailbox.Read()))
+                {
+                    Dialog.Choose(l_objView, "LIVE EXCHANGE");
+                    Map(MappingPage(l_objView), "john.doe@example.com");
+                    Assert.True(Dialog.Get<Button>(l_objView, "sysBtnExport").Enabled);
+                    using (ExportSettings l_objSettings = new ExportSettings(false, Settings.GeneralSettings.m_strSelectedExportType))
+                        Assert.Equal("Exchange 2010 SP2", Dialog.Get<ComboBox>(ServerPage(l_objSettings), "comBxExchangeVersion").SelectedItem);
+                }
+            });
+        }
+
+        [Fact]
+        public void AnExportedDistributionListKeepsItsMembers()
+        {
+            Mailbox l_objMailbox = TestMailbox.Read();
+            ExportJob l_objJob = new ExportJob { ExportAs = "EXCHANGE", ItemsOf = f => l_objMailbox.Items[f] };
+            l_objJob.Folders.Add(TestMailbox.Folder(l_objMailbox, "Contacts"));
+            l_objJob.MailboxMap[MailboxReader.READER_ID + "_" + l_objMailbox.ID.m_strMailboxID] = new TORTEZA.Writer.SysWriterCommon.Credentials("john.doe@example.com", "john");
+            ExportRunner.Run(l_objJob);
+
+            DistListItem l_objList = Directory.GetFiles(Path.Combine(m_strStore, "john.doe@example.com"), "*.xml", SearchOption.AllDirectories)
+                .Select(f => MailboxReader.ReadItem(f, new FolderID())).OfType<DistListItem>().Single();
+            Assert.Equal(new[] { "john.doe@example.com", "jane@roe.example.org" }, l_objList.Members.Select(m => m.EmailID));
         }
 
         [Fact]

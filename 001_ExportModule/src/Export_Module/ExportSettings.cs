@@ -1404,6 +1404,7 @@ namespace ExportModule
                                                     Settings.GeneralSettings.m_objExchangeUserCredentials.ExchangeVersion = ExchangeVersion.Exchange2013;
                                                     break;
                                                 case 2:
+                                            m_xmlDoc.GetElementsByTagName("ServerVersion")[0].Attributes[Settings.XMLDoc.m_strAttribValue].Value = objChild.Attributes[Settings.XMLDoc.m_strAttribValue].Value;
                                                     Settings.GeneralSettings.m_objExchangeUserCredentials.ExchangeVersion = ExchangeVersion.Exchange2010_SP2;
                                                     break;
                                                 case 3:
@@ -2217,6 +2218,22 @@ namespace ExportModule
         {
             try
             {
+            Dictionary<string, string> l_dictValues = chldNode.ChildNodes.Cast<XmlNode>().ToDictionary(n => n.Attributes[Settings.XMLDoc.m_strAttribName].Value, n => n.Attributes[Settings.XMLDoc.m_strAttribValue].Value);
+            if (string.IsNullOrEmpty(l_dictValues["Server IP"]))
+                return;
+            ExchangeUserCredentials l_objCredentials = new ExchangeUserCredentials
+            {
+                ExchangeServerIP = l_dictValues["Server IP"],
+                ExchangeActDirIP = l_dictValues["Active Directory IP"],
+                UseImpersonation = bool.Parse(chldNode.Attributes[Settings.XMLDoc.m_strAttribValue].Value),
+                SearchInSubDomain = Settings.GeneralSettings.m_boolSearchInSubdomain,
+            };
+            if (l_objCredentials.UseImpersonation)
+                l_objCredentials.UserAdmin = new Credentials(l_dictValues["Admin SMTP"], new FileProtection().DecryptTextWithKey(l_dictValues["Admin Password"]));
+            if (l_dictValues["Server Version"].Length > 0)
+                l_objCredentials.ExchangeVersion = (ExchangeVersion)Enum.Parse(typeof(ExchangeVersion), l_dictValues["Server Version"].Replace(" SP", "_SP").Replace(" ", ""));
+            Settings.GeneralSettings.m_objExchangeUserCredentials = l_objCredentials;
+            Settings.GeneralSettings.m_useImpersonationExch = l_objCredentials.UseImpersonation;
                 Settings.GeneralSettings.m_strNamingConvention = chldNode.Attributes[Settings.XMLDoc.m_strAttribValue].Value;
             }
             catch (Exception ex)
