@@ -51,6 +51,9 @@ namespace MailExaminer
                 MergeVCard = Settings.GeneralSettings.m_ExportInToSingleVcard,
                 PdfSettings = p_objView.GetPdfSettings(),
                 MaintainFolderHierarchy = Settings.GeneralSettings.m_bMaintainFolderHirarchy,
+                MergePdf = Settings.GeneralSettings.m_MergePDF,
+                ExportToDefaultContactFolder = Settings.GeneralSettings.m_ExportToDefaultContactFolder,
+                PstMaxSize = Settings.GeneralSettings.m_bApplySplitLimit ? Settings.GeneralSettings.m_lngPSTSplitLimit : 0,
             };
             if (l_ExportAs == Settings.ExportAs.PST && Settings.GeneralSettings.m_strSelectedExportType == "Existing PST")
             {

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.Writer;
 using TORTEZA.Writer.SysWriterCommon;
@@ -22,8 +25,12 @@ namespace MailExaminer
         public string PstFilePath;
         /// <summary>Size (bytes) at which a PST export goes on in "name (1).pst", ...; 0 for the writer's default.</summary>
         public long PstMaxSize;
-        /// <summary>Exchange / Office 365: each folder goes under its parent folders in the mailbox (else straight under its root).</summary>
+        /// <summary>Each folder goes under its parent folders in the mailbox (else straight under the destination); a PST keeps them.</summary>
         public bool MaintainFolderHierarchy = true;
+        /// <summary>PDF: all items into one file, the mailbox's name, in Destination (the dialog's "Create a single PDF").</summary>
+        public bool MergePdf;
+        /// <summary>PST: contact folders go into the store's own Contacts folder.</summary>
+        public bool ExportToDefaultContactFolder;
         /// <summary>Exchange / Office 365: the destination mailbox (address, password) of each source mailbox ("readerId_mailboxId").</summary>
         public Dictionary<string, Credentials> MailboxMap = new Dictionary<string, Credentials>();
         /// <summary>Exchange / Office 365: the administrator that logs on for every mailbox (impersonation), else null.</summary>
@@ -90,6 +97,8 @@ namespace MailExaminer
 
         public static ExportResult Run(ExportJob p_objJob)
         {
+            if (p_objJob.MergePdf && p_objJob.ExportAs == "PDF")
+                return RunIntoOnePdf(p_objJob);
             ExportResult l_objResult = new ExportResult();
             if (!string.IsNullOrEmpty(p_objJob.Destination))
                 Directory.CreateDirectory(p_objJob.Destination);
@@ -104,20 +113,21 @@ namespace MailExaminer
             Directory.CreateDirectory(l_strTemp);
             try
             {
-                foreach (Folder l_objFolder in p_objJob.Folders)
+                foreach (Folder l_objSource in p_objJob.Folders)
                 {
                     if (p_objJob.Progress != null)
-                        p_objJob.Progress(l_objFolder.m_folderPath);
+                        p_objJob.Progress(l_objSource.m_folderPath);
+                    Folder l_objFolder = Placed(p_objJob, l_objSource);
                     l_objWriter.AddFolder(l_objFolder);
                     string l_strFolderPath = (p_objJob.Destination ?? "").TrimEnd('\\', '/') + "\\" + l_objFolder.m_folderPath.Trim('\\');
-                    foreach (GenericMessageItem l_objItem in p_objJob.ItemsOf(l_objFolder))
+                    foreach (GenericMessageItem l_objItem in p_objJob.ItemsOf(l_objSource))
                     {
                         CreateParams l_objParams = l_blMerge ? new CreateParamsEx { m_DestinationPath = p_objJob.Destination } : new CreateParams();
                         l_objParams.objGenericMsgItem = l_objItem;
                         l_objParams.DestinationFolderPath = l_strFolderPath;
-                        l_objParams.ShortFolderPath = l_objFolder.m_folderPath;
+                        l_objParams.ShortFolderPath = l_strFolderPath;
                         l_objParams.TempStorageFolderPath = l_strTemp;
-                        ItemInfo l_objInfo = new ItemInfo { Subject = SubjectOf(l_objItem), FolderPath = l_objFolder.m_folderPath, ReaderID = l_objFolder.m_objFolderID.m_objMailboxId.m_strReaderID };
+                        ItemInfo l_objInfo = new ItemInfo { Subject = SubjectOf(l_objItem), FolderPath = l_objSource.m_folderPath, ReaderID = l_objSource.m_objFolderID.m_objMailboxId.m_strReaderID };
                         l_objParams.DestinationFileNameWithoutExtension = string.IsNullOrEmpty(l_objInfo.Subject) ? "Untitled" : l_objInfo.Subject;
                         int l_iReportedBefore = l_iReported;
                         bool l_blDone;
@@ -143,6 +153,64 @@ namespace MailExaminer
             {
                 l_objWriter.Release();
             }
+            return l_objResult;
+        }
+
+        /// <summary>The folder as the writer is to place it: a PST's contact folder into the store's own Contacts folder when
+        /// asked; any other export's folder straight under the destination when the hierarchy is not kept.</summary>
+        private static Folder Placed(ExportJob p_objJob, Folder p_objFolder)
+        {
+            string l_strPath = p_objFolder.m_folderPath;
+            if (p_objJob.ExportAs.EndsWith("PST"))
+            {
+                if (p_objJob.ExportToDefaultContactFolder && p_objFolder.m_FolderType == FolderType.Contact)
+                    l_strPath = "Contacts";
+            }
+            else if (!p_objJob.MaintainFolderHierarchy)
+                l_strPath = p_objFolder.m_strFolderName;
+            if (l_strPath == p_objFolder.m_folderPath)
+                return p_objFolder;
+            return new Folder
+            {
+                ExportType = p_objFolder.ExportType, m_FolderType = p_objFolder.m_FolderType, m_folderPath = l_strPath, m_objFolderID = p_objFolder.m_objFolderID,
+                m_parentFolderID = p_objFolder.m_parentFolderID, m_strFolderName = p_objFolder.m_strFolderName, m_strMailboxName = p_objFolder.m_strMailboxName,
+            };
+        }
+
+        /// <summary>Writes each item's PDF into a working folder, then joins their pages, in the order written, into one file
+        /// in the destination named after the mailbox.</summary>
+        private static ExportResult RunIntoOnePdf(ExportJob p_objJob)
+        {
+            string l_strDestination = p_objJob.Destination;
+            string l_strParts = Path.Combine(Path.GetTempPath(), "MailExaminer", Guid.NewGuid().ToString("N"));
+            ExportResult l_objResult;
+            p_objJob.MergePdf = false;
+            p_objJob.Destination = l_strParts;
+            try
+            {
+                l_objResult = Run(p_objJob);
+            }
+            finally
+            {
+                p_objJob.MergePdf = true;
+                p_objJob.Destination = l_strDestination;
+            }
+            FileInfo[] l_arrParts = new DirectoryInfo(l_strParts).GetFiles("*.pdf", SearchOption.AllDirectories).OrderBy(f => f.LastWriteTimeUtc).ThenBy(f => f.FullName).ToArray();
+            if (l_arrParts.Length > 0)
+            {
+                using (PdfDocument l_objJoined = new PdfDocument())
+                {
+                    l_objJoined.Options.NoCompression = true;
+                    l_objJoined.Options.CompressContentStreams = false; // as the PDF writer does: compressed streams fail their zlib check under Mono
+                    foreach (FileInfo l_objPart in l_arrParts)
+                        using (PdfDocument l_objPdf = PdfReader.Open(l_objPart.FullName, PdfDocumentOpenMode.Import))
+                            foreach (PdfPage l_objPage in l_objPdf.Pages)
+                                l_objJoined.AddPage(l_objPage);
+                    string l_strMailbox = p_objJob.Folders.Count > 0 ? p_objJob.Folders[0].m_strMailboxName : null;
+                    l_objJoined.Save(Path.Combine(l_strDestination, (string.IsNullOrEmpty(l_strMailbox) ? "Export" : l_strMailbox) + ".pdf"));
+                }
+            }
+            Directory.Delete(l_strParts, true);
             return l_objResult;
         }
 

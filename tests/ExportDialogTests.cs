@@ -105,6 +105,72 @@ namespace MailExaminer.Tests
                 ExportResult l_objResult = ExportRunner.Run(ExportDialogJob.Build(l_objView, f => l_objMailbox.Items[f]));
                 Assert.Equal(3, l_objResult.Exported);
                 Assert.Equal(3, Directory.GetFiles(l_strOut, "*.vcf", SearchOption.AllDirectories).Length);
+                Assert.True(File.Exists(Path.Combine(l_strOut, "Contacts", "John Doe.vcf"))); // "Maintain folder hierarchy" is off
+            }
+        }
+
+        [Fact]
+        public void NewPstSplitsAtTheSizeOfTheSettingsFileAndPutsContactsInTheStoresContactsFolder()
+        {
+            Dialog.KeepingSettings(delegate
+            {
+                string l_strFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML", "BasicExportSettings2.xml");
+                File.WriteAllText(l_strFile, File.ReadAllText(l_strFile).Replace("<Control name=\"SplitPSTControl\" value=\"false\">", "<Control name=\"SplitPSTControl\" value=\"true\">"));
+                Mailbox l_objMailbox = TestMailbox.Read();
+                string l_strOut = TestMailbox.NewDirectory();
+                try
+                {
+                    using (ExportOptionView l_objView = Dialog.Open(l_objMailbox))
+                    {
+                        Dialog.Choose(l_objView, "New PST");
+                        Dialog.Check(l_objView, "Contacts");
+                        Dialog.Destination(l_objView, l_strOut);
+                        Dialog.Call(l_objView, "sysBtnExport_Click", null, EventArgs.Empty);
+                        ExportJob l_objJob = ExportDialogJob.Build(l_objView, f => l_objMailbox.Items[f]);
+
+                        Assert.Equal(5L * 1024 * 1024 * 1024 - 100 * 1024 * 1024, l_objJob.PstMaxSize);
+                        Assert.Equal(3, ExportRunner.Run(l_objJob).Exported);
+                    }
+                }
+                finally
+                {
+                    Settings.GeneralSettings.m_bApplySplitLimit = false;
+                }
+                Redemption.RDOFolders l_objRoot = new Redemption.RDOSession().LogonPstStore(Path.Combine(l_strOut, "Mailbox.pst")).IPMRootFolder.Folders;
+                Assert.Equal(3, l_objRoot.Item("Contacts").Items.Cast<object>().Count());
+                Assert.Null(l_objRoot.Item("Mailbox"));
+            });
+        }
+
+        [Fact]
+        public void ASinglePdfHoldsThePagesOfEveryItem()
+        {
+            Mailbox l_objMailbox = TestMailbox.Read();
+            string l_strOut = TestMailbox.NewDirectory();
+            using (ExportOptionView l_objView = Dialog.Open(l_objMailbox))
+            {
+                Dialog.Choose(l_objView, "PDF");
+                l_objView.cb_singlepdf.Checked = true;
+                Dialog.Check(l_objView, "Inbox");
+                Dialog.Check(l_objView, "Calendar");
+                Dialog.Destination(l_objView, l_strOut);
+                Dialog.KeepingSettings(() => Dialog.Call(l_objView, "sysBtnExport_Click", null, EventArgs.Empty));
+                try
+                {
+                    Assert.Equal(3, ExportRunner.Run(ExportDialogJob.Build(l_objView, f => l_objMailbox.Items[f])).Exported);
+                }
+                finally
+                {
+                    l_objView.cb_singlepdf.Checked = false;
+                }
+            }
+            Assert.Equal(new[] { Path.Combine(l_strOut, "Mailbox.pdf") }, Directory.GetFileSystemEntries(l_strOut));
+            using (UglyToad.PdfPig.PdfDocument l_objPdf = UglyToad.PdfPig.PdfDocument.Open(Path.Combine(l_strOut, "Mailbox.pdf")))
+            {
+                string l_strText = string.Concat(l_objPdf.GetPages().Select(p => p.Text));
+                Assert.Contains("Quarterly report", l_strText);
+                Assert.Contains("Lunch on Friday", l_strText);
+                Assert.Contains("Design review", l_strText);
             }
         }
 

@@ -16,10 +16,13 @@ namespace MailExaminer.Tests
         }
 
         [Fact]
-        public void VCardWritesEachContactAndTheGroup()
+        public void VCardWritesEachContactAndTheGroupThatComesFirst()
         {
+            Mailbox l_objMailbox = TestMailbox.Read();
             string l_strOut = TestMailbox.NewDirectory();
-            ExportResult l_objResult = Export("vCard", l_strOut, false, "Contacts");
+            ExportJob l_objJob = new ExportJob { ExportAs = "vCard", Destination = l_strOut, ItemsOf = f => l_objMailbox.Items[f].OrderBy(i => !(i is DistListItem)) };
+            l_objJob.Folders.Add(TestMailbox.Folder(l_objMailbox, "Contacts"));
+            ExportResult l_objResult = ExportRunner.Run(l_objJob);
 
             Assert.Equal(3, l_objResult.Exported);
             string[] l_arrFiles = Directory.GetFiles(l_strOut, "*.vcf", SearchOption.AllDirectories);

@@ -199,7 +199,7 @@ namespace ExportModule
 			public static bool m_bAsSaveOnPin = true;
 			public static bool m_MergePDF = false;
 			public static bool m_bInternetMessageHeader = false;
-			public static bool m_ExportToDefaultContactFolder = false;
+			public static bool m_ExportToDefaultContactFolder = true;
             public static bool m_MergePST = false;
             public static bool m_boolSearchInSubdomain = false;
 			public static string m_ProductName = "";
