@@ -49,6 +49,7 @@ namespace ExportModule
         private CategoryControl m_objCategoryControl;
         private O365ImpersonationControl m_objO365Control;
         private Dictionary<string, Dictionary<string, object>> _TabWiseControlList = new Dictionary<string, Dictionary<string, object>>();
+        private Point m_objDragStart;
 
         public const int WM_NCLBUTTONDOWN = 0xA1;
         public const int HT_CAPTION = 0x2;
@@ -592,9 +593,9 @@ namespace ExportModule
                 {
                     try
                     {
-                        image = Image.FromFile(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + objNode.Attributes["Background"].Value.ToString());
+                        image = Image.FromFile(Path.GetFullPath(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + objNode.Attributes["Background"].Value.ToString()));
                         sysPanel_Title.BackgroundImage = image;
-                        image = Image.FromFile(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + objNode.Attributes["Icon"].Value.ToString());
+                        image = Image.FromFile(Path.GetFullPath(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + objNode.Attributes["Icon"].Value.ToString()));
                         sysTitleIcon.BackgroundImage = image;
                         sysTitleIcon.Size = new Size(15, 15);
                         string imageStyle = objNode.Attributes["ImageStyle"].Value.ToString();
@@ -643,7 +644,7 @@ namespace ExportModule
                 {
                     try
                     {
-                        image = Image.FromFile(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + objNode.ChildNodes[0].Attributes["Background"].Value.ToString());
+                        image = Image.FromFile(Path.GetFullPath(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + objNode.ChildNodes[0].Attributes["Background"].Value.ToString()));
                         sysPanel_Bottom.BackgroundImage = image;
                         string imageStyle = objNode.ChildNodes[0].Attributes["ImageStyle"].Value.ToString();
                         switch (imageStyle.ToLower())
@@ -685,7 +686,6 @@ namespace ExportModule
         {
             if (Settings.Constant.m_IsInvalidSettings) Settings.Constant.m_IsInvalidSettings = false;
             Settings.GeneralSettings.m_UseImpersonationO365 = false;
-            base.Dispose();
             Close();
             GC.Collect();
         }
@@ -859,10 +859,14 @@ namespace ExportModule
         private void ExportSettings_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
-            {
-                ReleaseCapture();
-                SendMessage(Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
-            }
+                m_objDragStart = e.Location;
+        }
+
+        /// <summary>A drag by the title or the background moves the window.</summary>
+        private void ExportSettings_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+                Location += new Size(e.X - m_objDragStart.X, e.Y - m_objDragStart.Y);
         }
 
         private void sysPanel_Title_MouseDown(object sender, MouseEventArgs e)
@@ -939,6 +943,7 @@ namespace ExportModule
             this.sysPanel_Title.Size = new Size(758, 30);
             this.sysPanel_Title.TabIndex = 1;
             this.sysPanel_Title.MouseDown += new MouseEventHandler(this.sysPanel_Title_MouseDown);
+            this.sysPanel_Title.MouseMove += new MouseEventHandler(this.ExportSettings_MouseMove);
             // 
             // sysLblTitle
             // 
@@ -1111,6 +1116,7 @@ namespace ExportModule
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "ExportSettings";
             this.MouseDown += new MouseEventHandler(this.ExportSettings_MouseDown);
+            this.MouseMove += new MouseEventHandler(this.ExportSettings_MouseMove);
             this.sysTblPnlExportSettings.ResumeLayout(false);
             this.sysPanel_Title.ResumeLayout(false);
             this.sysPanel_Title.PerformLayout();
@@ -1398,13 +1404,13 @@ namespace ExportModule
                                                 break;
                                             }
                                             objChild.Attributes[Settings.XMLDoc.m_strAttribValue].Value = m_objLiveExchange.comBxExchangeVersion.SelectedItem.ToString();
+                                            m_xmlDoc.GetElementsByTagName("ServerVersion")[0].Attributes[Settings.XMLDoc.m_strAttribValue].Value = objChild.Attributes[Settings.XMLDoc.m_strAttribValue].Value;
                                             switch (m_objLiveExchange.comBxExchangeVersion.SelectedIndex)
                                             {
                                                 case 1:
                                                     Settings.GeneralSettings.m_objExchangeUserCredentials.ExchangeVersion = ExchangeVersion.Exchange2013;
                                                     break;
                                                 case 2:
-                                            m_xmlDoc.GetElementsByTagName("ServerVersion")[0].Attributes[Settings.XMLDoc.m_strAttribValue].Value = objChild.Attributes[Settings.XMLDoc.m_strAttribValue].Value;
                                                     Settings.GeneralSettings.m_objExchangeUserCredentials.ExchangeVersion = ExchangeVersion.Exchange2010_SP2;
                                                     break;
                                                 case 3:
@@ -2212,12 +2218,6 @@ namespace ExportModule
 
         private void GetLiveExchangeSettings(XmlNode chldNode)
         {
-        }
-
-        private void GetNamingConventionSettings(XmlNode chldNode)
-        {
-            try
-            {
             Dictionary<string, string> l_dictValues = chldNode.ChildNodes.Cast<XmlNode>().ToDictionary(n => n.Attributes[Settings.XMLDoc.m_strAttribName].Value, n => n.Attributes[Settings.XMLDoc.m_strAttribValue].Value);
             if (string.IsNullOrEmpty(l_dictValues["Server IP"]))
                 return;
@@ -2234,6 +2234,12 @@ namespace ExportModule
                 l_objCredentials.ExchangeVersion = (ExchangeVersion)Enum.Parse(typeof(ExchangeVersion), l_dictValues["Server Version"].Replace(" SP", "_SP").Replace(" ", ""));
             Settings.GeneralSettings.m_objExchangeUserCredentials = l_objCredentials;
             Settings.GeneralSettings.m_useImpersonationExch = l_objCredentials.UseImpersonation;
+        }
+
+        private void GetNamingConventionSettings(XmlNode chldNode)
+        {
+            try
+            {
                 Settings.GeneralSettings.m_strNamingConvention = chldNode.Attributes[Settings.XMLDoc.m_strAttribValue].Value;
             }
             catch (Exception ex)

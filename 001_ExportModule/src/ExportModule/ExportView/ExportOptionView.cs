@@ -80,8 +80,8 @@ namespace ExportModule
                     {
                         try
                         {
-                            this.sysPnl_Title.BackgroundImage = imgFile = Image.FromFile(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + nodeCollection.Attributes["Background"].Value.ToString());
-                            this.sysTitleIcon.BackgroundImage = imgFile = Image.FromFile(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + nodeCollection.Attributes["Icon"].Value.ToString());
+                            this.sysPnl_Title.BackgroundImage = imgFile = Image.FromFile(Path.GetFullPath(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + nodeCollection.Attributes["Background"].Value.ToString()));
+                            this.sysTitleIcon.BackgroundImage = imgFile = Image.FromFile(Path.GetFullPath(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + nodeCollection.Attributes["Icon"].Value.ToString()));
                             this.sysTitleIcon.BackgroundImage = imgFile;
                             sysTitleIcon.Size = new Size(15, 15);
                             string ImageStyle = nodeCollection.Attributes["ImageStyle"].Value.ToString();
@@ -144,7 +144,7 @@ namespace ExportModule
                         {
                             if (nodeCollection.HasChildNodes)
                             {
-                                Image imgFile = Image.FromFile(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + nodeCollection.ChildNodes[0].Attributes["Background"].Value.ToString());
+                                Image imgFile = Image.FromFile(Path.GetFullPath(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + nodeCollection.ChildNodes[0].Attributes["Background"].Value.ToString()));
                                 this.sysPnl_Bottom.BackgroundImage = imgFile;
                                 string ImageStyle = nodeCollection.ChildNodes[0].Attributes["ImageStyle"].Value.ToString();
                                 switch (ImageStyle.ToLower())
