@@ -64,6 +64,8 @@ namespace MailExaminer
                     p_objMailbox.Rejected[l_objFile.FullName] = l_objEx.Message;
                 }
             }
+            foreach (Mail l_objMail in l_lstItems.OfType<Mail>())
+                l_objMail.m_strFolderPath = l_objFolder.m_folderPath;
             l_objFolder.m_FolderType = FolderTypeOf(l_lstItems);
             p_objMailbox.Folders.Add(l_objFolder);
             p_objMailbox.Items[l_objFolder] = l_lstItems;

@@ -112,6 +112,21 @@ namespace MailExaminer.Tests
         }
 
         [Fact]
+        public void MailInASubfolderShowsItsFolderPathInTheHierarchyTab()
+        {
+            string l_strMailbox = Path.Combine(TestMailbox.NewDirectory(), "Casebox");
+            Directory.CreateDirectory(Path.Combine(l_strMailbox, "Inbox", "Project"));
+            File.Copy(Path.Combine(TestMailbox.Path, "Inbox", "lunch.eml"), Path.Combine(l_strMailbox, "Inbox", "Project", "lunch.eml"));
+            MainForm l_objForm = Open(l_strMailbox);
+            l_objForm.ShowPreview(l_objForm.Mailbox.Items.Single(f => f.Key.m_strFolderName == "Project").Value.Single());
+
+            TreeNode l_objNode = All<TreeView>(Tab(l_objForm.Preview, "Hierarchy")).Single().Nodes.Cast<TreeNode>().Single();
+            while (l_objNode.Nodes.Count > 0)
+                l_objNode = l_objNode.Nodes[0];
+            Assert.Equal(@"Casebox\Inbox\Project", l_objNode.FullPath);
+        }
+
+        [Fact]
         public void CommentIsReadBackAfterTheMailboxIsOpenedAgain()
         {
             string l_strMailbox = CopyOfMailbox();
