@@ -249,7 +249,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
             // splitContainer_MAP_HOP_View.Panel2
             // 
             this.splitContainer_MAP_HOP_View.Panel2.Controls.Add(this.tableLayout_Main);
-            this.splitContainer_MAP_HOP_View.Size = new System.Drawing.Size(0, 0);
+            this.splitContainer_MAP_HOP_View.Size = new System.Drawing.Size(1015, 405);
             this.splitContainer_MAP_HOP_View.SplitterDistance = 262;
             this.splitContainer_MAP_HOP_View.TabIndex = 1;
             // 
