@@ -287,7 +287,7 @@ namespace GalneVan.Widgets.BriroNex
                 sysDataGridView.SetColumnsOfGridView(m_DataTable);
                 m_CkBox = new CheckBox();
                 m_CkBox.Size = new Size(20, 20);
-                m_CkBox.ThreeState = true;
+                m_CkBox.ThreeState = false;
                 m_CkBox.BackColor = Color.Transparent;
                 m_CkBox.Location = new Point(4, 7);
                 m_CkBox.Enabled = false;

@@ -262,7 +262,7 @@ namespace GalneVan.Widgets.BriroNex {
                 
                 m_CkBox = new CheckBox();
                 m_CkBox.Size = new Size(20, 20);
-                m_CkBox.ThreeState = true;
+                m_CkBox.ThreeState = false;
                 m_CkBox.BackColor = System.Drawing.Color.Transparent;
                 m_CkBox.Location = new System.Drawing.Point(4, 7);
                 m_CkBox.Enabled = false;

@@ -279,7 +279,7 @@ namespace GalneVan.Widgets.BriroNex.ViewUserControls
                 //create new checkbox
                 this.m_CkBox = new CheckBox();
                 this.m_CkBox.Size = new Size(20, 20);
-                this.m_CkBox.ThreeState = true;
+                this.m_CkBox.ThreeState = false;
                 this.m_CkBox.BackColor = Color.Transparent;
                 this.m_CkBox.Location = new Point(4, 7);
                 this.m_CkBox.Enabled = false;
