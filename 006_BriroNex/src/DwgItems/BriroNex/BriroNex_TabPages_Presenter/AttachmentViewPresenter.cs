@@ -202,7 +202,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                         }
                         sysDGV.Rows.Add();
                         sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
-                        sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = categoryIconImage;
+                        sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = categoryIconImage == null ? null : new System.Drawing.ImageConverter().ConvertFrom(categoryIconImage);
                         sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = fileName;
                         sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = str4;
                         sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = str3;
