@@ -370,7 +370,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                 }
                 else
                 {
-                    int index = dgv_HopsControl.Rows.Add(null, p_EmailHopDetails.SourceIP, null, null, p_EmailHopDetails.DestinationIP, p_EmailHopDetails.Time);
+                    int index = dgv_HopsControl.Rows.Add(ColHopImage.Image, p_EmailHopDetails.SourceIP, colImageArrow.Image, colServer2.Image, p_EmailHopDetails.DestinationIP, p_EmailHopDetails.Time);
                     dgv_HopsControl.Rows[index].Cells["colImageArrow"].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     bresult = true;
                 }
