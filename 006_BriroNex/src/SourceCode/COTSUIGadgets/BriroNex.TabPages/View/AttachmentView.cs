@@ -377,7 +377,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
             // 
             this.m_nonFlickerSplitContainer.Panel2.Controls.Add(this.NormalAttachmentViewObj);
             this.m_nonFlickerSplitContainer.Size = new System.Drawing.Size(600, 300);
-            this.m_nonFlickerSplitContainer.SplitterDistance = 200;
+            this.m_nonFlickerSplitContainer.SplitterDistance = 300;
             this.m_nonFlickerSplitContainer.TabIndex = 0;
             this.m_nonFlickerSplitContainer.Visible = false;
             // 
