@@ -121,18 +121,28 @@ namespace MailExaminer.Tests
                 {
                     Dialog.Choose(l_objView, "LIVE EXCHANGE");
                     SaveServerSettings("Exchange 2010 SP2");
-                }
-                Settings.GeneralSettings.m_objExchangeUserCredentials = null; // as a new start of the program has them
-                Settings.GeneralSettings.m_useImpersonationExch = false;
-
-                using (ExportOptionView l_objView = Dialog.Open(TestMailbox.Read()))
-                {
-                    Dialog.Choose(l_objView, "LIVE EXCHANGE");
-                    Map(MappingPage(l_objView), "john.doe@example.com");
-                    Assert.True(Dialog.Get<Button>(l_objView, "sysBtnExport").Enabled);
+                    Dialog.Choose(l_objView, "Office 365");
                     using (ExportSettings l_objSettings = new ExportSettings(false, Settings.GeneralSettings.m_strSelectedExportType))
-                        Assert.Equal("Exchange 2010 SP2", Dialog.Get<ComboBox>(ServerPage(l_objSettings), "comBxExchangeVersion").SelectedItem);
+                    {
+                        O365ImpersonationControl l_objAdmin = (O365ImpersonationControl)Dialog.Get<Dictionary<string, Dictionary<string, object>>>(l_objSettings, "_TabWiseControlList")["Office365"]["Office365Control"];
+                        l_objAdmin.sysTxtAdminName.Text = "administrator@example.com";
+                        l_objAdmin.sysTxtAdminPass.Text = "admin";
+                        Dialog.Call(l_objSettings, "sysBtnSave_Click", null, EventArgs.Empty);
+                    }
                 }
+                // as a new start of the program has them
+                Settings.GeneralSettings.m_objExchangeUserCredentials = Settings.GeneralSettings.m_objO365UserCredentials = null;
+                Settings.GeneralSettings.m_useImpersonationExch = Settings.GeneralSettings.m_UseImpersonationO365 = false;
+
+                foreach (string l_strType in new[] { "LIVE EXCHANGE", "Office 365" })
+                    using (ExportOptionView l_objView = Dialog.Open(TestMailbox.Read()))
+                    {
+                        Dialog.Choose(l_objView, l_strType);
+                        Map(MappingPage(l_objView), "john.doe@example.com");
+                        Assert.True(Dialog.Get<Button>(l_objView, "sysBtnExport").Enabled, l_strType);
+                    }
+                using (ExportSettings l_objSettings = new ExportSettings(false, "LIVE EXCHANGE"))
+                    Assert.Equal("Exchange 2010 SP2", Dialog.Get<ComboBox>(ServerPage(l_objSettings), "comBxExchangeVersion").SelectedItem);
             });
         }
 

@@ -145,7 +145,8 @@ namespace ExportModule.UserControls
         public TextBox sysTxtAdminName = new TextBox();
         public TextBox sysTxtAdminPass = new TextBox();
 
-        /// <param name="p_objNode">the control node: value (impersonation on), children "Admin SMTP" / "Admin Password" (value, encrypted)</param>
+        /// <param name="p_objNode">the control node: value (impersonation on), children "Admin SMTP" / "Admin Password" (value, encrypted);
+        /// an administrator saved before (the settings read back) is shown instead</param>
         public O365ImpersonationControl(XmlNode p_objNode)
         {
             Size = new Size(430, 90);
@@ -170,6 +171,11 @@ namespace ExportModule.UserControls
                     else if (l_objChild.Attributes[Settings.XMLDoc.m_strAttribName].Value == "Admin Password" && l_objChild.Attributes[Settings.XMLDoc.m_strAttribValue].Value.Length > 0)
                         sysTxtAdminPass.Text = new TORTEZA.MailExaminerCommon.FileProtection().DecryptTextWithKey(l_objChild.Attributes[Settings.XMLDoc.m_strAttribValue].Value);
                 }
+            if (Settings.GeneralSettings.m_objO365UserCredentials != null && Settings.GeneralSettings.m_objO365UserCredentials.UserAdmin != null)
+            {
+                sysTxtAdminName.Text = Settings.GeneralSettings.m_objO365UserCredentials.UserAdmin.UserName;
+                sysTxtAdminPass.Text = Settings.GeneralSettings.m_objO365UserCredentials.UserAdmin.Password;
+            }
             sysChkUseImpersonation.CheckedChanged += delegate { Apply(); };
             sysTxtAdminName.TextChanged += delegate { Apply(); };
             sysTxtAdminPass.TextChanged += delegate { Apply(); };

@@ -2038,6 +2038,9 @@ namespace ExportModule
                         case "LiveExchangeControl":
                             GetLiveExchangeSettings(objNode);
                             break;
+                        case "Office365Control":
+                            GetO365Settings(objNode);
+                            break;
                         case "PDFAdvance":
                             GetPDFAdvanceSettings(objNode);
                             break;
@@ -2234,6 +2237,16 @@ namespace ExportModule
                 l_objCredentials.ExchangeVersion = (ExchangeVersion)Enum.Parse(typeof(ExchangeVersion), l_dictValues["Server Version"].Replace(" SP", "_SP").Replace(" ", ""));
             Settings.GeneralSettings.m_objExchangeUserCredentials = l_objCredentials;
             Settings.GeneralSettings.m_useImpersonationExch = l_objCredentials.UseImpersonation;
+        }
+
+        /// <summary>The Office 365 administrator saved in Adv. Settings acts for the mailboxes (impersonation).</summary>
+        private void GetO365Settings(XmlNode chldNode)
+        {
+            Dictionary<string, string> l_dictValues = chldNode.ChildNodes.Cast<XmlNode>().ToDictionary(n => n.Attributes[Settings.XMLDoc.m_strAttribName].Value, n => n.Attributes[Settings.XMLDoc.m_strAttribValue].Value);
+            if (string.IsNullOrEmpty(l_dictValues["Admin SMTP"]))
+                return;
+            Settings.GeneralSettings.m_objO365UserCredentials = new ExchangeUserCredentials { UseImpersonation = true, UserAdmin = new Credentials(l_dictValues["Admin SMTP"], new FileProtection().DecryptTextWithKey(l_dictValues["Admin Password"])) };
+            Settings.GeneralSettings.m_UseImpersonationO365 = true;
         }
 
         private void GetNamingConventionSettings(XmlNode chldNode)
