@@ -73,8 +73,7 @@ namespace MailExaminer
                 case "EML":
                     return new MSGWriter.EmlWriter(p_objJob.Destination);
                 case "PST":
-                    string l_strMailbox = p_objJob.Folders.Count > 0 ? p_objJob.Folders[0].m_strMailboxName : null;
-                    return new PSTWriter.RedemptionWriter(PSTWriter.Mode.CREATE, p_objJob.Destination.TrimEnd('\\', '/') + "\\" + (string.IsNullOrEmpty(l_strMailbox) ? "Export" : l_strMailbox) + ".pst", l_lPstMaxSize);
+                    return new PSTWriter.RedemptionWriter(PSTWriter.Mode.CREATE, p_objJob.Destination.TrimEnd('\\', '/') + "\\" + FileNameOf(p_objJob) + ".pst", l_lPstMaxSize);
                 case "Existing PST":
                     return new PSTWriter.RedemptionWriter(PSTWriter.Mode.APPEND, Path.GetDirectoryName(p_objJob.PstFilePath) + "\\" + Path.GetFileName(p_objJob.PstFilePath), l_lPstMaxSize);
                 case "EXCHANGE":
@@ -206,12 +205,18 @@ namespace MailExaminer
                         using (PdfDocument l_objPdf = PdfReader.Open(l_objPart.FullName, PdfDocumentOpenMode.Import))
                             foreach (PdfPage l_objPage in l_objPdf.Pages)
                                 l_objJoined.AddPage(l_objPage);
-                    string l_strMailbox = p_objJob.Folders.Count > 0 ? p_objJob.Folders[0].m_strMailboxName : null;
-                    l_objJoined.Save(Path.Combine(l_strDestination, (string.IsNullOrEmpty(l_strMailbox) ? "Export" : l_strMailbox) + ".pdf"));
+                    l_objJoined.Save(Path.Combine(l_strDestination, FileNameOf(p_objJob) + ".pdf"));
                 }
             }
             Directory.Delete(l_strParts, true);
             return l_objResult;
+        }
+
+        /// <summary>The name of an export into one file: the exported mailbox's, else "Export".</summary>
+        private static string FileNameOf(ExportJob p_objJob)
+        {
+            string l_strMailbox = p_objJob.Folders.Count > 0 ? p_objJob.Folders[0].m_strMailboxName : null;
+            return string.IsNullOrEmpty(l_strMailbox) ? "Export" : l_strMailbox;
         }
 
         private static string SubjectOf(GenericMessageItem p_objItem)
