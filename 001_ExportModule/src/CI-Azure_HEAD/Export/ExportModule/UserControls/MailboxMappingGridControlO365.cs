@@ -23,6 +23,7 @@ namespace ExportModule.UserControls
         private DataColumn dt = null;
         private UserValidationControlPresenter f_objUserValidationControlPresenter = null;
         private AutoResetEvent m_objResetEvent = null;
+        private ManualResetEvent m_objProgressShown = new ManualResetEvent(false);
         private BackgroundWorker ValidateBakGrndWorkr;
         private ProgressView progress = null;
         private Dictionary<string, string> m_dictMailboxToExchMailbox = null;
@@ -92,7 +93,9 @@ namespace ExportModule.UserControls
         private void ValidateBakGrndWorkr_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             MethodInvoker ExitProgressView = new MethodInvoker(Exit);
-            progress.Invoke(ExitProgressView);
+            m_objProgressShown.WaitOne();
+            if (progress != null && progress.IsHandleCreated)
+                progress.Invoke(ExitProgressView);
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -276,12 +279,14 @@ namespace ExportModule.UserControls
             {
                 progress = new ProgressView();
                 progress.eStopValidationBtnClicked += new ProgressView.StopValidationBtnClicked(StopValidationBtnClick);
+                progress.Shown += delegate { m_objProgressShown.Set(); };
                 progress.BringToFront();
                 progress.ShowDialog();
             }
             catch (Exception e)
             {
                 m_objLogFile.LogError("MailboxMappingGridControlO365", "InitProgressView", e);
+                m_objProgressShown.Set();
             }
         }
 
