@@ -247,8 +247,11 @@ namespace ExportModule.UserControls
             {
                 sysADIPPicBx.Image = ExportModule.Properties.Resources.valid;
                 sysLblInvalidIP.Visible = false;
-                Settings.Constant.m_IsExchangeSettingsInvalid = false;
-                Settings.Constant.m_IsInvalidSettings = false;
+                if (Regex.IsMatch(sysTxtServerIP.Text, @"^([01]?\d\d?|2[0-4]\d|25[0-5])\.([01]?\d\d?|2[0-4]\d|25[0-5])\.([01]?\d\d?|2[0-4]\d|25[0-5])\.([01]?\d\d?|2[0-4]\d|25[0-5])$"))
+                {
+                    Settings.Constant.m_IsExchangeSettingsInvalid = false;
+                    Settings.Constant.m_IsInvalidSettings = false;
+                }
             }
         }
 
