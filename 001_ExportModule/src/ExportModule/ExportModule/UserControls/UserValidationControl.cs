@@ -155,8 +155,7 @@ namespace ExportModule.UserControls
         {
             try
             {
-                if (f_objUserValidationControlPresenter == null)
-                    f_objUserValidationControlPresenter = new UserValidationControlPresenter(p_objExchangeUserCredentials, ExportOptionView.ExpAs);
+                f_objUserValidationControlPresenter = new UserValidationControlPresenter(p_objExchangeUserCredentials, ExportOptionView.ExpAs);
                 ValidateUserParam objValidateUserParam = new ValidateUserParam();
                 objValidateUserParam.m_blResult = false;
                 objValidateUserParam.m_objDone = new ManualResetEvent(false);
