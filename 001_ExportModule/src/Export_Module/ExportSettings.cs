@@ -1685,7 +1685,7 @@ namespace ExportModule
                 if (objControl != null)
                 {
                     m_objCategoryControl = (CategoryControl)objControl;
-                    if (f_TempExportType == "PDF") f_TempExportType += "Advance";
+                    if (f_TempExportType == "PDF" || f_TempExportType == "PRINT") f_TempExportType += "Advance";
                     if (f_TempExportType == "EXCHANGE") f_TempExportType = "ExchangeAdvance";
                     if (f_TempExportType == "Office365") f_TempExportType = "Office365Advance";
                     f_nodeList = m_xmlDoc.GetElementsByTagName(f_TempExportType + Settings.XMLDoc.m_strAttribSetting);
@@ -2314,6 +2314,10 @@ namespace ExportModule
             {
                 Settings.GeneralSettings.m_bApplySplitLimit = true;
                 CalculateSplitSize(chldNode.ChildNodes[1].Attributes[Settings.XMLDoc.m_strAttribValue].Value, chldNode.ChildNodes[2].Attributes[Settings.XMLDoc.m_strAttribValue].Value);
+            }
+            else
+            {
+                Settings.GeneralSettings.m_bApplySplitLimit = false;
             }
         }
 
