@@ -139,6 +139,7 @@ namespace ExportModule
                         m_lstMailBoxNames.Add(s[5]);
                     else if (m_lstMailBoxNames.Contains(s[5]) && !p_ChkValue)
                     {
+                        m_lstMailBoxNames.Remove(s[5]);
                     }
                 }
             }
@@ -224,7 +225,7 @@ namespace ExportModule
             {
                 Settings.GeneralSettings.m_bMaintainFolderHirarchy = false;
                 sysChkBxMaintainFolderHirarchy.Tag = false;
-                sysCheckBoxRemoveEmptyFolders.Enabled = false;
+                sysCheckBoxRemoveEmptyFolders.Enabled = true;
                 sysCheckBoxRemoveEmptyFolders.Checked = false;
 
             }
@@ -404,7 +405,7 @@ namespace ExportModule
 
                     if (strSearch.Contains(entryId))
                     {
-                        string datPath = @"C:\Users\" + Environment.UserName + @"\AppData\Local\Microsoft\Outlook\RoamCache\Stream_Autocomplete_0_" + subKeyName + ".dat";
+                        string datPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Microsoft\Outlook\RoamCache\Stream_Autocomplete_0_" + subKeyName + ".dat";
 
                         if (File.Exists(datPath))
                         {
