@@ -27,7 +27,7 @@ namespace ExportModule.UserControls
         private ExchangeUserCredentials m_objO365UserCredentials = null;
         private DataColumn dt = null;
         private ExportModule.Presenter.UserValidationControlPresenter f_objUserValidationControlPresenter = null;
-        private AutoResetEvent m_objResetEvent=null;
+        private AutoResetEvent m_objResetEvent=new AutoResetEvent(false);
         private System.ComponentModel.BackgroundWorker ValidateBakGrndWorkr;
         private ProgressView progress = null;
 
@@ -54,6 +54,7 @@ namespace ExportModule.UserControls
             m_objLogFile = new Logger.ExceptionLogger("MailboxMappingGridControl");
             InitializeComponent();
             InitBgWrker();
+            CreateHandle();
             Thread dsipLoadingThread = new Thread(new ThreadStart(InitProgressView));
             dsipLoadingThread.Start();
             while (ValidateBakGrndWorkr.IsBusy) ;
@@ -131,6 +132,7 @@ namespace ExportModule.UserControls
                 InitBgWrker();
                 Thread dsipLoadingThread = new Thread(new ThreadStart(InitProgressView));
                 dsipLoadingThread.Start();
+                CreateHandle();
                 ValidateBakGrndWorkr.RunWorkerAsync();
             }
 
@@ -254,6 +256,7 @@ namespace ExportModule.UserControls
         private void ValidateBakGrndWorkr_DoWork(Object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             Init();
+            m_objResetEvent.Set();
         }
 
         private void ValidateBakGrndWorkr_RunWorkerCompleted(Object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -272,6 +275,8 @@ namespace ExportModule.UserControls
                     progress = null;
                 }
             });
+            while (progress == null)
+                Thread.Sleep(10);
             progress.Invoke(mi);
         }
 
@@ -279,6 +284,11 @@ namespace ExportModule.UserControls
         {
             try
             {
+                if (sysDataGridMailbox.InvokeRequired)
+                {
+                    sysDataGridMailbox.BeginInvoke(new m_AddRowToDataGridView(Init));
+                    return;
+                }
                 m_objExchUserCredentials = Settings.GeneralSettings.m_objExchangeUserCredentials;
                 m_objO365UserCredentials = Settings.GeneralSettings.m_objO365UserCredentials;
                 AddRowToDataGridView();
@@ -384,7 +394,8 @@ namespace ExportModule.UserControls
                             {
                                 l_strMailboxName = f_objExchCredentials.UserName;
                                 dr[2] = l_strMailboxName;
-                                 dr[3]= f_objExchCredentials.UserPass;
+                                if (dr.Table.Columns.Contains("Account Password"))
+                                    dr["Account Password"] = f_objExchCredentials.UserPass;
                             }
                         }
                         else dr[2] = "<Enter mailbox name here>";
