@@ -128,13 +128,13 @@ namespace ExportModule
           strArray1 = (string[])null;
           ++num;
           char[] anyOf = {','};
-          string[] strArray2 = streamReader.ReadLine().Replace(",,", ", ,").Split(anyOf, StringSplitOptions.RemoveEmptyEntries);
+          string[] strArray2 = streamReader.ReadLine().Replace(",,", ", ,").Split(anyOf, StringSplitOptions.None);
           if (num == 1)
           {
             continue;
           }
          
-          if (strArray2.Length != 0)
+          if (strArray2.Length >= 3)
           {
             if (this.ValidateMailboxNameFromCSVFile(strArray2[1]))
             {
@@ -467,13 +467,11 @@ namespace ExportModule
                   return;
                 }
               }
-              int num2 = 0;
               foreach (DataGridViewRow row in (IEnumerable) this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
               {
                 if (row.Cells[3].Tag != null && !string.IsNullOrEmpty(row.Cells[3].Tag.ToString()))
                 {
-                  this.ctrlMailboxMapping.sysDataGridMailbox.Rows[num2].Cells[3].Value = row.Cells[3].Tag;
-                  ++num2;
+                  row.Cells[3].Value = row.Cells[3].Tag;
                 }
               }
             }
