@@ -717,8 +717,8 @@ namespace MSGWriter
                                         }
                                         else if (tempAttachPath.EndsWith(".msg"))
                                         {
-                                            objConvertEml = new MsgConvert();
-                                            objConvertEml.EmlToMsg(stringAttachmentPath, tempAttachPath);
+                                            if (!File.Exists(tempAttachPath))
+                                                File.WriteAllBytes(tempAttachPath, byteAttachment);
                                         }
                                     }
                                     removeAttachmentID.Add(i);
