@@ -46,6 +46,9 @@ namespace MailExaminer.Tests
             int l_iFields = l_arrLines[0].Split(',').Length;
             Assert.All(l_arrLines.Skip(1), l => Assert.Equal(l_iFields, l.Split(',').Length));
             Assert.Contains(l_arrLines, l => l.Contains("John Doe") && l.Contains("Male"));
+            string[] l_arrHeaders = l_arrLines[0].Split(','), l_arrJohn = l_arrLines.Single(l => l.Contains("John Doe")).Split(',');
+            Assert.Equal("\"IL\"", l_arrJohn[System.Array.IndexOf(l_arrHeaders, "Address 1 - Region")]);
+            Assert.Equal("\"USA\"", l_arrJohn[System.Array.IndexOf(l_arrHeaders, "Address 1 - Country")]);
             Assert.Equal(2, l_objResult.Exported);
         }
 

@@ -508,8 +508,8 @@ namespace TORTEZA.GoogleCSV
                     else
                         strName += ",";
 
-                    if (!string.IsNullOrEmpty(objContactItem.BusinessAddressCountry))
-                        strName = strName + "\"" + objContactItem.BusinessAddressCountry.ToString().Replace("\"", " ") + "\",";
+                    if (!string.IsNullOrEmpty(objContactItem.BusinessAddressState))
+                        strName = strName + "\"" + objContactItem.BusinessAddressState.ToString().Replace("\"", " ") + "\",";
                     else
                         strName += ",";
 
@@ -547,8 +547,8 @@ namespace TORTEZA.GoogleCSV
                     else
                         strName += ",";
 
-                    if (!string.IsNullOrEmpty(objContactItem.HomeAddressCountry))
-                        strName = strName + "\"" + objContactItem.HomeAddressCountry.ToString().Replace("\"", " ") + "\",";
+                    if (!string.IsNullOrEmpty(objContactItem.HomeAddressState))
+                        strName = strName + "\"" + objContactItem.HomeAddressState.ToString().Replace("\"", " ") + "\",";
                     else
                         strName += ",";
 
@@ -587,8 +587,8 @@ namespace TORTEZA.GoogleCSV
                     else
                         strName += ",";
 
-                    if (!string.IsNullOrEmpty(objContactItem.OtherAddressCountry))
-                        strName = strName + "\"" + objContactItem.OtherAddressCountry.ToString().Replace("\"", " ") + "\",";
+                    if (!string.IsNullOrEmpty(objContactItem.OtherAddressState))
+                        strName = strName + "\"" + objContactItem.OtherAddressState.ToString().Replace("\"", " ") + "\",";
                     else
                         strName += ",";
 
