@@ -128,14 +128,14 @@ namespace HtmlWriter2
                 if (p_Params.pdfPageDetails != null)
                 {
                     objSb.Append("<html><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
-                    objSb.Append("<h1 align ='center'>" + objAppt.Subject + "</h1>");
+                    objSb.Append("<h1 align ='center'>" + System.Net.WebUtility.HtmlEncode(objAppt.Subject) + "</h1>");
                     objSb.Append("<body><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
                     objSb.Append("<table border ='1' align ='center'>");
                 }
                 else
                 {
                     objSb.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                    objSb.Append("<h1 align ='center'>" + objAppt.Subject + "</h1>");
+                    objSb.Append("<h1 align ='center'>" + System.Net.WebUtility.HtmlEncode(objAppt.Subject) + "</h1>");
                     objSb.Append("<body><font face=\"Courier New,Arial\" size=4>");
                     objSb.Append("<table border ='1' align ='center'>");
                 }
@@ -162,7 +162,7 @@ namespace HtmlWriter2
                                 Value = null;
                             }
                             if (!string.IsNullOrEmpty(strPropName) && Value != null)
-                                AppendProperty(strPropName, ref objSb, Value.ToString(), p_Params);
+                                AppendProperty(strPropName, ref objSb, (strPropName.Equals("Body") && objAppt.Body == null && objAppt.RTFBody != null) ? Value.ToString() : System.Net.WebUtility.HtmlEncode(Value.ToString()), p_Params);
                         }
                     }
                     catch (Exception Ex)
@@ -187,7 +187,7 @@ namespace HtmlWriter2
                 #endregion  //!"Save File"
 
                 Path_Shorlened = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
-                SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
+                bool bAttachmentsSaved = SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
 
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
                 while (f_diskFullInfo)
@@ -198,7 +198,7 @@ namespace HtmlWriter2
                         {
                             File.Copy(fileNameIngoredLongpath, SavedFilePath, true);
                         }
-                        isSavedCalendar = true;
+                        isSavedCalendar = bAttachmentsSaved;
                         break;
                     }
                     catch (Exception Ex)
@@ -227,6 +227,8 @@ namespace HtmlWriter2
             }
             finally // Dispose / Destroy all objects
             {
+                if (outfile != null)
+                    outfile.Dispose();
                 if (File.Exists(fileNameIngoredLongpath))
                     File.Delete(fileNameIngoredLongpath);
                 objSb = null;
@@ -378,9 +380,9 @@ namespace HtmlWriter2
 
                                 #region Save or Convert files
                                 if (!string.IsNullOrEmpty(FileExt))
-                                    attachpath = strdestPath + "\\" + attch.FileName;
+                                    attachpath = strdestPath + "\\" + RemoveInvalidCharsFromFileName(attch.FileName);
                                 else
-                                    attachpath = strdestPath + "\\" + attch.FileName + attch.Extension;
+                                    attachpath = strdestPath + "\\" + RemoveInvalidCharsFromFileName(attch.FileName) + attch.Extension;
 
                                 attachpath = RemoveInvalidCharsFromFilePath(attachpath);
 
@@ -417,6 +419,8 @@ namespace HtmlWriter2
                     }
                     catch (Exception ex)
                     {
+                        Message.ObjLogger.Error("CalendarToHtml->SaveAllAttachmentsToDestFolder :: ", ex);
+                        Message.ObjLogger.Error(" StackTrace:: " + ex.StackTrace);
                         if (ex.Message.Contains("There is not enough space on the disk"))
                         {
                             raiseEvent();
