@@ -7,6 +7,7 @@ using System.Collections;
 using System.Runtime.InteropServices;
 using System.Xml;
 using System.Diagnostics;
+using System.Net;
 using TORTEZA.MessagingHelper;
 
 namespace HtmlWriter2
@@ -207,7 +208,7 @@ namespace HtmlWriter2
                 {
                     sb.Append("<html><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" +
                     p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
-                    sb.Append("<h1 align ='center'>" + ci.Subject + "</h1>");
+                    sb.Append("<h1 align ='center'>" + WebUtility.HtmlEncode(ci.Subject) + "</h1>");
                     sb.Append("<body><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" +
                     p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
                     sb.Append("<table border ='1' align ='center'>");
@@ -215,7 +216,7 @@ namespace HtmlWriter2
                 else
                 {
                     sb.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                    sb.Append("<h1 align ='center'>" + ci.Subject + "</h1>");
+                    sb.Append("<h1 align ='center'>" + WebUtility.HtmlEncode(ci.Subject) + "</h1>");
                     sb.Append("<body><font face=\"Courier New,Arial\" size=4>");
                     sb.Append("<table border ='1' align ='center'>");
                 } 
@@ -239,14 +240,14 @@ namespace HtmlWriter2
                                 {
                                 }
                             }
-                            if (!string.IsNullOrEmpty(strPropName) && obj != null && m_ContactsProperties.ContainsKey(strPropName))
+                            if (!string.IsNullOrEmpty(strPropName) && obj != null && m_ContactsProperties.ContainsKey(strPropName) && m_ContactsProperties[strPropName].ShowInMSG)
                             {
                                 if (obj.GetType().Name.Equals("DateTime"))
                                 {
                                     obj = GetDateTimeValue((DateTime)obj);
                                 }
                                 if (obj != null)
-                                    AppendProperty(strPropName, ref sb, obj.ToString(), p_Params);
+                                    AppendProperty(m_ContactsProperties[strPropName].DisplayName, ref sb, WebUtility.HtmlEncode(obj.ToString()), p_Params);
 
                             }
  
@@ -287,7 +288,7 @@ namespace HtmlWriter2
                 imagesMaxTimesResizeForExceedMemoryException = 0;
                 isLongFilePath = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
                 if (isLongFilePath) imagesMaxTimesResizeForExceedMemoryException = 0;
-                SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);               
+                bool bAttachmentsSaved = SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);               
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
                 while (f_diskFullInfo)
                 {
@@ -295,7 +296,7 @@ namespace HtmlWriter2
                     {
                         if (p_Params.pdfPageDetails == null) File.Copy(tempFileLoc, SavedFilePath,true);
 
-                        bStatus = true;
+                        bStatus = bAttachmentsSaved;
                         break;
                     }
                     catch (Exception ex)
@@ -660,9 +661,9 @@ namespace HtmlWriter2
                                 string fileName = Path.GetExtension(attach.FileName);
 
                                 if (!string.IsNullOrEmpty(fileName))
-                                    filePath = extractFolder + "\\" + attach.FileName;
+                                    filePath = extractFolder + "\\" + RemoveInvalidCharsFromFileName(attach.FileName);
                                 else
-                                    filePath = extractFolder + "\\" + attach.FileName + attach.Extension;
+                                    filePath = extractFolder + "\\" + RemoveInvalidCharsFromFileName(attach.FileName) + attach.Extension;
 
                                 filePath = RemoveInvalidCharsFromFilePath(filePath);
                                 isLongFilePath = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref filePath);
@@ -699,6 +700,8 @@ namespace HtmlWriter2
                     }
                     catch (Exception ex)
                     {
+                        Message.ObjLogger.Error("ContactsToHtml->SaveAllAttachmentsToDestFolder :: ", ex);
+                        Message.ObjLogger.Error(" StackTrace:: " + ex.StackTrace);
                         if (ex.Message.Contains("There is not enough space on the disk"))
                         {
                             raiseEvent();
