@@ -223,7 +223,7 @@ namespace HtmlWriter2
                 m_isRaiseLongFilePath = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
               
                 #region Save attachments
-                SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
+                bool bAttachmentsSaved = SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
                 #endregion
 
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
@@ -237,7 +237,7 @@ namespace HtmlWriter2
                         {
                             File.Copy(tempFilePath, SavedFilePath, true);
                         }
-                        bIsSuccess = true;
+                        bIsSuccess = bAttachmentsSaved;
                         break;
                     }
                     catch (Exception ex)
@@ -507,11 +507,12 @@ namespace HtmlWriter2
                             {
                                 m_isRaiseLongFilePath = false;
                                 attachFlName = null;
-                                string strAttchExtension = Path.GetExtension(attach.FileName);
+                                string attachLeafName = RemoveInvalidCharsFromFileName(attach.FileName);
+                                string strAttchExtension = Path.GetExtension(attachLeafName);
                                 if(!string.IsNullOrEmpty(strAttchExtension))
-                                   attachFlName = strDestFolderPath + "\\" + attach.FileName ;
+                                   attachFlName = strDestFolderPath + "\\" + attachLeafName ;
                                 else
-                                    attachFlName = strDestFolderPath + "\\" + attach.FileName + attach.Extension;
+                                    attachFlName = strDestFolderPath + "\\" + attachLeafName + attach.Extension;
 
                                 attachFlName = RemoveInvalidCharsFromFilePath(attachFlName);
                                 bIsExceedLongPath = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref attachFlName);
@@ -552,6 +553,8 @@ namespace HtmlWriter2
                             break;
                         }
                         bIsSuccess = false;
+                        Message.ObjLogger.Error("JournalToHtml->SaveAllAttachmentsToDestFolder :: ",ex);
+                        Message.ObjLogger.Error(" StackTrace:: " + ex.StackTrace);
                         break;
                     }
                 }
