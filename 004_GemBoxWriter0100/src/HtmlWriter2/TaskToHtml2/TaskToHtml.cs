@@ -105,7 +105,7 @@ namespace HtmlWriter2
             {
                 objMailManipulator = new MailManipulator();
                 string body = objMailManipulator.convertRTF_To_HTML(p_strPropValue);
-                p_strPropValue = string.Empty;
+                p_strPropValue = body;
             }
             catch (System.Exception)
             {
@@ -246,7 +246,7 @@ namespace HtmlWriter2
                 // Get ShortFilePath (handle exceeding FileName/FilePath chars limit)
                 ChangedFileName = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
 
-                SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
+                bool bAttachmentsSaved = SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
 
                 //remove any invalid charcters from Saved file path
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
@@ -260,7 +260,7 @@ namespace HtmlWriter2
                         {
                             File.Copy(m_TmpPath, SavedFilePath, true);
                         }
-                        IsSuccess = true;
+                        IsSuccess = bAttachmentsSaved;
                         break;
                     }
                     catch (System.Exception ex)
@@ -580,9 +580,9 @@ namespace HtmlWriter2
                                 catch { }
 
                                 if (!String.IsNullOrEmpty(strAttachExtension))
-                                    ChangedFilePath = DestLocation + "\\" + attachment.FileName;
+                                    ChangedFilePath = DestLocation + "\\" + RemoveInvalidCharsFromFileName(attachment.FileName);
                                 else
-                                    ChangedFilePath = DestLocation + "\\" + attachment.FileName + attachment.Extension;
+                                    ChangedFilePath = DestLocation + "\\" + RemoveInvalidCharsFromFileName(attachment.FileName) + attachment.Extension;
 
                                 //remove any invalid charcters from file path
                                 ChangedFilePath = RemoveInvalidCharsFromFilePath(ChangedFilePath);  
@@ -623,6 +623,8 @@ namespace HtmlWriter2
                     }
                     catch (System.Exception Ex)
                     {
+                        Message.ObjLogger.Error("TaskToHtml->SaveAllAttachmentsToDestFolder :: ", Ex);
+                        Message.ObjLogger.Error(" StackTrace:: " + Ex.StackTrace);
                         if (Ex.Message.Contains("There is not enough space on the disk"))
                         {
                             raiseEvent();
