@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using TORTEZA.SysMessagingItems;
 using TORTEZA.Writer.SysWriterCommon;
 using UglyToad.PdfPig;
 using Xunit;
@@ -10,9 +11,9 @@ namespace MailExaminer.Tests
     {
         private static readonly string[] s_arrFolders = { "Inbox", "Calendar", "Contacts", "Tasks", "Notes", "Journal" };
 
-        private static ExportResult Export(string p_strExportAs, string p_strDestination, PDFSettings2 p_objPdfSettings)
+        private static ExportResult Export(string p_strExportAs, string p_strDestination, PDFSettings2 p_objPdfSettings, Mailbox p_objMailbox = null)
         {
-            Mailbox l_objMailbox = TestMailbox.Read();
+            Mailbox l_objMailbox = p_objMailbox ?? TestMailbox.Read();
             ExportJob l_objJob = new ExportJob { ExportAs = p_strExportAs, Destination = p_strDestination, PdfSettings = p_objPdfSettings, ItemsOf = f => l_objMailbox.Items[f] };
             l_objJob.Folders.AddRange(s_arrFolders.Select(n => TestMailbox.Folder(l_objMailbox, n)));
             return ExportRunner.Run(l_objJob);
@@ -27,7 +28,9 @@ namespace MailExaminer.Tests
         public void HtmlHoldsEachItemsFieldsAndTheMailsAttachmentBesideIt()
         {
             string l_strOut = TestMailbox.NewDirectory();
-            ExportResult l_objResult = Export("HTML", l_strOut, null);
+            Mailbox l_objMailbox = TestMailbox.Read();
+            l_objMailbox.Items[TestMailbox.Folder(l_objMailbox, "Inbox")].OfType<Mail>().Single(m => m.Subject == "Quarterly report").Attachments.Add(new Attachment { FileName = "report.txt", AsArray = System.Text.Encoding.ASCII.GetBytes("Revenue: 120\n") });
+            ExportResult l_objResult = Export("HTML", l_strOut, null, l_objMailbox);
 
             Assert.Equal(8, l_objResult.Exported);
             Assert.Single(l_objResult.Failed); // the distribution list: HTML has no case for it
@@ -35,6 +38,7 @@ namespace MailExaminer.Tests
             Assert.Contains("Alice Smith &lt;alice@example.com&gt;", l_strMail);
             Assert.Contains("<b>quarterly report</b> attached", l_strMail);
             Assert.Equal("Revenue: 100\nCosts: 80\n", File.ReadAllText(Path.Combine(Path.GetDirectoryName(Single(l_strOut, "Quarterly report.html")), "Quarterly report", "report.txt")));
+            Assert.Equal("Revenue: 120\n", File.ReadAllText(Path.Combine(Path.GetDirectoryName(Single(l_strOut, "Quarterly report.html")), "Quarterly report", "report (1).txt"))); // a second attachment of that name
             Assert.Contains("Room 4", File.ReadAllText(Single(l_strOut, "Design review.html")));
             Assert.Contains("john.doe@example.com", File.ReadAllText(Single(l_strOut, "John Doe.html")));
             Assert.Contains("Bob Jones", File.ReadAllText(Single(l_strOut, "Send weekly report.html")));

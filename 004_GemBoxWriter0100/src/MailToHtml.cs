@@ -113,7 +113,16 @@ namespace HtmlWriter2
                 m_objPathRules.GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
                 SavedFilePath = m_objPathRules.RemoveInvalidCharsFromFilePath(SavedFilePath);
                 FileNameChanged = SavedFilePath != l_strOriginalPath;
-                SaveAttachments(l_objMail, p_Params, p_Params.DestinationFolderPath.TrimEnd('\\') + "\\" + l_strName);
+                try
+                {
+                    SaveAttachments(l_objMail, p_Params, p_Params.DestinationFolderPath.TrimEnd('\\') + "\\" + l_strName);
+                }
+                catch (Exception l_objAttachEx)
+                {
+                    Message.ObjLogger.Error("MailToHtml->SaveMail :: ", l_objAttachEx);
+                    if (IsDiskFull(l_objAttachEx))
+                        RaiseDriveFull();
+                }
                 if (p_Params.pdfPageDetails == null)
                     File.WriteAllText(SavedFilePath, p_Params.HtmlContent, Encoding.UTF8);
                 return true;
@@ -187,11 +196,15 @@ namespace HtmlWriter2
             m_objPathRules.GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref p_strFolder);
             p_strFolder = m_objPathRules.RemoveInvalidCharsFromFilePath(p_strFolder);
             Directory.CreateDirectory(p_strFolder);
+            HashSet<string> l_setUsedNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (Attachment l_objAttachment in p_objMail.Attachments)
             {
                 string l_strName = string.IsNullOrEmpty(l_objAttachment.FileName) ? "Untitled" : RemoveInvalidCharsFromFileName(l_objAttachment.FileName);
                 if (string.IsNullOrEmpty(Path.GetExtension(l_strName)))
                     l_strName += string.IsNullOrEmpty(l_objAttachment.Extension) ? (l_objAttachment.EmbeddedMessage is Mail ? ".eml" : string.Empty) : l_objAttachment.Extension;
+                string l_strBaseName = l_strName;
+                for (int l_iNo = 1; !l_setUsedNames.Add(l_strName); l_iNo++)
+                    l_strName = Path.GetFileNameWithoutExtension(l_strBaseName) + " (" + l_iNo + ")" + Path.GetExtension(l_strBaseName);
                 string l_strPath = m_objPathRules.RemoveInvalidCharsFromFilePath(p_strFolder + "\\" + l_strName);
                 m_objPathRules.GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref l_strPath);
 
