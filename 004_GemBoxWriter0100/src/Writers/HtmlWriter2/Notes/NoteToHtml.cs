@@ -162,7 +162,7 @@ namespace HtmlWriter2
 
                 runSaveFileAsPdf = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
 
-                SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
+                bool attachmentsSaved = SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
 
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
 
@@ -174,7 +174,7 @@ namespace HtmlWriter2
                         {
                             File.Copy(tempStorageHtmlFile, SavedFilePath, true);
                         }
-                        breturn = true;
+                        breturn = attachmentsSaved;
                         break;
                     }
                     catch (Exception e)
@@ -359,6 +359,7 @@ namespace HtmlWriter2
         private bool SaveAllAttachmentsToDestFolder(CreateParams p_Params, List<string> AttchList, string SavedFilePath, bool p_diskFullInfo)
         {
             bool returnflag = true;
+            bool attachmentFailed = false;
             string emlParentFolder = null;
             FileStream fstrm = null;
             bool runSaveFileAsPdf = false;
@@ -397,13 +398,15 @@ namespace HtmlWriter2
                             string FullFilePath = null;
                             foreach (Attachment a in p_Params.objGenericMsgItem.Attachments)
                             {
+                              try
+                              {
                                 m_isRaiseLongFilePath = false;
                                 FullFilePath = null;
                                 string attchPath = Path.GetExtension(a.FileName);
                                 if (!string.IsNullOrEmpty(attchPath))
-                                    FullFilePath = emlParentFolder + "\\" + a.FileName;
+                                    FullFilePath = emlParentFolder + "\\" + RemoveInvalidCharsFromFileName(a.FileName);
                                 else
-                                    FullFilePath = emlParentFolder + "\\" + a.FileName + a.Extension;
+                                    FullFilePath = emlParentFolder + "\\" + RemoveInvalidCharsFromFileName(a.FileName + a.Extension);
                                 FullFilePath = RemoveInvalidCharsFromFilePath(FullFilePath);
                                 runSaveFileAsPdf = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref FullFilePath);
                                 if (a.IsEmbeded && a.EmbeddedMessage.GetType().ToString() == "TORTEZA.SysMessagingItems.Mail")
@@ -428,13 +431,24 @@ namespace HtmlWriter2
                                             fstrm.Write(a.AsArray, 0, a.AsArray.Length);
                                     }
                                 }
+                              }
+                              catch (Exception exAtt)
+                              {
+                                  if (exAtt.Message.Contains("There is not enough space on the disk"))
+                                      throw;
+                                  attachmentFailed = true;
+                                  Message.ObjLogger.Error("StickyNoteToHtml->SaveAllAttachmentsToDestFolder :: ", exAtt);
+                                  Message.ObjLogger.Error(" StackTrace:: " + exAtt.StackTrace);
+                              }
                             }
                         }
-                        returnflag = true;
+                        returnflag = !attachmentFailed;
                         break;
                     }
                     catch (Exception ex)
                     {
+                        Message.ObjLogger.Error("StickyNoteToHtml->SaveAllAttachmentsToDestFolder :: ", ex);
+                        Message.ObjLogger.Error(" StackTrace:: " + ex.StackTrace);
                         if (ex.Message.Contains("There is not enough space on the disk"))
                         {
                             raiseEvent();
