@@ -699,7 +699,7 @@ namespace PSTWriter
                 strFolderName = null;
                 strCompareFolderName = null;
                 arrStrFolder = null;
-                if (objFolder1 != null)
+                if (objFolder1 != null && !ReferenceEquals(objFolder1, objFolder))
                 {
                     Marshal.ReleaseComObject(objFolder1);
                     objFolder1 = null;
