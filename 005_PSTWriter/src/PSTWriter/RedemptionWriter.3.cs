@@ -153,6 +153,8 @@ namespace PSTWriter
                     if (ic != -1)
                     {
                         ic = ic + csm.Length;
+                        if (ic < p_strHtmlBody.Length && p_strHtmlBody[ic] == '"')
+                            ic++;
 
                         ie = p_strHtmlBody.IndexOf("\"", ic + 1);
                         if (ie == -1)
