@@ -609,11 +609,11 @@ namespace PSTWriter
                         break;
 
                     case WeekDays.WeekDay:
-                        p_WeekDayValue = 65;
+                        p_WeekDayValue = 62;
                         break;
 
                     case WeekDays.WeekEndDay:
-                        p_WeekDayValue = 127;
+                        p_WeekDayValue = 65;
                         break;
 
                     default:
