@@ -291,6 +291,18 @@ namespace PSTWriter
                                 }
                                 catch (Exception ex)
                                 {
+                                    //PST file reached its maximum size
+                                    if (ex.Message.Contains("0x8004060C"))
+                                    {
+                                        try
+                                        {
+                                            m_PSTMaxFileSize = splitSizeBasedOnOutlook();
+                                            m_MaxSizeExided = true;
+                                        }
+                                        catch (Exception)
+                                        {
+                                        }
+                                    }
                                     if (ex.Message.Contains("MAPI_E_NOT_ENOUGH_DISK"))
                                     {
                                         RaiseOnExportDriveFull();
@@ -426,6 +438,7 @@ namespace PSTWriter
                 catch (Exception ex)
                 {
                     m_objLogFile.LogError("RedemptionWriter", strExceptionFunctionName, " Exception :" + ex);
+                    SetContactProperties(contactItem, ref rdocontitem);
                 }
                 while (DiskFullContinue) //DISK FULL Check
                 {
