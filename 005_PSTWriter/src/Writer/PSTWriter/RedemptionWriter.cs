@@ -62,6 +62,7 @@ namespace PSTWriter
             }
             catch (Exception e)
             {
+                m_objLogFile.LogError("RedemptionWriter", "CreateOutlookProfileLogon", " Exception :" + e);
             }
         }
 
