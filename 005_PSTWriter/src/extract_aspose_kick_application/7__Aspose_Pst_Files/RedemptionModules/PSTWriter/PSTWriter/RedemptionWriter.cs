@@ -62,8 +62,8 @@ namespace PSTWriter
                             }
 
                             string hashkey = GetNoteMD5Hash(obj_Mail);
-                            string strDate = createDateTime(objSendMail.ReceivedTime.Day, objSendMail.ReceivedTime.Month, objSendMail.ReceivedTime.Second, objSendMail.ReceivedTime.Minute, objSendMail.ReceivedTime.Hour,
-                                        objSendMail.ReceivedTime.Year);
+                            string strDate = createDateTime(obj_Mail.ReceivedTime.Day, obj_Mail.ReceivedTime.Month, obj_Mail.ReceivedTime.Second, obj_Mail.ReceivedTime.Minute, obj_Mail.ReceivedTime.Hour,
+                                        obj_Mail.ReceivedTime.Year);
                             string restricion = "ReceivedTime";
                             obj_Items = l_objDestFolder.Items.Restrict(restricion + " = '" + strDate + "'");
 
@@ -102,11 +102,6 @@ namespace PSTWriter
 
                         string userPropName = "";
                         
-                        userPropName = GetNoteMD5Hash(objSendMail);
-
-                        userProps = objSendMail.UserProperties;
-                        userProps.Add("SysUserProp", rdoUserPropertyType.olText, null, null).Value = userPropName;
-
                         if (objSendMail != null)
                         {
                             if (!(IsOLEObjectPresent(p_sysEmail) == false &&
@@ -330,6 +325,11 @@ namespace PSTWriter
                         // Sensitivity
                         if (p_sysEmail.Sensitivity > 0)
                             objSendMail.Sensitivity = p_sysEmail.Sensitivity;
+
+                        userPropName = GetNoteMD5Hash(objSendMail);
+
+                        userProps = objSendMail.UserProperties;
+                        userProps.Add("SysUserProp", rdoUserPropertyType.olText, null, null).Value = userPropName;
 
                         while (DiskFullContinue)
                         {
@@ -672,9 +672,9 @@ namespace PSTWriter
                         tohash += "," + createMD5Hash(body.Replace(" ", string.Empty));
                     }
 
-                    md5VeryNote = createMD5Hash(tohash);
-
                 }
+
+                md5VeryNote = createMD5Hash(tohash);
             }
             catch (Exception ex)
             {
