@@ -204,10 +204,10 @@ namespace PSTWriter
                 f_objRDOContact.FlagStatus = f_contactItem.FlagStatus;
                 f_objRDOContact.ReferredBy = f_contactItem.ReferredBy;
 
-                if (f_contactItem.ExpiryTime > System.DateTime.MinValue)
+                if (f_contactItem.ExpiryTime > System.DateTime.MinValue && f_contactItem.ExpiryTime <= System.DateTime.MaxValue.AddDays(-1))
                     f_objRDOContact.ExpiryTime = f_contactItem.ExpiryTime.AddDays(1);
 
-                if (f_contactItem.TaskStartTime > System.DateTime.MinValue)
+                if (f_contactItem.TaskStartTime > System.DateTime.MinValue && f_contactItem.TaskStartTime <= System.DateTime.MaxValue.AddDays(-1))
                     f_objRDOContact["http://schemas.microsoft.com/mapi/id/{00062003-0000-0000-C000-000000000046}/81040040"] = f_contactItem.TaskStartTime.AddDays(1);
                     
                                   f_objRDOContact["http://schemas.microsoft.com/mapi/id/{00062008-0000-0000-C000-000000000046}/8586001F"] = f_contactItem.Contacts;
