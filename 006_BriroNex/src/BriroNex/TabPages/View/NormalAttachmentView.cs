@@ -293,7 +293,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
 
                 foreach (System.Diagnostics.Process p in p_excelProcesses)
                 {
-                    if (p.ProcessName.ToString().Equals("EXCEL"))
+                    if (p.ProcessName.ToString().Equals("EXCEL") && p.MainWindowHandle == IntPtr.Zero)
                     {
                         p.Kill();
                     }
