@@ -166,7 +166,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             {
                 if (this.SelectedContactDT == null)
                     return;
-                if (this.IsCntrlCountIncrease == true)
+                if (this.IsCntrlCountIncrease == true && this.EndPoint < this.SelectedContactDT.Rows.Count - 1)
                 {
                     this.StartPoint = this.StartPoint + MessageClass.PageSize;
                     this.EndPoint = this.EndPoint + MessageClass.PageSize;
