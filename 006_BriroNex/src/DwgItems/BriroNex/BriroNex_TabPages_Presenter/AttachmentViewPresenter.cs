@@ -200,16 +200,16 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                         {
                             categoryIconImage = this.GetCategoryIconImage(this.m_objExtWithCategory[str3.ToLower()]);
                         }
-                        sysDGV.Rows.Add();
-                        sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
-                        sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = categoryIconImage == null ? null : new System.Drawing.ImageConverter().ConvertFrom(categoryIconImage);
-                        sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = fileName;
-                        sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = str4;
-                        sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = str3;
-                        sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
-                        sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = ((fileSize / 0x400) != 0) ? ((fileSize / 0x400)) : 1;
-                        sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = attachment.Attachment_ID.m_objItemID;
-                        sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = attachment.Attachment_ID;
+                        int rowIndex = sysDGV.Rows.Add();
+                        sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
+                        sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = categoryIconImage == null ? null : new System.Drawing.ImageConverter().ConvertFrom(categoryIconImage);
+                        sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = fileName;
+                        sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = str4;
+                        sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = str3;
+                        sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
+                        sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = ((fileSize / 0x400) != 0) ? ((fileSize / 0x400)) : 1;
+                        sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = attachment.Attachment_ID.m_objItemID;
+                        sysDGV.Rows[rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = attachment.Attachment_ID;
                         attachment = null;
                     }
                     catch (Exception exception)
