@@ -142,6 +142,8 @@ namespace GalneVan.Widgets.BriroNex.ItemViewUserControls
                     comboBox_ReminderTime.Items.Add(intIterate.ToString() + ":00 AM");
                     comboBox_ReminderTime.Items.Add(intIterate.ToString() + ":30 AM");
                 }
+                comboBox_ReminderTime.Items.Add("12:00 PM");
+                comboBox_ReminderTime.Items.Add("12:30 PM");
             }
             catch (Exception objException)
             {
