@@ -61,12 +61,12 @@ namespace GalneVan.Widgets.BriroNex.TabControls
         {
             get
             {
-                string tabpagename = Convert.ToString(m_CalendarAttachmentView.Name);
+                string tabpagename = Convert.ToString(tabPageAttachment.Name);
                 return this.GetTabVisiblity(tabpagename);
             }
             set
             {
-                string tabpagename = Convert.ToString(m_CalendarAttachmentView.Name);
+                string tabpagename = Convert.ToString(tabPageAttachment.Name);
                 this.SetTabVisiblity(tabpagename, value);
             }
         }
