@@ -277,7 +277,13 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
             {
                 if (MessageClass.ShowMAPContrl)
                 {
-                    if(panel_MAP.Controls.Count>0) panel_MAP.Controls.Clear();
+                    if(panel_MAP.Controls.Count>0)
+                    {
+                        Control[] oldControls = new Control[panel_MAP.Controls.Count];
+                        panel_MAP.Controls.CopyTo(oldControls, 0);
+                        panel_MAP.Controls.Clear();
+                        foreach (Control oldControl in oldControls) oldControl.Dispose();
+                    }
                 }
             }
             catch (Exception ex)
