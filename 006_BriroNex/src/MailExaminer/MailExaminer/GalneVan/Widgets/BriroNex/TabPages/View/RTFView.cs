@@ -62,7 +62,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                 if (!string.IsNullOrEmpty(strRTFText))
                 {
                     richTextBox_RTFView.Visible = true;
-                    richTextBox_RTFView.Text = strRTFText;  
+                    richTextBox_RTFView.Rtf = strRTFText;  
                     
                 }
                 return_value = true;
