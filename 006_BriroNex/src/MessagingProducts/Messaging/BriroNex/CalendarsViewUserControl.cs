@@ -128,6 +128,8 @@ namespace GalneVan.Widgets.BriroNex
                     sysDataGridView.Invoke(new m_AssignDataTable(AssignDataTable), new object[] { p_DataTable });
                     return;
                 }
+                sysBtnExport.Enabled = true;
+                this.m_CkBox.Checked = false;
                 this.sysDataGridView.SetVirtualDataSource(p_DataTable);
                 if (p_DataTable != null && this.m_CkBox != null)
                     this.m_CkBox.Enabled = true;
@@ -342,7 +344,7 @@ namespace GalneVan.Widgets.BriroNex
                         int index = 0;
                         for (int i = 0; i < sysDataGridView.m_dtCacheSource.Rows.Count; i++)
                         {
-                            if (sysDataGridView.m_dtCacheSource.Rows[i]["Calender Id"] == Row.Cells[11].Value)
+                            if (object.Equals(sysDataGridView.m_dtCacheSource.Rows[i]["Calender Id"], Row.Cells[11].Value))
                             {
                                 index = i; break;
                             }
