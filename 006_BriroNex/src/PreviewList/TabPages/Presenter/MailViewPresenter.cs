@@ -99,6 +99,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             }
             catch(Exception)
             {
+                enc = Encoding.GetEncoding("utf-8");
             }
 
             return enc;
