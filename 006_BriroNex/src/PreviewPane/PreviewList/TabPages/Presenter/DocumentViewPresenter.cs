@@ -153,21 +153,21 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                                 byImage = GetCategoryIconImage(m_objExtWithCategory[strExtension.ToLower()]);
 
                             // Add an Empty Row to the Documents tab
-                            sysDGV.Rows.Add();
+                            int intRowIndex = sysDGV.Rows.Add();
 
                             // Uncheck the Checkbox of each row
-                            sysDGV.Rows[intAttachCount].Cells[MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
-                            sysDGV.Rows[intAttachCount].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = byImage;
-                            sysDGV.Rows[intAttachCount].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = strAttachName;
-                            sysDGV.Rows[intAttachCount].Cells[MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = strMailSubject;
-                            sysDGV.Rows[intAttachCount].Cells[MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = strExtension;
-                            sysDGV.Rows[intAttachCount].Cells[MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
+                            sysDGV.Rows[intRowIndex].Cells[MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
+                            sysDGV.Rows[intRowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = byImage;
+                            sysDGV.Rows[intRowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = strAttachName;
+                            sysDGV.Rows[intRowIndex].Cells[MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = strMailSubject;
+                            sysDGV.Rows[intRowIndex].Cells[MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = strExtension;
+                            sysDGV.Rows[intRowIndex].Cells[MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
                             // convert Size to KB
-                            sysDGV.Rows[intAttachCount].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = (intAttachmentSize / 1024) == 0 ? 1 : (intAttachmentSize / 1024);
+                            sysDGV.Rows[intRowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = (intAttachmentSize / 1024) == 0 ? 1 : (intAttachmentSize / 1024);
 
                             //  Let's hold it in the Hidden Columns
-                            sysDGV.Rows[intAttachCount].Cells[MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID.m_objItemID;
-                            sysDGV.Rows[intAttachCount].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID;
+                            sysDGV.Rows[intRowIndex].Cells[MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID.m_objItemID;
+                            sysDGV.Rows[intRowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID;
 
                             // Release the Reference to the Attachment
                             objAttachment = null;
