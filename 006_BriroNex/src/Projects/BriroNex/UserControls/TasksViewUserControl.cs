@@ -405,7 +405,7 @@ namespace GalneVan.Widgets.BriroNex
 
                         for (int i = 0; i < sysDataGridView.m_dtCacheSource.Rows.Count; i++)
                         {
-                            if (sysDataGridView.m_dtCacheSource.Rows[i]["Mail Id"] == activeRow.Cells[11].Value)
+                            if (object.Equals(sysDataGridView.m_dtCacheSource.Rows[i]["Mail Id"], activeRow.Cells[11].Value))
                             {
                                 index = i;
                                 break;
