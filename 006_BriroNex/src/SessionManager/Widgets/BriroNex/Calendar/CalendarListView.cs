@@ -56,10 +56,10 @@ namespace GalneVan.Widgets.BriroNex.Calendar
            get { return m_objAllCalendarDT; }
            set
            {
-               if (m_SelectedCalendarDT != null)
-                   m_SelectedCalendarDT = value;
+               if (m_objAllCalendarDT != null)
+                   m_objAllCalendarDT = value;
                else
-                   m_SelectedCalendarDT = DataStore.GetEmptyCalendarFieldsDT();
+                   m_objAllCalendarDT = DataStore.GetEmptyCalendarFieldsDT();
            }
        }
         public ContextMenuStrip Context_RightClick_Menu
