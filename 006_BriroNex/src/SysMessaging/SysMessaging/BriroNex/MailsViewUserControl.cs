@@ -405,7 +405,7 @@ namespace GalneVan.Widgets.BriroNex
                 {
                     if (ColumnIndex == (int)sysDataGridView.m_dtCacheSource.Columns["Select All"].ColumnName.IndexOf("Select All"))
                     {
-                        if (Convert.ToBoolean(sysDataGridView.SelectedRows[ColumnIndex][RowIndex].Value))
+                        if (Convert.ToBoolean(((DevComponents.DotNetBar.SuperGrid.GridRow)sysDataGridView.Rows[RowIndex]).Cells[ColumnIndex].Value))
                         {
                             if (sysDataGridView.RowCount == sysDataGridView.m_dtCacheSource.Select("[Select All] = true").Length)
                             {
@@ -427,7 +427,7 @@ namespace GalneVan.Widgets.BriroNex
                                 }
                             }
                         }
-                        else if (!(Convert.ToBoolean(sysDataGridView.SelectedRows[ColumnIndex][RowIndex].Value)))
+                        else if (!(Convert.ToBoolean(((DevComponents.DotNetBar.SuperGrid.GridRow)sysDataGridView.Rows[RowIndex]).Cells[ColumnIndex].Value)))
                         {
                             if (sysDataGridView.RowCount == sysDataGridView.m_dtCacheSource.Select("[Select All] = false").Length)
                             {
@@ -482,13 +482,13 @@ namespace GalneVan.Widgets.BriroNex
                     contextMenuStrip.Items.Add(item);
                     contextMenuStrip.Show(Control.MousePosition.X, Control.MousePosition.Y);
                     if (evt_RightClick != null)
-                        evt_RightClick(sysDataGridView.SelectedRows[RowIndex].Cells["Tag"].Value, RowIndex, ColumnIndex);
+                        evt_RightClick(((DevComponents.DotNetBar.SuperGrid.GridRow)sysDataGridView.Rows[RowIndex]).Cells["Tag"].Value, RowIndex, ColumnIndex);
                 }
                 else if (e.Button == MouseButtons.Left)
                 {
                     if (ColumnIndex == (int)sysDataGridView.m_dtCacheSource.Columns["Select All"].ColumnName.IndexOf("Select All"))
                     {
-                        if (Convert.ToBoolean(sysDataGridView.SelectedRows[RowIndex].Cells["Tag"].Value))
+                        if (Convert.ToBoolean(((DevComponents.DotNetBar.SuperGrid.GridRow)sysDataGridView.Rows[RowIndex]).Cells[ColumnIndex].Value))
                         {
                             if (sysDataGridView.RowCount == sysDataGridView.m_dtCacheSource.Select("[Select All] = true").Length)
                             {
@@ -514,7 +514,7 @@ namespace GalneVan.Widgets.BriroNex
                                 }
                             }
                         }
-                        else if (!(Convert.ToBoolean(sysDataGridView.SelectedRows[ColumnIndex][RowIndex].Value)))
+                        else if (!(Convert.ToBoolean(((DevComponents.DotNetBar.SuperGrid.GridRow)sysDataGridView.Rows[RowIndex]).Cells[ColumnIndex].Value)))
                         {
                             if (sysDataGridView.RowCount == sysDataGridView.m_dtCacheSource.Select("[Select All] = false").Length)
                             {
@@ -566,7 +566,7 @@ namespace GalneVan.Widgets.BriroNex
                 {
                     try
                     {
-                        GridCell.SuperGrid.ActiveElement.SuperGrid.ForeColor = Color.Red;
+                        GridCell.CellStyles.Styles[0].TextColor = Color.Red;
                     }
                     catch (Exception)
                     {
@@ -587,7 +587,7 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
-                DevComponents.DotNetBar.SuperGrid.GridRow gr = (DevComponents.DotNetBar.SuperGrid.GridRow)((SysDataGridView2)sender).ActiveRow;
+                DevComponents.DotNetBar.SuperGrid.GridRow gr = e.GridRow;
 
                 if (Convert.ToBoolean(gr.Cells[12].Value))
                 {
@@ -611,7 +611,7 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
-                DevComponents.DotNetBar.SuperGrid.GridRow GridRow = (DevComponents.DotNetBar.SuperGrid.GridRow)((SysDataGridView2)sender).ActiveRow;
+                DevComponents.DotNetBar.SuperGrid.GridRow GridRow = e.GridRow;
 
                 if (Convert.ToBoolean(GridRow.Cells[12].Value))
                 {
@@ -781,7 +781,7 @@ namespace GalneVan.Widgets.BriroNex
                             int MailId = 0;
                             for (int i = 0; i < sysDataGridView.m_dtCacheSource.Rows.Count; i++)
                             {
-                                if (sysDataGridView.m_dtCacheSource.Rows[i]["Mail Id"] == gr.Cells[11].Value)
+                                if (Equals(sysDataGridView.m_dtCacheSource.Rows[i]["Mail Id"], gr.Cells[11].Value))
                                 {
                                     MailId = i;
                                     break;
