@@ -110,7 +110,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
 
                 foreach (TabPage TabName in TabPageName)
                 {
-                    if (TabName.Name == "m_messageHeaderView")
+                    if (TabName == tabPageMessageHeaderView || TabName.Name == "m_messageHeaderView")
                     {
                         TabName.Text = value;
                         break;
@@ -169,7 +169,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
 
                 foreach (TabPage TabName in TabPageName)
                 {
-                    if (TabName.Name == "m_mimeView")
+                    if (TabName == tabPageMIMEView || TabName.Name == "m_mimeView")
                     {
                         TabName.Text = value;
                         break;
@@ -215,7 +215,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
 
                 foreach (TabPage TabName in TabPageName)
                 {
-                    if (TabName.Name == "m_htmlView")
+                    if (TabName == tabPageHTMLView || TabName.Name == "m_htmlView")
                     {
                         TabName.Text = value;
                         break;
@@ -261,7 +261,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
 
                 foreach (TabPage TabName in TabPageName)
                 {
-                    if (TabName.Name == "m_rtfView")
+                    if (TabName == tabPageRTFView || TabName.Name == "m_rtfView")
                     {
                         TabName.Text = value;
                         break;
@@ -307,7 +307,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
 
                 foreach (TabPage TabName in TabPageName)
                 {
-                    if (TabName.Name == "m_attachmentView")
+                    if (TabName == tabPageAttachmentView || TabName.Name == "m_attachmentView")
                     {
                         TabName.Text = value;
                         break;
