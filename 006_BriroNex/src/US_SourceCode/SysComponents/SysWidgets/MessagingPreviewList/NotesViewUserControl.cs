@@ -103,6 +103,8 @@ namespace GalneVan.Widgets.BriroNex {
                         this.sysBtnExport.Enabled = true;
                     }));
                 }
+                else
+                    this.sysBtnExport.Enabled = true;
 
                 if(m_CkBox.InvokeRequired)
                 {
@@ -111,6 +113,8 @@ namespace GalneVan.Widgets.BriroNex {
                         m_CkBox.Checked = false;
                     }));
                 }
+                else
+                    m_CkBox.Checked = false;
                 
                 if (sysDataGridView.InvokeRequired)
                 {
@@ -328,7 +332,7 @@ namespace GalneVan.Widgets.BriroNex {
                             int selectAtRow = 0;
                             for (int i = 0; i < sysDataGridView.m_dtCacheSource.Rows.Count; i++)
                             {
-                                if (sysDataGridView.m_dtCacheSource.Rows[i]["Mail Id"] == row.Cells[7].Value)
+                                if (object.Equals(sysDataGridView.m_dtCacheSource.Rows[i]["Mail Id"], row.Cells[7].Value))
                                 {
                                     selectAtRow = i;
                                     break;
