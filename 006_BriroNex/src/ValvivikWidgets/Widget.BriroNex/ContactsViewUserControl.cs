@@ -108,6 +108,8 @@ namespace GalneVan.Widgets.BriroNex
 
                     );
                 }
+                else
+                    sysBtnExport.Enabled = true;
                 if (m_CkBox.InvokeRequired)
                 {
                     m_CkBox.Invoke(
