@@ -107,7 +107,7 @@ namespace GalneVan.Widgets.BriroNex.Journals
                     this.tbxStart.Text = objEntry.Start.ToString();
                 if (objEntry.Duration > 59)
                 {
-                    Duration = (objEntry.Duration / 60).ToString() + " hours";
+                    Duration = (objEntry.Duration / 60).ToString() + " hours" + (objEntry.Duration % 60 != 0 ? " " + (objEntry.Duration % 60).ToString() + " minutes" : "");
                 }
                 else
                 {
