@@ -596,7 +596,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
 
                 this.Dock = DockStyle.Fill;
 
-                m_objTabControlPresenter = new Presenter.SysPreviewTabControlPresenter();
+                ObjTabControlPresenter = new Presenter.SysPreviewTabControlPresenter();
                 m_mailPropertiesView.ObjViewPresenter = new TabPages.Presenter.MailPropertyViewPresenter();
 
                 initTabPages();
@@ -1115,6 +1115,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
                         if (tabPageInfo.IsVisible)
                         {
                             tabPageInfo.IsVisible = false;
+                            m_tabControl.TabPages.RemoveByKey(tabPageInfo.TabPageKey);
                         }
 
                     }
@@ -1597,7 +1598,9 @@ namespace GalneVan.Widgets.BriroNex.TabControls
                                         if (viewUserControl.IsViewAlreadyLoaded)
                                         {
                                             viewUserControl.IsViewAlreadyLoaded = false;
+                                            TabPages.View.ViewUserControl previousTab = m_previouslySelectedTab;
                                             OnTabChanged(viewUserControl as TabPages.View.PropertiesView);
+                                            m_previouslySelectedTab = previousTab;
                                         }
                                     }
                                     else
