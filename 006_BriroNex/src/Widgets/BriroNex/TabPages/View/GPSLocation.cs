@@ -324,6 +324,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
             catch (Exception e)
             {
                 MainUserControl.LogError(nameof(GPSLocation), " GernerateMarkers ", e);
+                throw;
             }
             MainUserControl.LogInfo(nameof(GPSLocation), " GernerateMarkers ", "---OUT GernerateMarkers");
             return mapEntry;
