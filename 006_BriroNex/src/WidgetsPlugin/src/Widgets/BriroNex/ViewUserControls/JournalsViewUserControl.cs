@@ -115,12 +115,20 @@ namespace GalneVan.Widgets.BriroNex.ViewUserControls
                         sysBtnExport.Enabled = true;
                     }));
                 }
+                else
+                {
+                    sysBtnExport.Enabled = true;
+                }
                 if (this.m_CkBox.InvokeRequired)
                 {
                     this.m_CkBox.Invoke(new MethodInvoker(delegate ()
                     {
                         m_CkBox.Checked = false;
                     }));
+                }
+                else
+                {
+                    m_CkBox.Checked = false;
                 }
                 if (this.sysDataGridView.InvokeRequired)
                 {
