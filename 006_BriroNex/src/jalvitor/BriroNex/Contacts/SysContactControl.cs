@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using TORTEZA.SysMessagingItems;
@@ -322,8 +323,11 @@ namespace GalneVan.Widgets.BriroNex.Contacts {
         public void DeSerializeDT(ref FileStream p_objFileStrm, ref BinaryFormatter p_objBinFormatter) {
             string Funcname = "DeSerializeDT";
             DataTable p_ObjContactDT = null;
+            SerializationBinder prevBinder = null;
             try {
                 if (p_objBinFormatter != null) {
+                    prevBinder = p_objBinFormatter.Binder;
+                    p_objBinFormatter.Binder = new ContactDTBinder();
                     p_ObjContactDT = (DataTable)p_objBinFormatter.Deserialize(p_objFileStrm);
                     if (p_ObjContactDT != null) {
                         p_ObjContactDT.Columns.Add("IsAttachment", typeof(Image)).SetOrdinal(1);
@@ -345,6 +349,22 @@ namespace GalneVan.Widgets.BriroNex.Contacts {
             }
             finally {
                 p_ObjContactDT = null;
+                if (p_objBinFormatter != null)
+                    p_objBinFormatter.Binder = prevBinder;
+            }
+        }
+
+        private sealed class ContactDTBinder : SerializationBinder {
+            public override Type BindToType(string assemblyName, string typeName) {
+                Type t = Type.GetType(typeName + ", " + assemblyName, false);
+                Type e = t;
+                while (e != null && e.IsArray)
+                    e = e.GetElementType();
+                if (e != null && (e == typeof(DataTable) || e == typeof(SerializationFormat) || e.IsPrimitive || e.IsEnum && e.Assembly == typeof(object).Assembly
+                    || e == typeof(string) || e == typeof(decimal) || e == typeof(DateTime) || e == typeof(TimeSpan) || e == typeof(Guid)
+                    || e == typeof(DateTimeOffset) || e == typeof(DBNull) || e == typeof(object) || e == typeof(BitArray) || e == typeof(ArrayList) || e == typeof(Hashtable)))
+                    return t;
+                throw new SerializationException("Unexpected type in contact data: " + typeName);
             }
         }
 
