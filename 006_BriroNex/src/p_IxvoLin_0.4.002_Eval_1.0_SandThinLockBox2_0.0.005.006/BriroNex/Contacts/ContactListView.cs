@@ -363,6 +363,11 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             int iCounter = 0;
             try
             {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new UpdateUI(CheckAllCheckBox));
+                    return;
+                }
                 for (int i = 0; i < m_SelectedContactDT.Rows.Count; i++)
                 {
                     m_SelectedContactDT.Rows[i]["CheckBox"] = m_chkBox.Checked;
@@ -1208,6 +1213,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             this.sysDataGridContactView.VirtualMode = true;
             this.sysDataGridContactView.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.sysDataGridContactView_CellMouseClick);
             this.sysDataGridContactView.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.sysDataGridContactView_CellClick);
+            this.sysDataGridContactView.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.sysDataGridContactView_CellDoubleClick);
             this.sysDataGridContactView.Resize += new System.EventHandler(this.sysDataGridContactView_Resize);
             this.sysDataGridContactView.MouseEnter += new System.EventHandler(this.sysDataGridContactView_MouseEnter);
             // 
