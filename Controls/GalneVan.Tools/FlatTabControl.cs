@@ -11,7 +11,7 @@ public class FlatTabControl : TabControl
     public Color myBackColor
     {
         get { return m_objBackColor; }
-        set { m_objBackColor = value; Invalidate(); }
+        set { m_objBackColor = value; foreach (TabPage objPage in TabPages) objPage.BackColor = value; Invalidate(); }
     }
 
     /// <summary>A TabPageStyle value (the export settings and the preview pane each have that enum): Flat draws flat buttons.</summary>
