@@ -381,7 +381,16 @@ namespace SelriVel.UI.MailPreview
             string l_strFolder = string.IsNullOrEmpty(m_strPreViewFolderPath) ? Path.GetTempPath() : m_strPreViewFolderPath;
             Directory.CreateDirectory(l_strFolder);
             string l_strPath = Path.Combine(l_strFolder, Path.GetFileName(p_lblAttachment.Text));
-            File.WriteAllBytes(l_strPath, l_arrData);
+            try
+            {
+                File.WriteAllBytes(l_strPath, l_arrData);
+            }
+            catch (IOException)
+            {
+                string l_strUniqueFolder = Directory.CreateDirectory(Path.Combine(l_strFolder, Guid.NewGuid().ToString("N"))).FullName;
+                l_strPath = Path.Combine(l_strUniqueFolder, Path.GetFileName(p_lblAttachment.Text));
+                File.WriteAllBytes(l_strPath, l_arrData);
+            }
             return l_strPath;
         }
 
