@@ -246,7 +246,7 @@ namespace MailExaminer
                     if (l_objElementType == typeof(string) || (l_objElementType == null && !l_objEntry.HasElements))
                         l_lstValues.Add(l_objEntry.Value);
                     else
-                        l_lstValues.Add(ReadObject(l_objElementType ?? ModelType(l_objEntry.Name.LocalName), l_objEntry));
+                        l_lstValues.Add(l_objElementType != null ? ReadValue(l_objElementType, l_objEntry) : ReadObject(ModelType(l_objEntry.Name.LocalName), l_objEntry));
                 }
                 return l_lstValues;
             }
