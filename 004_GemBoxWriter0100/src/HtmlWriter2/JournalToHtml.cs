@@ -154,14 +154,14 @@ namespace HtmlWriter2
                 if (p_Params.pdfPageDetails != null)
                 {
                     build.Append("<html><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
-                    build.Append("<h1 align ='center'>" + item.Subject + "</h1>");
+                    build.Append("<h1 align ='center'>" + System.Net.WebUtility.HtmlEncode(item.Subject) + "</h1>");
                     build.Append("<body><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
                     build.Append("<table border ='1' align ='center'>");
                 }
                 else
                 {
                     build.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                    build.Append("<h1 align ='center'>" + item.Subject + "</h1>");
+                    build.Append("<h1 align ='center'>" + System.Net.WebUtility.HtmlEncode(item.Subject) + "</h1>");
                     build.Append("<body><font face=\"Courier New,Arial\" size=4>");
                     build.Append("<table border ='1' align ='center'>");
                 }
@@ -195,7 +195,7 @@ namespace HtmlWriter2
                             {
                                 val = item.GetType().GetProperty("").GetValue(item, null);
                             }
-                            if (!string.IsNullOrEmpty(p_propName) && val != null) AppendProperty(p_propName, ref build, val.ToString(), p_Params);
+                            if (!string.IsNullOrEmpty(p_propName) && val != null) AppendProperty(p_propName, ref build, (p_propName.Equals("Body") && item.Body == null && item.RTFBody != null) ? val.ToString() : System.Net.WebUtility.HtmlEncode(val.ToString()), p_Params);
                             #endregion
                         }
                     }

@@ -147,14 +147,14 @@ namespace HtmlWriter2
                 if (p_Params.pdfPageDetails != null)
                 {
                     stb.Append("<html><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
-                    stb.Append("<h1 align ='center'>" + objTask.Subject + "</h1>");
+                    stb.Append("<h1 align ='center'>" + System.Net.WebUtility.HtmlEncode(objTask.Subject) + "</h1>");
                     stb.Append("<body><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
                     stb.Append("<table border ='1' align ='center'>");
                 }
                 else
                 {
                     stb.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                    stb.Append("<h1 align ='center'>" + objTask.Subject + "</h1>");
+                    stb.Append("<h1 align ='center'>" + System.Net.WebUtility.HtmlEncode(objTask.Subject) + "</h1>");
                     stb.Append("<body><font face=\"Courier New,Arial\" size=4>");
                     stb.Append("<table border ='1' align ='center'>");
                 }
@@ -216,11 +216,11 @@ namespace HtmlWriter2
                                 if (p_strPropName == "ReminderTime")
                                 {
                                     if (m_bIsReminderSet)
-                                        AppendProperty(p_strPropName, ref stb, p_strPropValue.ToString(), p_Params);
+                                        AppendProperty(p_strPropName, ref stb, System.Net.WebUtility.HtmlEncode(p_strPropValue.ToString()), p_Params);
                                 }
                                 else
                                 {
-                                    AppendProperty(p_strPropName, ref stb, p_strPropValue.ToString(), p_Params);
+                                    AppendProperty(p_strPropName, ref stb, (p_strPropName.Equals("Body") && objTask.Body == null && objTask.RTFBody != null) ? p_strPropValue.ToString() : System.Net.WebUtility.HtmlEncode(p_strPropValue.ToString()), p_Params);
                                 }
                         }
                     }

@@ -105,14 +105,14 @@ namespace HtmlWriter2
                 if (p_Params.pdfPageDetails != null)
                 {
                     objbuild.Append("<html><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
-                    objbuild.Append("<h1 align ='center'>" + objNoteItem.Subject + "</h1>");
+                    objbuild.Append("<h1 align ='center'>" + System.Net.WebUtility.HtmlEncode(objNoteItem.Subject) + "</h1>");
                     objbuild.Append("<body><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
                     objbuild.Append("<table border ='1' align ='center'>");
                 }
                 else
                 {
                     objbuild.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                    objbuild.Append("<h1 align ='center'>" + objNoteItem.Subject + "</h1>");
+                    objbuild.Append("<h1 align ='center'>" + System.Net.WebUtility.HtmlEncode(objNoteItem.Subject) + "</h1>");
                     objbuild.Append("<body><font face=\"Courier New,Arial\" size=4>");
                     objbuild.Append("<table border ='1' align ='center'>");
                 }
@@ -139,7 +139,7 @@ namespace HtmlWriter2
                                 }
                             }
                             if (!string.IsNullOrEmpty(prop) && item != null)
-                                AppendProperty(prop, ref objbuild, item.ToString(), p_Params);
+                                AppendProperty(prop, ref objbuild, (prop.Equals("Body") && objNoteItem.Body == null && objNoteItem.RTFBody != null) ? item.ToString() : System.Net.WebUtility.HtmlEncode(item.ToString()), p_Params);
                         }
                     }
                     catch (Exception ex)

@@ -246,7 +246,7 @@ namespace HtmlWriter2
             objSb = new StringBuilder();
             System.Reflection.PropertyInfo[] p = objAppt.GetType().GetProperties();
             objSb.Append("<html><font face=\"Courier New,Arial\" size=4>");
-            objSb.Append("<h1 align ='center'>" + objAppt.Subject + "</h1>");
+            objSb.Append("<h1 align ='center'>" + System.Net.WebUtility.HtmlEncode(objAppt.Subject) + "</h1>");
             objSb.Append("<body>");
             objSb.Append("<table border ='1' align ='center'>");
 
