@@ -137,6 +137,8 @@ namespace GalneVan.Widgets.BriroNex
                         sysBtnExport.Enabled = true;
                     }));
                 }
+                else
+                    sysBtnExport.Enabled = true;
 
                 if (m_CkBox.InvokeRequired)
                 {
@@ -145,6 +147,8 @@ namespace GalneVan.Widgets.BriroNex
                         m_CkBox.Checked = false;
                     }));
                 }
+                else
+                    m_CkBox.Checked = false;
 
                 if (sysDataGridView.InvokeRequired)
                 {

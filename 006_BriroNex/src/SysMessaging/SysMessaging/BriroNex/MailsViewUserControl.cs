@@ -108,10 +108,14 @@ namespace GalneVan.Widgets.BriroNex
                 {
                     this.sysBtnExport.Invoke(new MethodInvoker(delegate { this.sysBtnExport.Enabled = true; }));
                 }
+                else
+                    this.sysBtnExport.Enabled = true;
                 if (m_CkBox.InvokeRequired)
                 {
                     m_CkBox.Invoke(new MethodInvoker(delegate { m_CkBox.Checked = false; }));
                 }
+                else
+                    m_CkBox.Checked = false;
 
                 if (sysDataGridView.InvokeRequired)
                 {
