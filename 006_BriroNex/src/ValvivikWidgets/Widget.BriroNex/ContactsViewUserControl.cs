@@ -346,7 +346,7 @@ namespace GalneVan.Widgets.BriroNex
                             int ind = 0;
                             for (int i = 0; i < this.sysDataGridView.m_dtCacheSource.Rows.Count; i++)
                             {
-                                if (this.sysDataGridView.m_dtCacheSource.Rows[i]["Nick Name"] == row.Cells[5].Value)
+                                if (object.Equals(this.sysDataGridView.m_dtCacheSource.Rows[i]["Nick Name"], row.Cells[5].Value))
                                 {
                                     ind = i;
                                     break;
