@@ -354,7 +354,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts {
             }
         }
 
-        private sealed class ContactDTBinder : SerializationBinder {
+        internal sealed class ContactDTBinder : SerializationBinder {
             public override Type BindToType(string assemblyName, string typeName) {
                 Type t = Type.GetType(typeName + ", " + assemblyName, false);
                 Type e = t;

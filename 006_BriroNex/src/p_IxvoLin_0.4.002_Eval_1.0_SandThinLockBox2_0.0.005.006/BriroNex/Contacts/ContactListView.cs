@@ -784,10 +784,13 @@ namespace GalneVan.Widgets.BriroNex.Contacts
         {
             String P_C_Name = "DeSerializeDT";
             DataTable dt = null;
+            System.Runtime.Serialization.SerializationBinder prevBinder = null;
             try
             {
                 if (p_objBinFormatter != null)
                 {
+                    prevBinder = p_objBinFormatter.Binder;
+                    p_objBinFormatter.Binder = new SysContactControl.ContactDTBinder();
                     dt = (DataTable)p_objBinFormatter.Deserialize(p_objFileStrm);
                     if (dt != null)
                     {
@@ -810,6 +813,8 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             finally
             {
                 dt = null;
+                if (p_objBinFormatter != null)
+                    p_objBinFormatter.Binder = prevBinder;
             }
         }
         /// <summary>
