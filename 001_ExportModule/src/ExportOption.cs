@@ -291,7 +291,7 @@ namespace ExportModule
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void GetPathFromKey(string key)
         {
-            string strPath = "C:\\Users\\" + Environment.UserName + "\\AppData\\Local\\Microsoft\\Outlook\\RoamCache\\Stream_Autocomplete_0_" + key + ".dat";
+            string strPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Outlook\\RoamCache\\Stream_Autocomplete_0_" + key + ".dat";
             Settings.GeneralSettings.m_strDestinationFolderPath = strPath;
             cb_mailid.Text = strPath;
             pictureBoxMediaBusy.Visible = false;
