@@ -24,7 +24,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
 
         private string CLASS_NAME; // This is used for Log management
         private System.ComponentModel.IContainer components = null;
-        private Tarro.Windows.Forms.RichTextBox txtMIMEView;
+        private System.Windows.Forms.RichTextBox txtMIMEView;
 
         #endregion Variables
 
@@ -147,7 +147,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
 
         private void InitializeComponent()
         {
-            this.txtMIMEView = new Tarro.Windows.Forms.RichTextBox();
+            this.txtMIMEView = new System.Windows.Forms.RichTextBox();
             this.SuspendLayout();
             this.txtMIMEView.BackColor = System.Drawing.Color.White;
             this.txtMIMEView.BorderStyle = System.Windows.Forms.BorderStyle.None;

@@ -4,7 +4,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
     using System;
     using System.IO;
     using System.Runtime.CompilerServices;
-    using Tarro.Windows.Forms;
+    using System.Windows.Forms;
 
     internal class AttachmentHexViewPresenter : ViewPresenter
     {

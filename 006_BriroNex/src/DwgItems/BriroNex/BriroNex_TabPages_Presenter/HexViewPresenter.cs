@@ -2,7 +2,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 {
     using System;
     using System.Runtime.CompilerServices;
-    using Tarro.Windows.Forms;
+    using System.Windows.Forms;
 
     internal class HexViewPresenter : ViewPresenter
     {

@@ -8,7 +8,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
 
         private void InitializeComponent()
         {
-            this.txtMessageHeader = new Tarro.Windows.Forms.RichTextBox();
+            this.txtMessageHeader = new System.Windows.Forms.RichTextBox();
             this.SuspendLayout();
             // 
             // txtMessageHeader
@@ -38,6 +38,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
 
         #endregion
 
-        private Tarro.Windows.Forms.RichTextBox txtMessageHeader;
+        private System.Windows.Forms.RichTextBox txtMessageHeader;
     }
 }

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using Tarro;
 using DevComponents.DotNetBar.SuperGrid;
 using GalneVan.Widgets.SysMessagingItems;
 using PelneFen.Scripts.Configuration;

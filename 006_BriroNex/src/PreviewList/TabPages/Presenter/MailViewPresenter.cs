@@ -220,7 +220,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 //a rich text box control is used to get the plain text out of the RTF content
                 if (!string.IsNullOrEmpty(RtfScript))
                 {
-                    using (Tarro.Windows.Forms.RichTextBox rtbox = new Tarro.Windows.Forms.RichTextBox())
+                    using (System.Windows.Forms.RichTextBox rtbox = new System.Windows.Forms.RichTextBox())
                     {
                         rtbox.Rtf = RtfScript;
                         text = rtbox.Text;

@@ -43,15 +43,15 @@ namespace GalneVan.Widgets.BriroNex.Journals
             this.lblHeader_Duration = new System.Windows.Forms.Label();
             this.lblHeader_Contact = new System.Windows.Forms.Label();
             this.privatePictureBx = new System.Windows.Forms.PictureBox();
-            this.tbxContact = new Tarro.Windows.Forms.RichTextBox();
-            this.tbxStart = new Tarro.Windows.Forms.RichTextBox();
-            this.tbxEntryType = new Tarro.Windows.Forms.RichTextBox();
-            this.tbxDuration = new Tarro.Windows.Forms.RichTextBox();
-            this.tbxCompany = new Tarro.Windows.Forms.RichTextBox();
-            this.tbxCategory = new Tarro.Windows.Forms.RichTextBox();
-            this.tbxSubject = new Tarro.Windows.Forms.RichTextBox();
+            this.tbxContact = new System.Windows.Forms.RichTextBox();
+            this.tbxStart = new System.Windows.Forms.RichTextBox();
+            this.tbxEntryType = new System.Windows.Forms.RichTextBox();
+            this.tbxDuration = new System.Windows.Forms.RichTextBox();
+            this.tbxCompany = new System.Windows.Forms.RichTextBox();
+            this.tbxCategory = new System.Windows.Forms.RichTextBox();
+            this.tbxSubject = new System.Windows.Forms.RichTextBox();
             this.bodyPnl = new System.Windows.Forms.Panel();
-            this.richTextBoxBody = new Tarro.Windows.Forms.RichTextBox();
+            this.richTextBoxBody = new System.Windows.Forms.RichTextBox();
             this.webBrowser_Body = new System.Windows.Forms.WebBrowser();
             this.Tlb_panel_Main.SuspendLayout();
             this.TLB_Panel_Header.SuspendLayout();
@@ -449,14 +449,14 @@ namespace GalneVan.Widgets.BriroNex.Journals
         private System.Windows.Forms.FlowLayoutPanel flowLayout_AttachmentsList;
         private System.Windows.Forms.ToolStrip attachToolStrip;
         private System.Windows.Forms.ToolStripLabel toolStripLabel1;
-        private Tarro.Windows.Forms.RichTextBox tbxContact;
-        private Tarro.Windows.Forms.RichTextBox tbxStart;
-        private Tarro.Windows.Forms.RichTextBox tbxEntryType;
-        private Tarro.Windows.Forms.RichTextBox tbxDuration;
-        private Tarro.Windows.Forms.RichTextBox tbxCompany;
-        private Tarro.Windows.Forms.RichTextBox tbxCategory;
-        private Tarro.Windows.Forms.RichTextBox tbxSubject;
+        private System.Windows.Forms.RichTextBox tbxContact;
+        private System.Windows.Forms.RichTextBox tbxStart;
+        private System.Windows.Forms.RichTextBox tbxEntryType;
+        private System.Windows.Forms.RichTextBox tbxDuration;
+        private System.Windows.Forms.RichTextBox tbxCompany;
+        private System.Windows.Forms.RichTextBox tbxCategory;
+        private System.Windows.Forms.RichTextBox tbxSubject;
         private System.Windows.Forms.Panel bodyPnl;
-        private Tarro.Windows.Forms.RichTextBox richTextBoxBody;
+        private System.Windows.Forms.RichTextBox richTextBoxBody;
     }
 }

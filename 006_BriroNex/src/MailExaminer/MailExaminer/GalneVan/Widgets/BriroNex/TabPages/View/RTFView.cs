@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using TORTEZA.MailExaminerCommon;
-using Tarro.Windows.Forms;
 using GalneVan.Widgets.BriroNex.TabPages.Presenter;
 using MessagingHelper;
 
