@@ -2,7 +2,7 @@
 // compilation that declares it, so Directory.Build.props compiles this file into every project.
 namespace SysCommon.Error { }
 namespace TORTEZA.XmlMessagingLib { }
-// 006_BriroNex (the preview pane and item lists)
+// BriroNex (the preview pane and item lists)
 namespace ChilkatDotNet2 { }
 namespace CoreDataTree.Tools { }
 namespace GalneVan.Common.SysDataGridView.Columns.DataGridViewControlItems { }

@@ -19,12 +19,12 @@ using CoreDataTree.UI.MailPreview;
 namespace MailExaminer
 {
     /// <summary>
-    /// The right pane of the main window (006_BriroNex's MainUserControl): the list of the selected folder's items on
+    /// The right pane of the main window (BriroNex's MainUserControl): the list of the selected folder's items on
     /// top, the preview of the selected item below; and the answers to the preview controls' requests.
     /// </summary>
     public partial class MainForm
     {
-        #region Item lists and preview (006_BriroNex)
+        #region Item lists and preview (BriroNex)
 
         /// <summary>File of the mailbox (beside its folders) that keeps the comments on its items.</summary>
         public const string COMMENTS_FILE_NAME = "comments.xml";

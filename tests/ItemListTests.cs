@@ -14,7 +14,7 @@ using Xunit;
 
 namespace MailExaminer.Tests
 {
-    /// <summary>The main window's item lists (006): one list per folder kind, row clicks, check boxes and "Export Selected".</summary>
+    /// <summary>The main window's item lists (BriroNex): one list per folder kind, row clicks, check boxes and "Export Selected".</summary>
     [Collection("UI")]
     public class ItemListTests : IDisposable
     {

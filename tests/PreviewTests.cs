@@ -12,7 +12,7 @@ using Xunit;
 
 namespace MailExaminer.Tests
 {
-    /// <summary>The preview pane (006): each item kind set on its tab control shows its values in the tabs.</summary>
+    /// <summary>The preview pane (BriroNex): each item kind set on its tab control shows its values in the tabs.</summary>
     [Collection("UI")]
     public class PreviewTests : IDisposable
     {

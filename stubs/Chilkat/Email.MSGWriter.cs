@@ -1,4 +1,4 @@
-// Stand-in for Chilkat.Email (outside code), the members the MSG writer (002) and the preview (006) call to
+// Stand-in for Chilkat.Email (outside code), the members the MSG writer and the preview call to
 // build a mail: save an EML file, read and set the HTML body, add attachments - all on the MimeKit message of the Email.
 using System.IO;
 using MimeKit;

@@ -1,4 +1,4 @@
-// Stand-in for the Redemption enums the PST writer uses that part 005's declarations (RDOObjectsEnums.cs)
+// Stand-in for the Redemption enums the PST writer uses that the PST writer's declarations (RDOObjectsEnums.cs)
 // do not hold; values as Outlook numbers them.
 namespace Redemption
 {
