@@ -497,15 +497,13 @@ namespace ExportModule
           {
             if (this.ctrlMailboxMapping != null && !GeneralSettings.m_useImpersonationExch)
             {
-              int num1 = 0;
               foreach (DataGridViewRow row1 in (IEnumerable) this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
               {
                 if (row1.Cells[4].Tag != null && row1.Cells[4].Tag.ToString() == "Valid")
                 {
                   if (!string.IsNullOrEmpty(row1.Cells[3].Tag.ToString()))
                   {
-                    this.ctrlMailboxMapping.sysDataGridMailbox.Rows[num1].Cells[3].Value = row1.Cells[3].Tag;
-                    ++num1;
+                    row1.Cells[3].Value = row1.Cells[3].Tag;
                   }
                   else if (row1.Cells[2].Value.ToString() == "<Enter mailbox name here>" || string.IsNullOrEmpty(row1.Cells[2].Value.ToString()))
                   {
