@@ -47,15 +47,14 @@ namespace ExportModule
       {
         TextBox textBox = (TextBox)sender;
         this.txtBxToolTip = new ToolTip();
-        this.txtBxToolTip.Show(textBox.Text, (IWin32Window)textBox);
-        textBox = (TextBox)null;
+        this.txtBxToolTip.Show(textBox.Text, textBox);
+        textBox = null;
       }
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void getMailboxNamesOfSelectedFolders(TreeNode p_TreeNode)
     {
-      NodeInfo nodeTag = (NodeInfo) null;
-      object obj = (object) null;
+      NodeInfo nodeTag = null;
       try
       {
         if (p_TreeNode != null)
@@ -64,8 +63,7 @@ namespace ExportModule
           {
             try
             {
-              obj = p_TreeNode.Tag;
-              nodeTag = (NodeInfo) obj;
+              nodeTag = (NodeInfo) p_TreeNode.Tag;
             }
             catch (Exception e)
             {
@@ -95,10 +93,10 @@ namespace ExportModule
               string strReaderId = folder.m_objFolderID.m_objMailboxId.m_strReaderID;
               string strMailboxID = folder.m_objFolderID.m_objMailboxId.m_strMailboxID;
               string key = strReaderId + "_" + strMailboxID;
-              if (!string.IsNullOrEmpty(strReaderId) && !string.IsNullOrEmpty(strMailboxID) && (GeneralSettings.m_mailboxName_ReaderID_MapHash.ContainsKey((object)key) != true))
+              if (!string.IsNullOrEmpty(strReaderId) && !string.IsNullOrEmpty(strMailboxID) && (GeneralSettings.m_mailboxName_ReaderID_MapHash.ContainsKey(key) != true))
               {
                 MailBoxReaderMap value2 = new MailBoxReaderMap(nodeTag.FilePath, folder.m_strMailboxName, strReaderId + "_" + strMailboxID);
-                GeneralSettings.m_mailboxName_ReaderID_MapHash.Add((object)key, (object)value2);
+                GeneralSettings.m_mailboxName_ReaderID_MapHash.Add(key, value2);
               }
             }
           }
@@ -113,40 +111,38 @@ namespace ExportModule
     [MethodImpl(MethodImplOptions.NoInlining)]
     private bool readCSVFile(string p_CSVFilePath)
     {
-      FileStream fileStream = (FileStream)null;
-      StreamReader streamReader = (StreamReader)null;
-      bool flag = false;
-      int num = 0;
+      FileStream fileStream = null;
+      StreamReader streamReader = null;
+      bool isRead = false;
+      int lineNumber = 0;
       try
       {
         this.m_dictMailboxToExchMailbox.Clear();
         fileStream = new FileStream(p_CSVFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
-        streamReader = new StreamReader((Stream)fileStream);
-        string[] strArray1 = new string[0];
+        streamReader = new StreamReader(fileStream);
         while (!streamReader.EndOfStream)
         {
-          strArray1 = (string[])null;
-          ++num;
+          ++lineNumber;
           char[] anyOf = {','};
-          string[] strArray2 = streamReader.ReadLine().Replace(",,", ", ,").Split(anyOf, StringSplitOptions.None);
-          if (num == 1)
+          string[] fields = streamReader.ReadLine().Replace(",,", ", ,").Split(anyOf, StringSplitOptions.None);
+          if (lineNumber == 1)
           {
             continue;
           }
          
-          if (strArray2.Length >= 3)
+          if (fields.Length >= 3)
           {
-            if (this.ValidateMailboxNameFromCSVFile(strArray2[1]))
+            if (this.ValidateMailboxNameFromCSVFile(fields[1]))
             {
               this.m_objUserCredentials = new UserCredentials();
-              if (this.m_dictMailboxToExchMailbox.ContainsKey(strArray2[0].ToUpper() + "," + strArray2[1].ToUpper()) != true)
+              if (this.m_dictMailboxToExchMailbox.ContainsKey(fields[0].ToUpper() + "," + fields[1].ToUpper()) != true)
               {
-                this.m_objUserCredentials.UserName = strArray2[2];
-                if (4 <= strArray2.Length && !GeneralSettings.m_UseImpersonationO365)
+                this.m_objUserCredentials.UserName = fields[2];
+                if (4 <= fields.Length && !GeneralSettings.m_UseImpersonationO365)
                 {
-                  this.m_objUserCredentials.UserPass = strArray2[3];
+                  this.m_objUserCredentials.UserPass = fields[3];
                 }
-                this.m_dictMailboxToExchMailbox.Add(strArray2[0].ToUpper() + "," + strArray2[1].ToUpper(), this.m_objUserCredentials);
+                this.m_dictMailboxToExchMailbox.Add(fields[0].ToUpper() + "," + fields[1].ToUpper(), this.m_objUserCredentials);
               }
             }
             else
@@ -155,11 +151,11 @@ namespace ExportModule
             }
           }
         }
-        flag = true;
+        isRead = true;
       }
       catch (Exception ex)
       {
-        flag = false;
+        isRead = false;
         m_objLogFile.LogError(nameof (ExportOptionView), nameof (readCSVFile), ex);
       }
       finally
@@ -169,14 +165,13 @@ namespace ExportModule
           fileStream.Close();
         }
       }
-      return flag;
+      return isRead;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private bool ValidateMailboxNameFromCSVFile(string p_strMailboxNameFromCSV)
     {
-      bool flag = false;
-      object obj = (object)null;
+      bool isFound = false;
       try
       {
         if (p_strMailboxNameFromCSV.Contains("\""))
@@ -188,7 +183,7 @@ namespace ExportModule
           MailBoxReaderMap mailBoxReaderMap = (MailBoxReaderMap)dictionaryEntry.Value;
           if (p_strMailboxNameFromCSV.ToUpper().Equals(mailBoxReaderMap.MailboxName.ToUpper()))
           {
-            flag = true;
+            isFound = true;
           }
         }
       }
@@ -196,7 +191,7 @@ namespace ExportModule
       {
         m_objLogFile.LogError(nameof (ExportOptionView), nameof (ValidateMailboxNameFromCSVFile), ex);
       }
-      return flag;
+      return isFound;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -207,7 +202,7 @@ namespace ExportModule
         Settings.InitializeMessageFromResourseFile();
         this.m_objExportSettings = new ExportSettings(false, GeneralSettings.m_strSelectedExportType);
         this.m_objExportSettings.GetSelectedTab(GeneralSettings.m_strSelectedExportType);
-        int num = (int) this.m_objExportSettings.ShowDialog();
+        this.m_objExportSettings.ShowDialog();
         bool isMaintainHierarchyIfChecked = this.sysChkBxMaintainFolderHirarchy.Checked;
         this.SetExportViewAccordingToSelectedExportType(this.m_IntSelectedExportOptionIndex);
         this.sysChkBxMaintainFolderHirarchy.Checked = isMaintainHierarchyIfChecked;
@@ -221,7 +216,7 @@ namespace ExportModule
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void lnkLblSystemFolders_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-      int num = (int) new SystemFolder().ShowDialog();
+      new SystemFolder().ShowDialog();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -230,12 +225,12 @@ namespace ExportModule
       if (this.sysChkUseOutlook.Checked)
       {
         GeneralSettings.m_bUseOutlook = true;
-        this.sysChkUseOutlook.Tag = (object) true;
+        this.sysChkUseOutlook.Tag = true;
       }
       else
       {
         GeneralSettings.m_bUseOutlook = false;
-        this.sysChkUseOutlook.Tag = (object) false;
+        this.sysChkUseOutlook.Tag = false;
       }
     }
 
@@ -245,12 +240,12 @@ namespace ExportModule
       if (this.sysChkSkipSystemFolders.Checked)
       {
         GeneralSettings.m_bSkipSystemFolder = true;
-        this.sysChkSkipSystemFolders.Tag = (object) true;
+        this.sysChkSkipSystemFolders.Tag = true;
       }
       else
       {
         GeneralSettings.m_bSkipSystemFolder = false;
-        this.sysChkSkipSystemFolders.Tag = (object) false;
+        this.sysChkSkipSystemFolders.Tag = false;
       }
     }
 
@@ -303,27 +298,27 @@ namespace ExportModule
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static bool HasWritePermissionOnDir(string path)
     {
-      string str = (string) null;
-      bool flag;
+      string testFolderName = null;
+      bool hasPermission;
       try
       {
         Guid guid = new Guid();
         string uuid = guid.ToString();
-        str = uuid;
+        testFolderName = uuid;
         Directory.CreateDirectory(path + "\\" + uuid);
         Directory.Delete(path + "\\" + uuid);
-        flag = true;
+        hasPermission = true;
       }
       catch (Exception ex)
       {
-        flag = false;
+        hasPermission = false;
       }
       finally
       {
-        if (Directory.Exists(path + "\\" + str))
-          Directory.Delete(path + "\\" + str);
+        if (Directory.Exists(path + "\\" + testFolderName))
+          Directory.Delete(path + "\\" + testFolderName);
       }
-      return flag;
+      return hasPermission;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -334,14 +329,14 @@ namespace ExportModule
         FolderDlgObj.FolderView.AllowDragDrop = false;
         FolderDlgObj.FolderView.AllowNodeRenaming = false;
         FolderDlgObj.FolderView.ExpandSelectedNode = true;
-        ((Control) FolderDlgObj.FolderView).Location = new Point(0, 0);
-        ((Control) FolderDlgObj.FolderView).Name = "m_folderView";
+        FolderDlgObj.FolderView.Location = new Point(0, 0);
+        FolderDlgObj.FolderView.Name = "m_folderView";
         FolderDlgObj.FolderView.ShowInfoTips = true;
-        ((Control) FolderDlgObj.FolderView).TabIndex = 4;
+        FolderDlgObj.FolderView.TabIndex = 4;
         FolderDlgObj.RootFolder = Environment.SpecialFolder.Desktop;
-        FolderDlgObj.RootFolderPath = (string) null;
-        FolderDlgObj.RootFolderPIDL = (PIDL) null;
-        FolderDlgObj.SelectedPath = (string) null;
+        FolderDlgObj.RootFolderPath = null;
+        FolderDlgObj.RootFolderPIDL = null;
+        FolderDlgObj.SelectedPath = null;
         FolderDlgObj.ShowNewFolderButton = true;
         FolderDlgObj.FolderBrowserDialogForm.StartPosition = FormStartPosition.CenterScreen;
         FolderDlgObj.FolderBrowserDialogForm.ShowIcon = true;
@@ -447,7 +442,7 @@ namespace ExportModule
             if (this.ctrlMailboxMapping != null && !GeneralSettings.m_UseImpersonationO365)
             {
               int num1 = 0;
-              foreach (DataGridViewRow row in (IEnumerable) this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
+              foreach (DataGridViewRow row in this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
               {
                 if (row.Cells[3].Tag != null)
                 {
@@ -467,7 +462,7 @@ namespace ExportModule
                   return;
                 }
               }
-              foreach (DataGridViewRow row in (IEnumerable) this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
+              foreach (DataGridViewRow row in this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
               {
                 if (row.Cells[3].Tag != null && !string.IsNullOrEmpty(row.Cells[3].Tag.ToString()))
                 {
@@ -477,16 +472,16 @@ namespace ExportModule
             }
             if (this.ctrlMailboxMapping != null && this.ctrlMailboxMapping.sysDataGridMailbox != null && this.ctrlMailboxMapping.sysDataGridMailbox.Rows.Count > 0 && (!GeneralSettings.m_strExchUseCSV && GeneralSettings.m_UseImpersonationO365))
             {
-              bool flag = false;
-              foreach (DataGridViewRow row in (IEnumerable) this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
+              bool hasValidRow = false;
+              foreach (DataGridViewRow row in this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
               {
                 if (row.Cells[3].Tag != null && string.Equals(row.Cells[3].Tag.ToString(), "valid"))
                 {
-                  flag = true;
+                  hasValidRow = true;
                   break;
                 }
               }
-              if (!flag)
+              if (!hasValidRow)
               {
                 SysUtil.ShowAlert("PrinoVex ", Settings.Constant.m_Product, Settings.Message.m_strAccountError1, Choice.OK, IconType.CriticalError);
                 return;
@@ -497,7 +492,7 @@ namespace ExportModule
           {
             if (this.ctrlMailboxMapping != null && !GeneralSettings.m_useImpersonationExch)
             {
-              foreach (DataGridViewRow row1 in (IEnumerable) this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
+              foreach (DataGridViewRow row1 in this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
               {
                 if (row1.Cells[4].Tag != null && row1.Cells[4].Tag.ToString() == "Valid")
                 {
@@ -520,8 +515,7 @@ namespace ExportModule
             }
             if (this.ctrlMailboxMapping != null && GeneralSettings.m_strExchUseCSV)
             {
-              int num = 0;
-              foreach (DataGridViewRow row in (IEnumerable) this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
+              foreach (DataGridViewRow row in this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
               {
                 if (row.Cells[3].Tag == null || row.Cells[3].Tag == (object) "Invalid")
                 {
@@ -532,7 +526,7 @@ namespace ExportModule
             }
             else if (this.ctrlMailboxMapping != null)
             {
-              foreach (DataGridViewRow row in (IEnumerable) this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
+              foreach (DataGridViewRow row in this.ctrlMailboxMapping.sysDataGridMailbox.Rows)
               {
                 if (row.Cells[3].Tag == null || row.Cells[3].Tag == (object) "Invalid")
                 {
@@ -548,12 +542,12 @@ namespace ExportModule
             {
               if (this.ns != null)
               {
-                Marshal.ReleaseComObject((object) this.ns);
+                Marshal.ReleaseComObject(this.ns);
                 this.ns = (Microsoft.Office.Interop.Outlook.NameSpace) null;
               }
               if (this.oApp != null)
               {
-                Marshal.ReleaseComObject((object) this.oApp);
+                Marshal.ReleaseComObject(this.oApp);
                 this.oApp = (Microsoft.Office.Interop.Outlook.Application) null;
               }
             }
@@ -590,7 +584,7 @@ namespace ExportModule
         Settings.Constant.m_boolStopValidation = false;
       }
       this.sysPanelMainContainer.Visible = true;
-      this.sysTblLayPnl_Main.Controls.Remove((Control) this.ctrlMailboxMapping);
+      this.sysTblLayPnl_Main.Controls.Remove(this.ctrlMailboxMapping);
       this.sysBtnBack.Visible = false;
       this.sysBtnNext.Visible = true;
       this.sysBtnExport.Visible = false;
@@ -604,7 +598,7 @@ namespace ExportModule
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void ShowFolderSelTreeView(TreeNodeCollection p_FolderTree, ImageList p_ImgLst)
     {
-      int num = 0;
+      int nodeIndex = 0;
       if (p_FolderTree != null)
       {
         this.sysTreeView_ExportList.ImageList = p_ImgLst;
@@ -613,8 +607,8 @@ namespace ExportModule
           try
           {
             this.sysTreeView_ExportList.Nodes.Add((TreeNode) treeNode.Clone());
-            this.sysTreeView_ExportList.Nodes[num].Expand();
-            this.ExpandUptoLevel(this.sysTreeView_ExportList.Nodes[num++], 4);
+            this.sysTreeView_ExportList.Nodes[nodeIndex].Expand();
+            this.ExpandUptoLevel(this.sysTreeView_ExportList.Nodes[nodeIndex++], 4);
           }
           catch (Exception ex)
           {
@@ -675,7 +669,7 @@ namespace ExportModule
           }
           TreeNode node = new TreeNode(str.Substring(0, 1))
           {
-            Tag = (object) str
+            Tag = str
           };
           if (driveInfo.IsReady)
             node.Nodes.Add("...");
