@@ -90,20 +90,20 @@ namespace HtmlWriter2
         }
 
         /// <summary>
-        /// Convert RTF to Plain TEXT.
+        /// Convert RTF to HTML.
         /// </summary>
         /// <param name="p_strPropValue">string RTF.</param>
-        /// <returns>returns Pliain Text.</returns>
-        public string ConvertRTFtoPlainUsingMailManipulator(string p_strPropValue)
+        /// <returns>returns the HTML.</returns>
+        public string ConvertRTFtoHtmlUsingMailManipulator(string p_strPropValue)
         {
             MailManipulator objMailManipulator = null;
-            string x = "";         
+            string body = "";         
             try
             {
                 objMailManipulator = new MailManipulator();
-                x = objMailManipulator.convertRTF_To_HTML(p_strPropValue);
+                body = objMailManipulator.convertRTF_To_HTML(p_strPropValue);
 
-                p_strPropValue = x;
+                p_strPropValue = body;
             }
             catch (Exception ex)
             {
@@ -112,7 +112,7 @@ namespace HtmlWriter2
             finally
             {
                 objMailManipulator = null;
-                x = null;
+                body = null;
             }
             return p_strPropValue;
         }

@@ -97,7 +97,7 @@ namespace HtmlWriter2
         }
 
 
-        public string ConvertRTFtoPlainUsingMailManipulator(string p_strPropValue)
+        public string ConvertRTFtoHtmlUsingMailManipulator(string p_strPropValue)
         {
             MailManipulator objMailManipulator = null;
 
