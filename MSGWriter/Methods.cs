@@ -2745,12 +2745,12 @@ namespace MSGWriter
             {
                 string directoryName = Path.GetDirectoryName(filePath);
                 string extension = Path.GetExtension(filePath);
-                int num = 1;
+                int copyNumber = 1;
                 while (File.Exists(filePath))
                 {
                     string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(filePath);
-                    filePath = Path.Combine(directoryName, string.Format("{0}({1}){2}", fileNameWithoutExtension, num, extension));
-                    num++;
+                    filePath = Path.Combine(directoryName, string.Format("{0}({1}){2}", fileNameWithoutExtension, copyNumber, extension));
+                    copyNumber++;
                 }
             }
             catch (Exception ex)

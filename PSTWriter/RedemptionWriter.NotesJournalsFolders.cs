@@ -21,13 +21,13 @@ namespace PSTWriter
             string Method = "SaveNoteItemToPST";
             TORTEZA.SysMessagingItems.NoteItem p_noteItem = null;
             Redemption.RDONoteItem m_objEmail = null;
-            Redemption.RDOFolder objFolderSelenium = null;
+            Redemption.RDOFolder objNoteFolder = null;
             Boolean bIsSaveDone = false;
             try
             {
                 p_noteItem = (NoteItem)f_messageItem;
-                objFolderSelenium = CreateFolderIfNotPresent(p_FolderPath);
-                m_objEmail = (RDONoteItem)objFolderSelenium.Items.Add(rdoItemType.olNoteItem);
+                objNoteFolder = CreateFolderIfNotPresent(p_FolderPath);
+                m_objEmail = (RDONoteItem)objNoteFolder.Items.Add(rdoItemType.olNoteItem);
                 try
                 {
                     m_objEmail.AlternateRecipientAllowed = p_noteItem.AlternateRecipientAllowed;
@@ -243,10 +243,10 @@ namespace PSTWriter
             }
             finally
             {
-                if (objFolderSelenium != null)
+                if (objNoteFolder != null)
                 {
-                    Marshal.ReleaseComObject(objFolderSelenium);
-                    objFolderSelenium = null;
+                    Marshal.ReleaseComObject(objNoteFolder);
+                    objNoteFolder = null;
                 }
                 if (m_objEmail != null)
                 {
@@ -264,14 +264,14 @@ namespace PSTWriter
             string Method = "createJournalItem";
             TORTEZA.SysMessagingItems.JournalItem p_journalItem = (JournalItem)f_messageItem;
             string strSubject = string.Empty, strBody = string.Empty, strContact = string.Empty;
-            Redemption.RDOFolder objFolderSelenium = null;
+            Redemption.RDOFolder objJournalFolder = null;
             ArrayList arrAtt2;
             Redemption.RDOJournalItem objjournal = null;
             DateTime dtCreationTime = DateTime.MinValue, dtEndTime = DateTime.MinValue;
-            bool flag = false;
+            bool blnRetValue = false;
             try
             {
-                objFolderSelenium = CreateFolderIfNotPresent(FolderPath);
+                objJournalFolder = CreateFolderIfNotPresent(FolderPath);
                 strSubject = p_journalItem.Subject;
                 strBody = p_journalItem.Body;
                 dtCreationTime = p_journalItem.CreationTime;               
@@ -286,7 +286,7 @@ namespace PSTWriter
                 objjournal = null;
                 try
                 {
-                    objjournal = (Redemption.RDOJournalItem)objFolderSelenium.Items.Add(rdoItemType.olJournalItem);
+                    objjournal = (Redemption.RDOJournalItem)objJournalFolder.Items.Add(rdoItemType.olJournalItem);
                     objjournal.AlternateRecipientAllowed = p_journalItem.AlternateRecipientAllowed;
                     objjournal.AutoForwarded = p_journalItem.AutoForwarded;
                     objjournal.BCC = p_journalItem.BCC;
@@ -473,7 +473,7 @@ namespace PSTWriter
                     try
                     {
                         objjournal.Save();
-                        flag = true;
+                        blnRetValue = true;
                         break;
                     }
                     catch (Exception ex)
@@ -497,10 +497,10 @@ namespace PSTWriter
                         else
                         {
                             m_objLogFile.LogError("RedemptionWriter", Method, ex);
-                            flag = false;
+                            blnRetValue = false;
                             break;
                         }
-                        flag = false;
+                        blnRetValue = false;
                     }
                 }
 
@@ -516,7 +516,7 @@ namespace PSTWriter
                         try
                         {
                             objjournal.Save();
-                            flag = true;
+                            blnRetValue = true;
                             break;
                         }
                         catch (Exception ex)
@@ -528,10 +528,10 @@ namespace PSTWriter
                             else
                             {
                                 m_objLogFile.LogError("RedemptionWriter", Method, ex);
-                                flag = false;
+                                blnRetValue = false;
                                 break;
                             }
-                            flag = false;
+                            blnRetValue = false;
                         }
                     }
                 }
@@ -543,14 +543,14 @@ namespace PSTWriter
                 {
                     RaiseOnExportDriveFull();
                 }
-                flag = false;
+                blnRetValue = false;
             }
             finally
             {
-                if (objFolderSelenium != null)
+                if (objJournalFolder != null)
                 {
-                    Marshal.ReleaseComObject(objFolderSelenium);
-                    objFolderSelenium = null;
+                    Marshal.ReleaseComObject(objJournalFolder);
+                    objJournalFolder = null;
                 }
 
                 if (objjournal != null)
@@ -561,7 +561,7 @@ namespace PSTWriter
                 arrAtt2 = null;
                 p_journalItem = null;
             }
-            return flag;
+            return blnRetValue;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private RDOFolder CreateRDOFolder(TORTEZA.SysMessagingItems.Folder p_Folder)
