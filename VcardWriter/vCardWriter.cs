@@ -463,7 +463,8 @@ namespace TORTEZA.VcardWriter
 
                         if (!string.IsNullOrEmpty(contactAsManagedObject.Department))
                         {
-                            strValue = strValue + contactAsManagedObject.Department.ToString().TrimEnd('\0').Replace(";", "\\;");
+                            strValue = contactAsManagedObject.Department.ToString().TrimEnd('\0').Replace(";", "\\;");
+                            strCard = strCard + (string.IsNullOrEmpty(contactAsManagedObject.CompanyName) ? Environment.NewLine + "ORG;CHARSET=utf-8:;" : "") + strValue;
                         }
 
                         if (!string.IsNullOrEmpty(contactAsManagedObject.XSKYPE_USERNAME))
@@ -688,8 +689,12 @@ namespace TORTEZA.VcardWriter
                             if (contactAsManagedObject.m_enumContactType.Equals(ContactItem.ContactType.vCard3))
                             {
                                 TimeZoneSplitter = strValue.Split(new char[] { ':' });
+                                strCard = strCard + Environment.NewLine + "IMPP;X-SERVICE-TYPE=gadugadu;CHARSET=utf-8: " + TimeZoneSplitter[1] + ":" + TimeZoneSplitter[2];
                             }
-                            strCard = strCard + Environment.NewLine + "IMPP;X-SERVICE-TYPE=gadugadu;CHARSET=utf-8: " + TimeZoneSplitter[1] + ":" + TimeZoneSplitter[2];
+                            else
+                            {
+                                strCard = strCard + Environment.NewLine + "X-GADUGADU;CHARSET=utf-8:" + strValue;
+                            }
                         }
 
                         if (!string.IsNullOrEmpty(contactAsManagedObject.XROLE))
@@ -1502,6 +1507,7 @@ namespace TORTEZA.VcardWriter
             {
                 MessageClass.m_ObjLogger.Error("vCardWriter=>SavevCard=>" + ex.Message);
                 MessageClass.m_ObjLogger.Error("vCardWriter=>SavevCard=>" + ex.StackTrace);
+                throw;
             }
             finally
             {

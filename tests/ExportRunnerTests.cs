@@ -30,9 +30,23 @@ namespace MailExaminer.Tests
             Assert.Contains("FN;CHARSET=utf-8:John Doe", l_strJohn);
             Assert.Contains("john.doe@example.com", l_strJohn);
             Assert.Contains("Example Corp", l_strJohn);
-            Assert.Contains("X-AIM;CHARSET=utf-8:janeroe", File.ReadAllText(l_arrFiles.Single(f => Path.GetFileName(f) == "Jane Roe.vcf")));
+            string l_strJane = File.ReadAllText(l_arrFiles.Single(f => Path.GetFileName(f) == "Jane Roe.vcf"));
+            Assert.Contains("X-AIM;CHARSET=utf-8:janeroe", l_strJane);
+            Assert.Contains("ORG;CHARSET=utf-8:Roe Consulting;Audit", l_strJane); // the department follows the company
+            Assert.Contains("X-GADUGADU;CHARSET=utf-8:4711", l_strJane); // a vCard 2.1 contact's Gadu-Gadu number
             string l_strGroup = File.ReadAllText(l_arrFiles.Single(f => Path.GetFileName(Path.GetDirectoryName(f)) == "GroupContact"));
             Assert.Contains("jane@roe.example.org", l_strGroup);
+        }
+
+        [Fact]
+        public void AContactWhoseVCardCannotBeWrittenIsReportedFailed()
+        {
+            string l_strOut = TestMailbox.NewDirectory();
+            Directory.CreateDirectory(Path.Combine(l_strOut, "Mailbox", "Contacts", "John Doe.vcf"));
+            ExportResult l_objResult = Export("vCard", l_strOut, false, "Contacts");
+
+            Assert.Equal(new[] { "John Doe" }, l_objResult.Failed.Select(f => f.Subject));
+            Assert.Equal(2, l_objResult.Exported);
         }
 
         [Fact]
