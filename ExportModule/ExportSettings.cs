@@ -2325,7 +2325,7 @@ namespace ExportModule
         {
             long splitLimit = 0L;
             decimal size = decimal.Round(int.Parse(p_strSize));
-            if (size >= 100)
+            if (size >= 100 || p_strSizeType.ToUpper() == "MB")
             {
                 long reserve = 102400L;
                 splitLimit = (long)size * 1024L * 1024L - reserve;

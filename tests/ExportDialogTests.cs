@@ -131,16 +131,20 @@ namespace MailExaminer.Tests
                         Assert.Equal(5L * 1024 * 1024 * 1024 - 100 * 1024 * 1024, l_objJob.PstMaxSize);
                         Assert.Equal(3, ExportRunner.Run(l_objJob).Exported);
                     }
-                    File.WriteAllText(l_strFile, File.ReadAllText(l_strFile).Replace("<Control name=\"SplitPSTControl\" value=\"true\">", "<Control name=\"SplitPSTControl\" value=\"false\">"));
-                    using (ExportOptionView l_objView = Dialog.Open(l_objMailbox))
+                    Func<string, string, long> l_objMaxSizeAfter = delegate (string p_strOld, string p_strNew)
                     {
-                        Dialog.Choose(l_objView, "New PST");
-                        Dialog.Check(l_objView, "Contacts");
-                        Dialog.Destination(l_objView, TestMailbox.NewDirectory());
-                        Dialog.Call(l_objView, "sysBtnExport_Click", null, EventArgs.Empty);
-
-                        Assert.Equal(0L, ExportDialogJob.Build(l_objView, f => l_objMailbox.Items[f]).PstMaxSize); // the split, turned off again, is off
-                    }
+                        File.WriteAllText(l_strFile, File.ReadAllText(l_strFile).Replace(p_strOld, p_strNew));
+                        using (ExportOptionView l_objView = Dialog.Open(l_objMailbox))
+                        {
+                            Dialog.Choose(l_objView, "New PST");
+                            Dialog.Check(l_objView, "Contacts");
+                            Dialog.Destination(l_objView, TestMailbox.NewDirectory());
+                            Dialog.Call(l_objView, "sysBtnExport_Click", null, EventArgs.Empty);
+                            return ExportDialogJob.Build(l_objView, f => l_objMailbox.Items[f]).PstMaxSize;
+                        }
+                    };
+                    Assert.Equal(5L * 1024 * 1024 - 100 * 1024, l_objMaxSizeAfter("<SplitType value=\"GB\" />", "<SplitType value=\"MB\" />")); // a size in MB
+                    Assert.Equal(0L, l_objMaxSizeAfter("<Control name=\"SplitPSTControl\" value=\"true\">", "<Control name=\"SplitPSTControl\" value=\"false\">")); // the split, turned off again, is off
                 }
                 finally
                 {
