@@ -522,10 +522,12 @@ namespace PSTWriter
                 {
                     ArrayList attachments = p_objSysEmail.Attachments;
 
-                    foreach (string t in attachments)
+                    foreach (TORTEZA.SysMessagingItems.Attachment attachment in attachments)
                     {
                         try
                         {
+                            string t = m_strTempFolderPath + Path.DirectorySeparatorChar + removeInvalidChar(attachment.FileName);
+                            File.WriteAllBytes(t, attachment.AsArray ?? new byte[0]);
                             int attachPosition = 0;
                             objDestMail.Attachments.Add(t, (int)rdoAttachmentType.olByValue, attachPosition + 1, "");
 
@@ -788,7 +790,7 @@ namespace PSTWriter
 
                 Application.DoEvents();
                 StringBuilder sb = new StringBuilder(100);
-                sb.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", strYr, strMonth, strDate, strHr, strMin, strSecMinus1);
+                sb.AppendFormat("{0}-{1}-{2} {3}:{4}:{5:00}", strYr, strMonth, strDate, strHr, strMin, iSec);
                 strDate =  sb.ToString();
             }
             catch (Exception ex) {
