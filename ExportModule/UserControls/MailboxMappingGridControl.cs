@@ -113,6 +113,7 @@ namespace ExportModule.UserControls
             m_dictSorMailboxDestMailbox = m_dictMailboxToExchMailbox;
             m_objLogFile = new Logger.ExceptionLogger("MailboxMappingGridControl");
             m_dictFolderID_MailBoxName = p_FolderID_MailBoxName;
+            m_MailboxNameHashMap = Settings.GeneralSettings.m_mailboxName_ReaderID_MapHash;
             Settings.GeneralSettings.m_dtMailboxInfo = getEmptyDataTable();
             this.m_dictMailboxNames_FilePath = m_dictMailboxNames_FilePath;
             InitializeComponent();

@@ -110,6 +110,11 @@ namespace ExportModule.UserControls
         {
             try
             {
+                if (sysDataGridMailbox.InvokeRequired)
+                {
+                    sysDataGridMailbox.Invoke(new m_AddRowToDataGridView(Init));
+                    return;
+                }
                 m_objO365UserCredentials = Settings.GeneralSettings.m_objO365UserCredentials;
                 AddRowToDataGridView();                
                 this.sysDataGridMailbox.ReadOnly = false;
