@@ -9,6 +9,7 @@ using System.Drawing;
 using GalneVan.Widgets.BriroNex.Properties;
 using System.Data;
 using System.Text;
+using System.Linq;
 
 namespace GalneVan.Widgets.BriroNex
 {
@@ -367,17 +368,17 @@ namespace GalneVan.Widgets.BriroNex
                         {
                             if (sysDataGridView.ActiveCell.Value != null)
                             {
-                                Boolean selectAllCurrentValue = (Boolean)sysDataGridView.m_dtCacheSource.Rows[sysDataGridView.SelectedRows[i].Index]["Select All"];
+                                Boolean selectAllCurrentValue = IsSelectImage(sysDataGridView.m_dtCacheSource.Rows[sysDataGridView.SelectedRows[i].Index]["Select All"]);
 
-                                if (Boolean.Parse(sysDataGridView.m_dtCacheSource.Rows[sysDataGridView.SelectedRows[i].Index]["Select All"].ToString()))
+                                if (IsSelectImage(sysDataGridView.m_dtCacheSource.Rows[sysDataGridView.SelectedRows[i].Index]["Select All"]))
                                 {
 
                                 }
-                                else if (!(Boolean.Parse(sysDataGridView.m_dtCacheSource.Rows[sysDataGridView.SelectedRows[i].Index]["Select All"].ToString())))
+                                else if (!IsSelectImage(sysDataGridView.m_dtCacheSource.Rows[sysDataGridView.SelectedRows[i].Index]["Select All"]))
                                 {
                                     
-                                    sysDataGridView.m_dtCacheSource.Rows[sysDataGridView.SelectedRows[i].Index]["Select All"] = true;
-                                    if (sysDataGridView.RowCount == sysDataGridView.m_dtCacheSource.Select("[Select All] = false").Length)
+                                    sysDataGridView.m_dtCacheSource.Rows[sysDataGridView.SelectedRows[i].Index]["Select All"] = Resources._checked;
+                                    if (sysDataGridView.RowCount == sysDataGridView.m_dtCacheSource.Rows.Count - CheckedRowCount())
                                     {
                                         if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
                                         {
@@ -409,9 +410,9 @@ namespace GalneVan.Widgets.BriroNex
                 {
                     if (ColumnIndex == (int)sysDataGridView.m_dtCacheSource.Columns["Select All"].ColumnName.IndexOf("Select All"))
                     {
-                        if (Convert.ToBoolean(((DevComponents.DotNetBar.SuperGrid.GridRow)sysDataGridView.Rows[RowIndex]).Cells[ColumnIndex].Value))
+                        if (IsSelectImage(((DevComponents.DotNetBar.SuperGrid.GridRow)sysDataGridView.Rows[RowIndex]).Cells[ColumnIndex].Value))
                         {
-                            if (sysDataGridView.RowCount == sysDataGridView.m_dtCacheSource.Select("[Select All] = true").Length)
+                            if (sysDataGridView.RowCount == CheckedRowCount())
                             {
                                 if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
                                 {
@@ -431,9 +432,9 @@ namespace GalneVan.Widgets.BriroNex
                                 }
                             }
                         }
-                        else if (!(Convert.ToBoolean(((DevComponents.DotNetBar.SuperGrid.GridRow)sysDataGridView.Rows[RowIndex]).Cells[ColumnIndex].Value)))
+                        else if (!IsSelectImage(((DevComponents.DotNetBar.SuperGrid.GridRow)sysDataGridView.Rows[RowIndex]).Cells[ColumnIndex].Value))
                         {
-                            if (sysDataGridView.RowCount == sysDataGridView.m_dtCacheSource.Select("[Select All] = false").Length)
+                            if (sysDataGridView.RowCount == sysDataGridView.m_dtCacheSource.Rows.Count - CheckedRowCount())
                             {
                                 if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
                                 {
@@ -458,6 +459,20 @@ namespace GalneVan.Widgets.BriroNex
             {
                 MainUserControl.LogError("MailsViewUserControl", "sysDataGridViewMails_KeyDown", ex);
             }
+        }
+
+        /// <summary>Whether a "Select All" cell holds the select image, as the cell click tells it.</summary>
+        private static bool IsSelectImage(object p_objCell)
+        {
+            ImageConverter converter = new ImageConverter();
+            using (Image image = Image.FromFile(MessageClass.SelectImagePath))
+                return p_objCell is Image && ((byte[])converter.ConvertTo(p_objCell, typeof(byte[]))).Length == ((byte[])converter.ConvertTo(image, typeof(byte[]))).Length;
+        }
+
+        /// <summary>The number of rows whose "Select All" cell holds the select image.</summary>
+        private int CheckedRowCount()
+        {
+            return sysDataGridView.m_dtCacheSource.Rows.Cast<DataRow>().Count(r => IsSelectImage(r["Select All"]));
         }
 
         private void SysDataGridView_MouseClick(object sender, MouseEventArgs e)

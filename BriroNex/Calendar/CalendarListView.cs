@@ -345,6 +345,11 @@ namespace GalneVan.Widgets.BriroNex.Calendar
            int chkcounter = 0;
            try
            {
+               if (this.InvokeRequired)
+               {
+                   this.Invoke(new UpdateUI(CheckAllCheckBox));
+                   return;
+               }
                for (int nIterator = 0; nIterator < m_SelectedCalendarDT.Rows.Count; nIterator++)
                {
                    m_SelectedCalendarDT.Rows[nIterator]["CheckItem"] = m_chkBox.Checked;
